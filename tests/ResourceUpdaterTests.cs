@@ -1,2 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Windows.Forms;
+using ResourceUpdater;
 using Xunit;
-public class Placeholder { [Fact] public void Runs() { Assert.True(true); } }
+
+// Runs the resource updater's jobs through Form1 and ResXFileConverter, on a VS.NET 2003 project
+// and an installed "Xceed.Grid" assembly that the tests make themselves.
+public class ResourceUpdaterTests : IDisposable
+{
+	static readonly string Dir = Path.Combine(Path.GetTempPath(), "resupd" + Guid.NewGuid().ToString("N"));
+	const string OldType = "Xceed.Grid.GridControl, Xceed.Grid, Version=2.0.0.0, Culture=neutral, PublicKeyToken=ba83ff368b7563c6";
+
+	static ResourceUpdaterTests()
+	{
+		// The "installed" product assembly: version 3.0.0.0 beside the tests, where the probing domains look.
+		AssemblyName name = new AssemblyName("Xceed.Grid");
+		name.Version = new Version(3, 0, 0, 0);
+		AssemblyBuilder builder = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Save, AppDomain.CurrentDomain.BaseDirectory);
+		builder.DefineDynamicModule("Xceed.Grid", "Xceed.Grid.dll").DefineType("Xceed.Grid.GridControl", TypeAttributes.Public).CreateType();
+		if (!File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xceed.Grid.dll")))
+			builder.Save("Xceed.Grid.dll");
+	}
+
+	public ResourceUpdaterTests()
+	{
+		Directory.CreateDirectory(Dir);
+	}
+
+	public void Dispose()
+	{
+		Directory.Delete(Dir, true);
+	}
+
+	static string Project(params string[] resx)
+	{
+		string files = "";
+		foreach (string r in resx)
+		{
+			files += "<File RelPath=\"" + r + "\" BuildAction=\"EmbeddedResource\" />";
+			File.WriteAllText(Path.Combine(Dir, r), "<root><data name=\"grid.Locked\" type=\"" + OldType + "\"><value>x</value></data>"
+				+ "<data name=\"&gt;&gt;grid.Type\"><value>" + OldType + "</value></data></root>");
+		}
+		string path = Path.Combine(Dir, "App.csproj");
+		File.WriteAllText(path, "<VisualStudioProject><CSHARP><Build><References>"
+			+ "<Reference Name=\"System\" AssemblyName=\"System\" /><Reference Name=\"Grid\" AssemblyName=\"Xceed.Grid\" />"
+			+ "<Reference Name=\"Chart\" AssemblyName=\"Xceed.Chart.Core\" /><Reference Name=\"Chart2\" AssemblyName=\"Xceed.Chart\" />"
+			+ "</References></Build><Files><Include>" + files + "</Include></Files></CSHARP></VisualStudioProject>");
+		return path;
+	}
+
+	static object Call(object target, string method, params object[] args)
+	{
+		return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+	}
+
+	static T Field<T>(Form1 form, string name)
+	{
+		return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+	}
+
+	// Closes each message box the code shows and records its caption.
+	static List<string> DismissingMessageBoxes(Action action)
+	{
+		List<string> captions = new List<string>();
+		Timer timer = new Timer();
+		timer.Interval = 100;
+		timer.Tick += delegate
+		{
+			foreach (Form f in Application.OpenForms)
+				if (f.Modal) { captions.Add(f.Text); f.Close(); break; }
+		};
+		timer.Start();
+		try { action(); }
+		finally { timer.Stop(); timer.Dispose(); }
+		return captions;
+	}
+
+	[Fact]
+	public void LoadingAProjectListsItsProductsOncePerProductWithTheInstalledVersion()
+	{
+		using (Form1 form = new Form1())
+		{
+			Assert.True((bool)Call(form, "LoadProductsFromProject", Project("Form1.resx")));
+			Control.ControlCollection titles = Field<Panel>(form, "pnlProduct").Controls;
+			Control.ControlCollection versions = Field<Panel>(form, "pnlNewVersion").Controls;
+			Assert.Equal(2, titles.Count);
+			Assert.Equal("Xceed Grid for .NET", titles[0].Text);
+			Assert.Equal("Xceed Chart for .NET", titles[1].Text);
+			Assert.Equal("3.0.0.0", versions[0].Text);
+		}
+	}
+
+	[Fact]
+	public void ProjectsInAnotherFormatAreRefused()
+	{
+		string path = Path.Combine(Dir, "New.csproj");
+		File.WriteAllText(path, "<?xml version=\"1.0\"?><Project><ItemGroup><Reference Include=\"Xceed.Grid\" /></ItemGroup></Project>");
+		using (Form1 form = new Form1())
+		{
+			bool loaded = true;
+			Assert.Contains("Error reading project file", DismissingMessageBoxes(() => loaded = (bool)Call(form, "LoadProductsFromProject", path)));
+			Assert.False(loaded);
+		}
+	}
+
+	[Fact]
+	public void ValidationNeedsAFullVersionThatIsInstalled()
+	{
+		using (Form1 form = new Form1())
+		{
+			Call(form, "LoadProductsFromProject", Project("Form1.resx"));
+			Field<TextBox>(form, "txtProjectFileName").Text = "App.csproj";
+			Control.ControlCollection versions = Field<Panel>(form, "pnlNewVersion").Controls;
+			versions.RemoveAt(1); // only the Grid is installed here
+			bool valid = false;
+			Assert.Empty(DismissingMessageBoxes(() => valid = (bool)Call(form, "ValidateContent")));
+			Assert.True(valid);
+			foreach (string bad in new string[] { "3.0", "9.9.9.9" })
+			{
+				versions[0].Text = bad;
+				Assert.Contains("Validation error", DismissingMessageBoxes(() => valid = (bool)Call(form, "ValidateContent")));
+				Assert.False(valid);
+			}
+		}
+	}
+
+	static ProductInfo[] Grid(string version)
+	{
+		ProductInfo grid = new ProductInfo("Grid", new string[] { "Xceed.Grid", "Xceed.Grid.UIStyle" }, string.Empty);
+		grid.Version = version;
+		return new ProductInfo[] { grid };
+	}
+
+	[Fact]
+	public void SimulateReportsAndUpdateRewritesTheVersionsInPlace()
+	{
+		string project = Project("Form1.resx");
+		string resx = Path.Combine(Dir, "Form1.resx");
+		string before = File.ReadAllText(resx);
+		ResXFileConverter converter = new ResXFileConverter();
+		List<string> status = new List<string>();
+		converter.StatusChanged += delegate(object s, StatusChangedEventArgs e) { status.Add(e.Status); };
+
+		Assert.Contains("Information", DismissingMessageBoxes(() => converter.ConvertResXFileFromProject(project, Grid("3.0.0.0"), true)));
+		Assert.Equal(before, File.ReadAllText(resx));
+		Assert.Contains("Form1.resx, To be updated", status);
+
+		Assert.Contains("Information", DismissingMessageBoxes(() => converter.ConvertResXFileFromProject(project, Grid("3.0.0.0"), false)));
+		string after = File.ReadAllText(resx);
+		Assert.DoesNotContain("Version=2.0.0.0", after);
+		Assert.Equal(2, after.Split(new string[] { "Xceed.Grid, Version=3.0.0.0, Culture=neutral" }, StringSplitOptions.None).Length - 1);
+		Assert.Contains("Form1.resx, Updating ... Done", status);
+	}
+
+	[Fact]
+	public void AbortStopsAfterTheCurrentFile()
+	{
+		string project = Project("A.resx", "B.resx");
+		ResXFileConverter converter = new ResXFileConverter();
+		converter.StatusChanged += delegate { converter.Abort(); };
+		Assert.Contains("Error reading project file", DismissingMessageBoxes(() => converter.ConvertResXFileFromProject(project, Grid("3.0.0.0"), false)));
+		Assert.DoesNotContain("2.0.0.0", File.ReadAllText(Path.Combine(Dir, "A.resx")));
+		Assert.Contains("2.0.0.0", File.ReadAllText(Path.Combine(Dir, "B.resx")));
+	}
+
+	[Fact]
+	public void QuitClosesTheWindow()
+	{
+		Form1 form = new Form1();
+		form.Show();
+		Call(form, "btnQuit_Click", form, EventArgs.Empty);
+		Assert.True(form.IsDisposed);
+	}
+}
