@@ -4,7 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 
 using Xceed.Chart.Utilities;
-using Xceed.Chart.Utilities.Compression;
+using Xceed.Chart.Server.Compression;
 
 namespace Xceed.Chart.Server
 {
