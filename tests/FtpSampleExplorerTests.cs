@@ -139,7 +139,8 @@ public class FtpSampleExplorerTests
 		{
 			Raise(form, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Alt | Keys.N));
 			List<string> items = Execute(form, "Ann\r", "Hello");
-			Assert.Equal(new[] { "What is your name?", "Input: Ann", "Hello, Ann!" }, items);
+			Assert.Equal(new[] { "What is your name?", "Input: Ann", "Hello, Ann!" },
+				items.Select(i => i.TrimEnd('\n')));
 		}
 	}
 

@@ -733,8 +733,8 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 		private static string PurgeCode(string code, int language, bool admin, out int headerSize) 
 		{
 			// For non-admins, marker lines for header, bold and protected blocks are dropped.
-			// Footer markers and the alternate bold end are kept and, since they start with the
-			// comment sign, compile as comments. headerSize counts the header lines in the result:
+			// Footer markers are kept and, since they start with the comment sign, compile as
+			// comments. headerSize counts the header lines in the result:
 			// for non-admins, "//H++", two lines and "//H--" give 2; for admins both markers are
 			// counted too, giving 4.
 			headerSize = 0;
@@ -776,6 +776,7 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 					if (!admin && 
 						(trimmedLine.StartsWith(BeginBoldBlock[language]) ||
 						trimmedLine.StartsWith(EndBoldBlock[language]) ||
+						trimmedLine.StartsWith(EndBoldBlockAlt[language]) ||
 						trimmedLine.StartsWith(BeginProtectedBlock[language]) ||
 						trimmedLine.StartsWith(EndProtectedBlock[language]))) 
 					{

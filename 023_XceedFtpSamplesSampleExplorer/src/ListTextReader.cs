@@ -129,8 +129,9 @@ namespace Xceed.Ftp.Samples.SampleExplorer
 				// with a read.
 				lock (this.m_lock) 
 				{
-					// Verify if there is something in the memory stream
-					if (this.m_stream.Position < this.m_stream.Length) 
+					// Verify if there is something in the memory stream, or already in the
+					// reader's buffer (a burst of keys is read from the stream all at once)
+					if (this.m_stream.Position < this.m_stream.Length || this.m_reader.Peek() != -1) 
 					{
 						// Read the current pointed character and store it
 						// in the last line buffer.
