@@ -386,7 +386,7 @@ namespace AxSDK3000Lib
                 // The control stores colors as OLE COLORREF values in a uint. The conversion maps
                 // them to System.Drawing.Color, and the setter goes the other way, so colors pass
                 // through both directions.
-                return AxHost.GetColorFromOleColor(ocx.ToBkColor);
+                return ColorTranslator.FromOle((int)ocx.ToBkColor);
             }
             set
             {
@@ -394,11 +394,11 @@ namespace AxSDK3000Lib
                 {
                     throw new AxHost.InvalidActiveXStateException("ToBkColor", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                // GetOleColorFromColor returns a uint-compatible value, and the cast matches the
+                // ToOle returns the COLORREF as an int, and the cast matches the
                 // ComAliasName System.UInt32 declared on this property. Named colors are reduced
                 // to their RGB value, so reading the property back may not return the same named
                 // Color.
-                ocx.ToBkColor = (uint)AxHost.GetOleColorFromColor(value);
+                ocx.ToBkColor = (uint)ColorTranslator.ToOle(value);
             }
         }
 
@@ -413,7 +413,7 @@ namespace AxSDK3000Lib
                 {
                     throw new AxHost.InvalidActiveXStateException("ToTextColor", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return AxHost.GetColorFromOleColor(ocx.ToTextColor);
+                return ColorTranslator.FromOle((int)ocx.ToTextColor);
             }
             set
             {
@@ -421,7 +421,7 @@ namespace AxSDK3000Lib
                 {
                     throw new AxHost.InvalidActiveXStateException("ToTextColor", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                ocx.ToTextColor = (uint)AxHost.GetOleColorFromColor(value);
+                ocx.ToTextColor = (uint)ColorTranslator.ToOle(value);
             }
         }
 
@@ -614,7 +614,7 @@ namespace AxSDK3000Lib
                 }
                 // Same OLE color mapping as the To* color properties, applied to the Do*
                 // background color.
-                return AxHost.GetColorFromOleColor(ocx.DoBkColor);
+                return ColorTranslator.FromOle((int)ocx.DoBkColor);
             }
             set
             {
@@ -622,7 +622,7 @@ namespace AxSDK3000Lib
                 {
                     throw new AxHost.InvalidActiveXStateException("DoBkColor", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                ocx.DoBkColor = (uint)AxHost.GetOleColorFromColor(value);
+                ocx.DoBkColor = (uint)ColorTranslator.ToOle(value);
             }
         }
 
@@ -639,7 +639,7 @@ namespace AxSDK3000Lib
                 }
                 // Same OLE color mapping as the To* color properties, applied to the Do* text
                 // color.
-                return AxHost.GetColorFromOleColor(ocx.DoTextColor);
+                return ColorTranslator.FromOle((int)ocx.DoTextColor);
             }
             set
             {
@@ -647,7 +647,7 @@ namespace AxSDK3000Lib
                 {
                     throw new AxHost.InvalidActiveXStateException("DoTextColor", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                ocx.DoTextColor = (uint)AxHost.GetOleColorFromColor(value);
+                ocx.DoTextColor = (uint)ColorTranslator.ToOle(value);
             }
         }
 

@@ -16,7 +16,7 @@ namespace NETCommOCX
 		private void Init()
 		{
 			UCOMIConnectionPoint pCP = null;
-			Guid IID = new Guid("e6501bd4-07dd-47ba-9894-e4840aed68f2");
+			Guid IID = new Guid("e6501bd4-dd07-47ba-9894-e4840aed68f2");
 			m_ConnectionPointContainer.FindConnectionPoint(ref IID, out pCP);
 			m_ConnectionPoint = (UCOMIConnectionPoint)pCP;
 			m_aEventSinkHelpers = new ArrayList();

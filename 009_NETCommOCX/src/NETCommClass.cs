@@ -12,7 +12,7 @@ namespace NETCommOCX
     /// source-interface string is a double-null-terminated list that names the event interface.
     /// </summary>
     [ComImport, TypeLibType(TypeLibTypeFlags.FControl), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("NETCommOCX.__NETComm\0\0"), Guid("53867031-6B4D-4F7D-B089-5DFEC731F5FA")]
-    public class NETCommClass : _NETComm, NETComm, __NETComm_Event
+    public partial class NETCommClass : _NETComm, NETComm, __NETComm_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall), SpecialName, DispId(0x683fac0b)]
         [return: MarshalAs(UnmanagedType.BStr)]

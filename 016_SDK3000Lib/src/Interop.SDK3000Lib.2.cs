@@ -11,7 +11,7 @@ namespace SDK3000Lib
     [Guid("8C228E93-79DA-48D1-B4BF-C11836F00200")]
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface _DSDK3000
+    public partial interface _DSDK3000
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(38)]
         bool Connect(int nCards, bool bOverlay, [ComAliasName("stdole.OLE_XSIZE_PIXELS")] int cx, [ComAliasName("stdole.OLE_YSIZE_PIXELS")] int cy);
@@ -150,7 +150,6 @@ namespace SDK3000Lib
         void DblClick();
     }
 
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void _DSDK3000Events_DblClickEventHandler();
 }

@@ -53,7 +53,7 @@ namespace SDK3000Lib
     /// </summary>
     [Guid("A20F99E2-E241-43A8-A4B5-1ECBE40D507A"), ComSourceInterfaces("SDK3000Lib._DSDK3000Events\0\0"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
     [ComImport]
-    public class SDK3000Class : _DSDK3000, SDK3000, _DSDK3000Events_Event
+    public partial class SDK3000Class : _DSDK3000, SDK3000, _DSDK3000Events_Event
     {
         /// <summary>
         /// Every member is declared PreserveSig, so the control's own bool result comes back as is

@@ -12,7 +12,7 @@ namespace SDK_2000Lib
     /// </summary>
     [ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("SDK_2000Lib._DSDK_2000Events\0\0"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl), Guid("F4C784EF-DE00-4722-A953-8E252D83E5BA")]
     [ComImport]
-    public class SDK_2000Class : _DSDK_2000, SDK_2000, _DSDK_2000Events_Event
+    public partial class SDK_2000Class : _DSDK_2000, SDK_2000, _DSDK_2000Events_Event
     {
         /// <summary>
         /// extern plus InternalCall means the runtime forwards the call to the COM object.
@@ -207,7 +207,7 @@ namespace SDK_2000Lib
     /// the coclass above. A mismatched number calls a different method or fails at run time.
     /// </summary>
     [ComImport, Guid("A554A530-4EF2-4165-9EE4-B0452016D698"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
-    public interface _DSDK_2000
+    public partial interface _DSDK_2000
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(-552)]
         void AboutBox();
