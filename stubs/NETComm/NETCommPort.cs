@@ -19,6 +19,9 @@ namespace StandIns
                 sink.OnComm();
         }
 
+        // The interface's placeholder for vtable slots; the runtime matches it by name.
+        public virtual void _VtblGap7_482() { }
+
         public string get_ParityReplace() { return parityReplace; }
         public void set_ParityReplace(ref string p0) { parityReplace = p0; }
         public string get_Settings() { return settings; }
