@@ -9,7 +9,7 @@ public class NETCommOCXTests
     public void OnCommArrivesThroughTheEventProvider()
     {
         NETCommPort port = new NETCommPort();
-        __NETComm_Event events = ComHost.Host.Events<__NETComm_Event>(port);
+        __NETComm_Event events = ComHost.Runtime.Events<__NETComm_Event>(port);
         int first = 0, second = 0;
         __NETComm_OnCommEventHandler one = () => first++;
         events.OnComm += one;

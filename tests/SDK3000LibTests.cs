@@ -12,8 +12,7 @@ public class SDK3000LibTests
     static AxSDK3000 Attached(SDK3000Card card)
     {
         AxSDK3000 ax = new AxSDK3000();
-        ComHost.Host.Attach(ax, card);
-        ComHost.Host.Advise(card, new AxSDK3000EventMulticaster(ax), typeof(_DSDK3000Events));
+        AxStandIn.Host.Attach(ax, card);
         return ax;
     }
 
@@ -72,7 +71,7 @@ public class SDK3000LibTests
     public void EventProviderConnectsUntilDisposed()
     {
         SDK3000Card card = new SDK3000Card();
-        _DSDK3000Events_Event events = ComHost.Host.Events<_DSDK3000Events_Event>(card);
+        _DSDK3000Events_Event events = ComHost.Runtime.Events<_DSDK3000Events_Event>(card);
         int clicks = 0;
         events.DblClick += () => clicks++;
         card.FireDblClick();

@@ -15,8 +15,7 @@ public class SDK_2000LibTests
         SDK2000Card card = new SDK2000Card();
         using (AxSDK_2000 ax = new AxSDK_2000())
         {
-            ComHost.Host.Attach(ax, card);
-            ComHost.Host.Advise(card, new AxSDK_2000EventMulticaster(ax), typeof(_DSDK_2000Events));
+            AxStandIn.Host.Attach(ax, card);
             int error = 0;
             ax.CaptureError += (s, e) => error = e.errorCode;
             Assert.Equal(1, ax.Connect(false));
@@ -39,7 +38,7 @@ public class SDK_2000LibTests
     public void EventProviderRemovesOnlyTheGivenHandler()
     {
         SDK2000Card card = new SDK2000Card();
-        _DSDK_2000Events_Event events = ComHost.Host.Events<_DSDK_2000Events_Event>(card);
+        _DSDK_2000Events_Event events = ComHost.Runtime.Events<_DSDK_2000Events_Event>(card);
         int first = 0, second = 0;
         SDK_2000Lib._DSDK_2000Events_CaptureErrorEventHandler one = code => first = code;
         events.CaptureError += one;

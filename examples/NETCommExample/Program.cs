@@ -15,7 +15,7 @@ static class Program
         comm.set_ParityReplace(ref replace);
         Console.WriteLine("Settings: " + comm.get_Settings() + ", ParityReplace: " + comm.get_ParityReplace());
 
-        __NETComm_Event events = ComHost.Host.Events<__NETComm_Event>(port);
+        __NETComm_Event events = ComHost.Runtime.Events<__NETComm_Event>(port);
         events.OnComm += () => Console.WriteLine("OnComm");
         port.FireOnComm();
         ((IDisposable)events).Dispose();

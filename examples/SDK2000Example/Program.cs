@@ -16,8 +16,7 @@ static class Program
         SDK2000Card card = new SDK2000Card();
         using (AxSDK_2000 ax = new AxSDK_2000())
         {
-            ComHost.Host.Attach(ax, card);
-            ComHost.Host.Advise(card, new AxSDK_2000EventMulticaster(ax), typeof(SDK_2000Lib._DSDK_2000Events));
+            AxStandIn.Host.Attach(ax, card);
             ax.CaptureError += (s, e) => Console.WriteLine("CaptureError: " + e.errorCode);
 
             Console.WriteLine("Connect: " + ax.Connect(false) + ", IsVideoSignalLocked: " + ax.IsVideoSignalLocked());

@@ -17,8 +17,7 @@ static class Program
         card.VideoCompressors.Add("MJPEG");
         using (AxSDK3000 ax = new AxSDK3000())
         {
-            ComHost.Host.Attach(ax, card);
-            ComHost.Host.Advise(card, new AxSDK3000EventMulticaster(ax), typeof(SDK3000Lib._DSDK3000Events));
+            AxStandIn.Host.Attach(ax, card);
             ax.DblClick += (s, e) => Console.WriteLine("DblClick from " + s.GetType().Name);
 
             Console.WriteLine("Connect: " + ax.Connect(1, false, 352, 288));

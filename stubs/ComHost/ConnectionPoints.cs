@@ -1,13 +1,14 @@
 // Stand-in for the connection points a COM component keeps for its event interfaces
 // (IConnectionPointContainer / IConnectionPoint): a stand-in component derives from
-// ConnectionPoints and raises an event by calling each advised sink.
+// ConnectionPoints and raises an event by calling each advised sink. Event providers connect
+// through FindConnectionPoint; AxStandIn.Host connects a wrapper's multicaster through IEventSource.
 namespace ComHost
 {
     using System;
     using System.Collections.Generic;
     using System.Runtime.InteropServices;
 
-    public class ConnectionPoints : UCOMIConnectionPointContainer
+    public class ConnectionPoints : UCOMIConnectionPointContainer, AxStandIn.IEventSource
     {
         const int CONNECT_E_NOCONNECTION = unchecked((int)0x80040200);
         const int CONNECT_E_CANNOTCONNECT = unchecked((int)0x80040202);
@@ -29,6 +30,16 @@ namespace ComHost
                 yield return (T)sink;
         }
 
+        void AxStandIn.IEventSource.Advise(object sink)
+        {
+            foreach (Point point in points.Values)
+            {
+                int cookie;
+                if (point.Type.IsInstanceOfType(sink))
+                    point.Advise(sink, out cookie);
+            }
+        }
+
         public void FindConnectionPoint(ref Guid riid, out UCOMIConnectionPoint ppCP)
         {
             Point point;
@@ -45,20 +56,20 @@ namespace ComHost
         class Point : UCOMIConnectionPoint
         {
             readonly ConnectionPoints container;
-            readonly Type type;
+            internal readonly Type Type;
             int lastCookie;
             internal readonly Dictionary<int, object> Sinks = new Dictionary<int, object>();
 
             internal Point(ConnectionPoints container, Type type)
             {
                 this.container = container;
-                this.type = type;
+                this.Type = type;
             }
 
             public void Advise(object pUnkSink, out int pdwCookie)
             {
-                if (!type.IsInstanceOfType(pUnkSink))
-                    throw new COMException("The sink does not implement " + type.Name, CONNECT_E_CANNOTCONNECT);
+                if (!Type.IsInstanceOfType(pUnkSink))
+                    throw new COMException("The sink does not implement " + Type.Name, CONNECT_E_CANNOTCONNECT);
                 pdwCookie = ++lastCookie;
                 Sinks.Add(pdwCookie, pUnkSink);
             }
@@ -71,7 +82,7 @@ namespace ComHost
 
             public void GetConnectionInterface(out Guid pIID)
             {
-                pIID = type.GUID;
+                pIID = Type.GUID;
             }
 
             public void GetConnectionPointContainer(out UCOMIConnectionPointContainer ppCPC)
