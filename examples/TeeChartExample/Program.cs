@@ -31,6 +31,7 @@ static class Program
         panel.AddChart(chart);
         panel.PrintPage();
         Console.WriteLine("repaints: " + ((Chart)chart).Repaints + ", draws: " + ((Chart)chart).Draws + ", charts on the preview panel: " + ((ChartPreviewPanel)panel).Charts.Count);
+        Console.WriteLine("editor shown: " + ((ChartEditor)editor).Shown + ", preview shown: " + ((ChartPreviewer)previewer).Shown);
         chart.RemoveAllSeries();
         Console.WriteLine("after RemoveAllSeries: " + ((Chart)chart).SeriesList.Count + " series");
     }
