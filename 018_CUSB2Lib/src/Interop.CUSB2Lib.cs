@@ -42,6 +42,8 @@ namespace CUSB2Lib
     [global::System.Runtime.InteropServices.GuidAttribute("D7A8CA5D-756C-11D7-8329-00055D724431")]
     public interface IMUSB2
     {
+        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
+        short Version { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
         /// <summary>
         /// DispId 2 must match the driver's type library, because calls are routed by this number
         /// rather than by name.
@@ -51,7 +53,11 @@ namespace CUSB2Lib
         short Write([global::System.Runtime.InteropServices.InAttribute()] byte P0, [global::System.Runtime.InteropServices.InAttribute()] byte P1);
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispIdAttribute(3)]
-        short Read(out short P0, out short P1);
+        short Read(ref short P0, ref short P1);
+        [global::System.Runtime.InteropServices.DispIdAttribute(4)]
+        int E_INT { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        [global::System.Runtime.InteropServices.DispIdAttribute(5)]
+        int SetIntBit { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
     }
     /// <summary>
     /// ComSourceInterfaces ties .NET events on this class to _IMUSB2Events, so attaching an OnINT
@@ -72,7 +78,14 @@ namespace CUSB2Lib
         public virtual extern short Write([global::System.Runtime.InteropServices.InAttribute()] byte P0, [global::System.Runtime.InteropServices.InAttribute()] byte P1);
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispIdAttribute(3)]
-        public virtual extern short Read(out short P0, out short P1);
+        public virtual extern short Read(ref short P0, ref short P1);
+        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
+        public virtual extern short Version { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        [global::System.Runtime.InteropServices.DispIdAttribute(4)]
+        public virtual extern int E_INT { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        [global::System.Runtime.InteropServices.DispIdAttribute(5)]
+        public virtual extern int SetIntBit { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        public virtual extern event CUSB2Lib._IMUSB2Events_OnINTEventHandler OnINT;
     }
     [global::System.Runtime.InteropServices.ComImport]
     [global::System.Runtime.InteropServices.GuidAttribute("D7A8CA5F-756C-11D7-8329-00055D724431")]
@@ -88,6 +101,5 @@ namespace CUSB2Lib
         void OnINT(byte P0, byte P1);
     }
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void _IMUSB2Events_OnINTEventHandler(byte P0, byte P1);
 }
