@@ -62,6 +62,8 @@ namespace GoodMenu {
     /// </summary>
     [ClassInterface(ClassInterfaceType.None), ComImport, Guid("8BF98707-26C1-43E6-8B1A-6844E8F71E7B"), TypeLibType(TypeLibTypeFlags.FControl), ComSourceInterfaces("GoodMenu.__Menus\0\0")]
     public class MenusClass : _Menus, Menus, __Menus_Event {
+        [SpecialName]
+        extern void _Menus._VtblGap7_482();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(1610809344)]
         public virtual extern void FixH([In, Out] ref int C);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(1610809345)]
@@ -76,6 +78,7 @@ namespace GoodMenu {
         public virtual extern void SetNoOut();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(1610809351)]
         public virtual extern void SetTouM([In, Out] ref int T);
+        public virtual extern event __Menus_ClickEventHandler Click;
     }
 
     /// <summary>
