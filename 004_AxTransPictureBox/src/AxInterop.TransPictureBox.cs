@@ -68,9 +68,9 @@ namespace AxTransPictureBox
                 {
                     throw new AxHost.InvalidActiveXStateException("TransparentColor", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                // The control stores colours as OLE colour values; AxHost converts them both ways
+                // The control stores colours as OLE colour values; ColorTranslator converts them both ways
                 // so callers only see System.Drawing.Color.
-                return AxHost.GetColorFromOleColor(this.ocx.TransparentColor);
+                return ColorTranslator.FromOle((int)this.ocx.TransparentColor);
             }
             set
             {
@@ -78,7 +78,7 @@ namespace AxTransPictureBox
                 {
                     throw new AxHost.InvalidActiveXStateException("TransparentColor", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.TransparentColor = AxHost.GetOleColorFromColor(value);
+                this.ocx.TransparentColor = (uint)ColorTranslator.ToOle(value);
             }
         }
 
@@ -95,7 +95,7 @@ namespace AxTransPictureBox
                 }
                 // Reads the ActiveX control's BackColor, not the BackColor inherited from the host
                 // Control.
-                return AxHost.GetColorFromOleColor(this.ocx.BackColor);
+                return ColorTranslator.FromOle((int)this.ocx.BackColor);
             }
             set
             {
@@ -103,7 +103,7 @@ namespace AxTransPictureBox
                 {
                     throw new AxHost.InvalidActiveXStateException("CtlBackColor", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.BackColor = AxHost.GetOleColorFromColor(value);
+                this.ocx.BackColor = (uint)ColorTranslator.ToOle(value);
             }
         }
 
@@ -318,7 +318,7 @@ namespace AxTransPictureBox
             {
                 throw new AxHost.InvalidActiveXStateException("get_PictureFile", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return AxHost.GetPictureFromIPicture(this.ocx.PictureFile);
+            return AxHost.GetPictureFromIPicture(this.ocx.get_PictureFile());
         }
 
         /// <summary>

@@ -189,12 +189,48 @@ namespace TransPictureBox
     [ComImport()]
     public class QXPictureBoxClass : _QXPictureBox, TransPictureBox.QXPictureBox, TransPictureBox.__QXPictureBox_Event
     {
+        [SpecialName()]
+        extern void _QXPictureBox._VtblGap7_482();
         
         // Методы
         [DispId(-552)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void About();
         
+        [DispId(1745027072)]
+        public virtual extern int Width { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027073)]
+        public virtual extern bool Enabled { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027074)]
+        public virtual extern VBRUN.MousePointerConstants MousePointer { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027075)]
+        public virtual extern stdole.StdPicture MouseIcon { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027076)]
+        public virtual extern int hWnd { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(1745027077)]
+        public virtual extern int hDC { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(1745027078)]
+        public virtual extern BORDER BorderStyle { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027079)]
+        public virtual extern bool SyncTransparentColor { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027080)]
+        [ComAliasName("System.UInt32")]
+        public virtual extern uint BackColor { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027081)]
+        [ComAliasName("System.UInt32")]
+        public virtual extern uint TransparentColor { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027082)]
+        public virtual extern STYLES Style { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        public virtual extern event __QXPictureBox_ClickEventHandler Click;
+        public virtual extern event __QXPictureBox_DblClickEventHandler DblClick;
+        public virtual extern event __QXPictureBox_KeyPressEventHandler KeyPress;
+        public virtual extern event __QXPictureBox_KeyUpEventHandler KeyUp;
+        public virtual extern event __QXPictureBox_KeyDownEventHandler KeyDown;
+        public virtual extern event __QXPictureBox_MouseMoveEventHandler MouseMove;
+        public virtual extern event __QXPictureBox_MouseDownEventHandler MouseDown;
+        public virtual extern event __QXPictureBox_MouseUpEventHandler MouseUp;
+
         // Свойства
         [SpecialName()]
         [DispId(1745027083)]
@@ -262,6 +298,31 @@ namespace TransPictureBox
         [MethodImpl(MethodImplOptions.InternalCall)]
         void About();
         
+        [DispId(1745027072)]
+        int Width { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027073)]
+        bool Enabled { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027074)]
+        VBRUN.MousePointerConstants MousePointer { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027075)]
+        stdole.StdPicture MouseIcon { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027076)]
+        int hWnd { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(1745027077)]
+        int hDC { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(1745027078)]
+        BORDER BorderStyle { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027079)]
+        bool SyncTransparentColor { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027080)]
+        [ComAliasName("System.UInt32")]
+        uint BackColor { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027081)]
+        [ComAliasName("System.UInt32")]
+        uint TransparentColor { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027082)]
+        STYLES Style { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
         /// <summary>
         /// Getter for the shown picture. It returns an OLE StdPicture interface, not a .NET image.
         /// </summary>
@@ -337,7 +398,6 @@ namespace TransPictureBox
     /// </summary>
     /// <returns>Void.</returns>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void __QXPictureBox_ClickEventHandler();
     
     /// <summary>
@@ -345,14 +405,12 @@ namespace TransPictureBox
     /// </summary>
     /// <returns>Void.</returns>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void __QXPictureBox_DblClickEventHandler();
     
     /// <summary>
     /// __QXPictureBox_KeyDownEventHandler
     /// </summary>
     /// <returns>Void.</returns>
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void __QXPictureBox_KeyDownEventHandler([In(), Out()] ref short KeyCode, [In(), Out()] ref short Shift);
     
@@ -360,7 +418,6 @@ namespace TransPictureBox
     /// __QXPictureBox_KeyPressEventHandler
     /// </summary>
     /// <returns>Void.</returns>
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void __QXPictureBox_KeyPressEventHandler([In(), Out()] ref short KeyAscii);
     
@@ -369,14 +426,12 @@ namespace TransPictureBox
     /// </summary>
     /// <returns>Void.</returns>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void __QXPictureBox_KeyUpEventHandler([In(), Out()] ref short KeyCode, [In(), Out()] ref short Shift);
     
     /// <summary>
     /// __QXPictureBox_MouseDownEventHandler
     /// </summary>
     /// <returns>Void.</returns>
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void __QXPictureBox_MouseDownEventHandler([In(), Out()] ref short Button, [In(), Out()] ref short Shift, [In(), Out()] ref float X, [In(), Out()] ref float Y);
     
@@ -384,7 +439,6 @@ namespace TransPictureBox
     /// __QXPictureBox_MouseMoveEventHandler
     /// </summary>
     /// <returns>Void.</returns>
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void __QXPictureBox_MouseMoveEventHandler([In(), Out()] ref short Button, [In(), Out()] ref short Shift, [In(), Out()] ref float X, [In(), Out()] ref float Y);
     
@@ -393,7 +447,6 @@ namespace TransPictureBox
     /// </summary>
     /// <returns>Void.</returns>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void __QXPictureBox_MouseUpEventHandler([In(), Out()] ref short Button, [In(), Out()] ref short Shift, [In(), Out()] ref float X, [In(), Out()] ref float Y);
 }
 #pragma warning restore 1591
