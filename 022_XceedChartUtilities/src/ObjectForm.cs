@@ -117,7 +117,11 @@ namespace Xceed.Chart.Utilities
 			}
 
 			if ( m_UserControl != null )
+			{
 				m_UserControl.UpdateFromObject( m_Object );
+				if ( m_UserControl.GetCaption().Length > 0 )
+					this.Text = m_UserControl.GetCaption();
+			}
 		}
 
 		/// <summary>

@@ -54,6 +54,14 @@ namespace Xceed.Chart.Utilities
         {
         }
 
+        /// <summary>
+        /// The title of the form that shows this panel.
+        /// </summary>
+        public virtual string GetCaption()
+        {
+            return String.Empty;
+        }
+
 
         #region Component Designer generated code
         /// <summary> 

@@ -1,0 +1,803 @@
+// Stands in for the chart rendering engine: the graphics devices. The GDI devices paint what maps
+// one-to-one onto System.Drawing on the control or bitmap they are given, and record the bounds of
+// each object the chart names while drawing it, for hit testing and image maps. Nothing more of
+// the engine (3D, lighting, jittering, antialiasing passes) is rebuilt: those settings are kept
+// and otherwise ignored.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Design;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+using Xceed.Chart.GLCore;
+using Xceed.Chart.Utilities;
+
+namespace Xceed.Chart.GraphicsCore
+{
+	/// <summary>
+	/// Implemented by chart objects that react to the mouse: they describe themselves for the item
+	/// id they set on the device before drawing.
+	/// </summary>
+	public interface IObjectEventSink
+	{
+		bool GetOpenInNewWindow( int nID );
+		int GetCursorType( int nID );
+		string GetURL( int nID );
+		string GetTooltipText( int nID );
+		bool GetChangeCursor( int nID );
+		string GetServerEventDescription( int nID );
+		string GetCustomMapAreaAttributes( int nID );
+		ChartElement GetChartElement();
+		void GetObjectDescription( int nID, ref ObjectDescription objectDescription );
+	}
+
+	/// <summary>
+	/// Implemented by the control a device draws on.
+	/// </summary>
+	public interface IFormControlCallback
+	{
+		ViewBase GetView();
+		object GetChart();
+		Size GetControlDimensions();
+		void OnViewChange();
+		void OnMouseDownFCC( MouseEventArgs mouseEventArgs );
+		void OnMouseMoveFCC( MouseEventArgs mouseEventArgs );
+		void OnMouseUpFCC( MouseEventArgs mouseEventArgs );
+		void OnMouseWheelFCC( MouseEventArgs mouseEventArgs );
+		void OnMouseEnterFCC( EventArgs eventArgs );
+		void OnMouseHoverFCC( EventArgs eventArgs );
+		void OnMouseLeaveFCC( EventArgs eventArgs );
+		void SetControlStyles( ControlStyles flag, bool value );
+	}
+
+	/// <summary>
+	/// What a chart element is: its kind, the object and the indices that locate it.
+	/// </summary>
+	public class ObjectDescription
+	{
+		public ChartElement m_nChartElement;
+		public object m_Object;
+		public int[] m_arrIndices;
+
+		public ObjectDescription()
+		{
+			m_nChartElement = ChartElement.None;
+			m_arrIndices = new int[ 0 ];
+		}
+
+		/// <summary>
+		/// Reads the form written by ToString: the element number, then the indices, separated by
+		/// commas.
+		/// </summary>
+		public void FromString( string s )
+		{
+			string[] parts = s.Split( ',' );
+			m_nChartElement = ( ChartElement )int.Parse( parts[ 0 ] );
+			m_arrIndices = new int[ parts.Length - 1 ];
+			for ( int i = 1; i < parts.Length; i++ )
+				m_arrIndices[ i - 1 ] = int.Parse( parts[ i ] );
+		}
+
+		public override string ToString()
+		{
+			string s = ( ( int )m_nChartElement ).ToString();
+			foreach ( int n in m_arrIndices )
+				s += "," + n;
+			return s;
+		}
+	}
+
+	/// <summary>
+	/// The event sink and item id of a drawn object.
+	/// </summary>
+	public class EventSinkDescription
+	{
+		public IObjectEventSink ObjectEventSink;
+		public int ID;
+	}
+
+	/// <summary>
+	/// The surface a device draws on: a control or a bitmap.
+	/// </summary>
+	public class RenderSurface
+	{
+		public Control m_Control;
+		public Bitmap m_Bitmap;
+		public Size m_Size;
+
+		public Size SurfaceDimensions
+		{
+			get
+			{
+				if ( m_Control != null )
+					return m_Control.ClientSize;
+				return m_Size;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Draws texts for the text objects.
+	/// </summary>
+	public class TextRenderer
+	{
+		private GraphicsDeviceBase m_Device;
+
+		public TextRenderer( GraphicsDeviceBase device )
+		{
+			m_Device = device;
+		}
+
+		public void Render( TextBase text, PointF position, float z, string s )
+		{
+			SizeF size = MeasureString( text, s );
+			Render( text, new RectangleF( position, size ), z, s );
+		}
+
+		public void Render( TextBase text, RectangleF rect, float z, string s )
+		{
+			m_Device.RecordArea( rect );
+			Graphics graphics = m_Device.m_Graphics;
+			if ( graphics == null || s == null )
+				return;
+			if ( text.m_Backplane != null && text.m_Backplane.m_bVisible )
+				m_Device.BackplaneRenderer.Render( text.m_Backplane, rect, z, false );
+			Color color = text.m_FillEffect != null ? text.m_FillEffect.m_Material.Diffuse.Color : Color.Black;
+			using ( Brush brush = new SolidBrush( color ) )
+			{
+				GraphicsState state = graphics.Save();
+				if ( text.m_fOrientation != 0 )
+				{
+					graphics.TranslateTransform( rect.X, rect.Y );
+					graphics.RotateTransform( -text.m_fOrientation );
+					rect.Location = PointF.Empty;
+				}
+				graphics.DrawString( s, text.m_Font, brush, rect, text.m_StringFormat );
+				graphics.Restore( state );
+			}
+		}
+
+		public SizeF MeasureString( TextBase text, string s )
+		{
+			if ( s == null )
+				return SizeF.Empty;
+			Graphics graphics = m_Device.m_Graphics;
+			if ( graphics != null )
+				return graphics.MeasureString( s, text.m_Font, new PointF( 0, 0 ), text.m_StringFormat );
+			using ( Bitmap bitmap = new Bitmap( 1, 1 ) )
+			using ( Graphics measure = Graphics.FromImage( bitmap ) )
+				return measure.MeasureString( s, text.m_Font, new PointF( 0, 0 ), text.m_StringFormat );
+		}
+	}
+
+	/// <summary>
+	/// Draws backplanes: the fill, then the border of the standard frame.
+	/// </summary>
+	public class BackplaneRenderer
+	{
+		private GraphicsDeviceBase m_Device;
+
+		public BackplaneRenderer( GraphicsDeviceBase device )
+		{
+			m_Device = device;
+		}
+
+		public void Render( BackplaneBase backplane, RectangleF rect, float z, bool bShadowOnly )
+		{
+			if ( !backplane.m_bVisible )
+				return;
+			rect.Inflate( backplane.m_Inflate );
+			m_Device.RecordArea( rect );
+			if ( !bShadowOnly && backplane.m_FillEffect != null )
+				m_Device.FillRectangle( rect, backplane.m_FillEffect );
+			if ( !bShadowOnly && backplane.m_FrameType == FrameType.StandardFrame && backplane.m_StandardFrame != null && backplane.m_StandardFrame.m_Border != null )
+				m_Device.DrawRectangle( rect, backplane.m_StandardFrame.m_Border );
+		}
+	}
+
+	/// <summary>
+	/// Draws the selection of the zoom tools.
+	/// </summary>
+	public class SelectionRenderer
+	{
+		private GraphicsDeviceBase m_Device;
+
+		public SelectionRenderer( GraphicsDeviceBase device )
+		{
+			m_Device = device;
+		}
+
+		public void Render( FillEffectBase fillEffect, LinePropertiesBase border, PointF[] points )
+		{
+			m_Device.FillPolygon( points, fillEffect );
+			m_Device.DrawPolygon( points, border );
+		}
+	}
+
+	/// <summary>
+	/// A graphics device: draws the chart on a control or a bitmap.
+	/// </summary>
+	public class GraphicsDeviceBase : IRebindable, IRebindableParent, IDisposable
+	{
+		public RenderSurface m_RenderSurface;
+		public RectangleF m_CameraViewportMargin;
+		public object m_InteractivityOperations;
+		public IFormControlCallback m_pFormControlCallback;
+		public bool m_bTransparentBackground;
+		public float m_fScale2DObjects = 1;
+		public int m_nSourceFactor;
+		public int m_nDestinationFactor;
+		[NonSerialized]
+		public Graphics m_Graphics;
+
+		protected IRebindableParent m_Parent;
+		private TextRenderer m_TextRenderer;
+		private BackplaneRenderer m_BackplaneRenderer;
+		private SelectionRenderer m_SelectionRenderer;
+
+		// hit test records: bounds, sink and id of each object drawn, in drawing order
+		private ArrayList m_Areas = new ArrayList();
+		private IObjectEventSink m_CurrentSink;
+		private int m_nCurrentID;
+
+		public GraphicsDeviceBase()
+		{
+			m_TextRenderer = new TextRenderer( this );
+			m_BackplaneRenderer = new BackplaneRenderer( this );
+			m_SelectionRenderer = new SelectionRenderer( this );
+		}
+
+		public TextRenderer TextRenderer { get { return m_TextRenderer; } }
+		public BackplaneRenderer BackplaneRenderer { get { return m_BackplaneRenderer; } }
+		public SelectionRenderer SelectionRenderer { get { return m_SelectionRenderer; } }
+
+		public bool CacheSelectionRendering { get; set; }
+		public bool EnableAntialiasing { get; set; }
+		public bool EnableJittering { get; set; }
+		public float JitteringDeviation { get; set; }
+		public int JitteringSteps { get; set; }
+		public bool RenderLargeBitmapsOnPortions { get; set; }
+
+		public float Scale2DObjects
+		{
+			get { return m_fScale2DObjects; }
+			set { m_fScale2DObjects = value; }
+		}
+
+		public bool TransparentBackground
+		{
+			get { return m_bTransparentBackground; }
+			set { m_bTransparentBackground = value; }
+		}
+
+		public Size CameraSurfaceDimensions
+		{
+			get { return m_RenderSurface == null ? Size.Empty : m_RenderSurface.SurfaceDimensions; }
+		}
+
+		public virtual RenderDevice GetDeviceType()
+		{
+			return RenderDevice.GDIPlus;
+		}
+
+		/// <summary>
+		/// Binds the device to the control it draws on, or to a bitmap of the control's size.
+		/// </summary>
+		public virtual void Init( bool bUseBitmapSurface, Control control, Size size, int nBitsPerPixel, bool bTransparentBackground )
+		{
+			m_RenderSurface = new RenderSurface();
+			m_RenderSurface.m_Control = control;
+			m_RenderSurface.m_Size = size;
+			if ( bUseBitmapSurface )
+				m_RenderSurface.m_Bitmap = new Bitmap( Math.Max( size.Width, 1 ), Math.Max( size.Height, 1 ), PixelFormat.Format32bppArgb );
+			m_bTransparentBackground = bTransparentBackground;
+			m_pFormControlCallback = control as IFormControlCallback;
+			if ( control != null )
+				control.Paint += new PaintEventHandler( Control_Paint );
+		}
+
+		private void Control_Paint( object sender, PaintEventArgs e )
+		{
+			Render( e.Graphics, ( ( Control )sender ).ClientSize );
+		}
+
+		/// <summary>
+		/// Draws the picture with graphics; the scenes give the content.
+		/// </summary>
+		public void Render( Graphics graphics, Size size )
+		{
+			m_Areas.Clear();
+			m_CurrentSink = null;
+			m_Graphics = graphics;
+			try
+			{
+				if ( !m_bTransparentBackground )
+					graphics.Clear( Color.White );
+				RenderScene( size );
+			}
+			finally
+			{
+				m_Graphics = null;
+			}
+		}
+
+		/// <summary>
+		/// The content of the picture; the base draws nothing.
+		/// </summary>
+		protected virtual void RenderScene( Size size )
+		{
+		}
+
+		public void Invalidate()
+		{
+			if ( m_RenderSurface != null && m_RenderSurface.m_Control != null )
+				m_RenderSurface.m_Control.Invalidate();
+		}
+
+		public virtual void Refresh()
+		{
+			if ( m_RenderSurface != null && m_RenderSurface.m_Control != null )
+				m_RenderSurface.m_Control.Refresh();
+		}
+
+		public void RenderToBitmap( Bitmap bitmap )
+		{
+			using ( Graphics graphics = Graphics.FromImage( bitmap ) )
+				Render( graphics, bitmap.Size );
+		}
+
+		/// <summary>
+		/// As RenderToBitmap; the records stay for hit testing against the bitmap.
+		/// </summary>
+		public void RenderToBitmapAndLeaveSurface( Bitmap bitmap )
+		{
+			RenderToBitmap( bitmap );
+		}
+
+		public void RenderToGrayBitmap( Bitmap bitmap )
+		{
+			RenderToBitmap( bitmap );
+			for ( int y = 0; y < bitmap.Height; y++ )
+			{
+				for ( int x = 0; x < bitmap.Width; x++ )
+				{
+					Color c = bitmap.GetPixel( x, y );
+					int gray = ( c.R * 30 + c.G * 59 + c.B * 11 ) / 100;
+					bitmap.SetPixel( x, y, Color.FromArgb( c.A, gray, gray, gray ) );
+				}
+			}
+		}
+
+		public void ClearCachedObjects()
+		{
+			m_Areas.Clear();
+		}
+
+		public virtual void Dispose()
+		{
+			if ( m_RenderSurface != null )
+			{
+				if ( m_RenderSurface.m_Control != null )
+					m_RenderSurface.m_Control.Paint -= new PaintEventHandler( Control_Paint );
+				if ( m_RenderSurface.m_Bitmap != null )
+					m_RenderSurface.m_Bitmap.Dispose();
+				m_RenderSurface = null;
+			}
+		}
+
+		#region hit testing
+
+		/// <summary>
+		/// The objects drawn from now on belong to sink, item nID.
+		/// </summary>
+		public void SetEventSink( IObjectEventSink sink, int nID )
+		{
+			m_CurrentSink = sink;
+			m_nCurrentID = nID;
+		}
+
+		public void SetEventSinkBackground( IObjectEventSink sink )
+		{
+			SetEventSink( sink, 0 );
+			RecordArea( new RectangleF( PointF.Empty, CameraSurfaceDimensions ) );
+		}
+
+		/// <summary>
+		/// Records that the current sink drew in rect.
+		/// </summary>
+		public void RecordArea( RectangleF rect )
+		{
+			if ( m_CurrentSink != null )
+				m_Areas.Add( new object[] { rect, m_CurrentSink, m_nCurrentID } );
+		}
+
+		/// <summary>
+		/// The object drawn last at (x, y), or null where nothing named was drawn.
+		/// </summary>
+		public virtual EventSinkDescription GetSelectedObject( int x, int y )
+		{
+			for ( int i = m_Areas.Count - 1; i >= 0; i-- )
+			{
+				object[] area = ( object[] )m_Areas[ i ];
+				if ( ( ( RectangleF )area[ 0 ] ).Contains( x, y ) )
+				{
+					EventSinkDescription description = new EventSinkDescription();
+					description.ObjectEventSink = ( IObjectEventSink )area[ 1 ];
+					description.ID = ( int )area[ 2 ];
+					return description;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The recorded areas as a map: a bitmap in which area n is painted in color n + 1, and the
+		/// sink of each area.
+		/// </summary>
+		public virtual GLImageMapState GetImageMapState()
+		{
+			Size size = CameraSurfaceDimensions;
+			GLImageMapState state = new GLImageMapState( new Bitmap( Math.Max( size.Width, 1 ), Math.Max( size.Height, 1 ), PixelFormat.Format24bppRgb ) );
+			using ( Graphics graphics = Graphics.FromImage( state.GetBitmap() ) )
+			{
+				graphics.Clear( Color.Black );
+				for ( int i = 0; i < m_Areas.Count; i++ )
+				{
+					object[] area = ( object[] )m_Areas[ i ];
+					using ( Brush brush = new SolidBrush( Color.FromArgb( 255, Color.FromArgb( i + 1 ) ) ) )
+						graphics.FillRectangle( brush, ( RectangleF )area[ 0 ] );
+					state.Add( ( IObjectEventSink )area[ 1 ], ( int )area[ 2 ] );
+				}
+			}
+			return state;
+		}
+
+		#endregion
+
+		#region drawing
+
+		public void FillSurface( FillEffectBase fillEffect )
+		{
+			FillRectangle( new RectangleF( PointF.Empty, CameraSurfaceDimensions ), fillEffect );
+		}
+
+		public void DrawSurfaceBorder( LinePropertiesBase border )
+		{
+			Size size = CameraSurfaceDimensions;
+			DrawRectangle( new RectangleF( 0, 0, size.Width - 1, size.Height - 1 ), border );
+		}
+
+		public void FillRectangle( RectangleF rect, FillEffectBase fillEffect )
+		{
+			RecordArea( rect );
+			if ( m_Graphics == null || fillEffect == null )
+				return;
+			using ( Brush brush = fillEffect.CreateBrush( rect ) )
+				m_Graphics.FillRectangle( brush, rect );
+		}
+
+		public void DrawRectangle( RectangleF rect, LinePropertiesBase line )
+		{
+			RecordArea( rect );
+			if ( m_Graphics == null || line == null || !line.CanRender() )
+				return;
+			using ( Pen pen = line.CreatePen() )
+				m_Graphics.DrawRectangle( pen, rect.X, rect.Y, rect.Width, rect.Height );
+		}
+
+		public void FillEllipse( RectangleF rect, FillEffectBase fillEffect )
+		{
+			RecordArea( rect );
+			if ( m_Graphics == null || fillEffect == null )
+				return;
+			using ( Brush brush = fillEffect.CreateBrush( rect ) )
+				m_Graphics.FillEllipse( brush, rect );
+		}
+
+		public void DrawEllipse( RectangleF rect, LinePropertiesBase line )
+		{
+			if ( m_Graphics == null || line == null || !line.CanRender() )
+				return;
+			using ( Pen pen = line.CreatePen() )
+				m_Graphics.DrawEllipse( pen, rect );
+		}
+
+		public void DrawLine( PointF a, PointF b, LinePropertiesBase line )
+		{
+			RecordArea( RectangleF.FromLTRB( Math.Min( a.X, b.X ) - 2, Math.Min( a.Y, b.Y ) - 2, Math.Max( a.X, b.X ) + 2, Math.Max( a.Y, b.Y ) + 2 ) );
+			if ( m_Graphics == null || line == null || !line.CanRender() )
+				return;
+			using ( Pen pen = line.CreatePen() )
+				m_Graphics.DrawLine( pen, a, b );
+		}
+
+		public void FillPolygon( PointF[] points, FillEffectBase fillEffect )
+		{
+			if ( points == null || points.Length < 3 )
+				return;
+			RectangleF bounds = GetBounds( points );
+			RecordArea( bounds );
+			if ( m_Graphics == null || fillEffect == null )
+				return;
+			using ( Brush brush = fillEffect.CreateBrush( bounds ) )
+				m_Graphics.FillPolygon( brush, points );
+		}
+
+		public void DrawPolygon( PointF[] points, LinePropertiesBase line )
+		{
+			if ( m_Graphics == null || points == null || points.Length < 2 || line == null || !line.CanRender() )
+				return;
+			using ( Pen pen = line.CreatePen() )
+				m_Graphics.DrawPolygon( pen, points );
+		}
+
+		public void DrawImage( Image image, RectangleF rect )
+		{
+			RecordArea( rect );
+			if ( m_Graphics != null && image != null )
+				m_Graphics.DrawImage( image, rect );
+		}
+
+		private static RectangleF GetBounds( PointF[] points )
+		{
+			float l = points[ 0 ].X, t = points[ 0 ].Y, r = l, b = t;
+			foreach ( PointF p in points )
+			{
+				l = Math.Min( l, p.X ); r = Math.Max( r, p.X );
+				t = Math.Min( t, p.Y ); b = Math.Max( b, p.Y );
+			}
+			return RectangleF.FromLTRB( l, t, r, b );
+		}
+
+		/// <summary>
+		/// The size of the fill effect's image, or an empty size without one.
+		/// </summary>
+		public SizeF GetImageBestSize( FillEffectBase fillEffect )
+		{
+			if ( fillEffect == null )
+				return SizeF.Empty;
+			if ( fillEffect.m_Bitmap != null )
+				return fillEffect.m_Bitmap.Size;
+			if ( fillEffect.m_sImageFileName != null && System.IO.File.Exists( fillEffect.m_sImageFileName ) )
+			{
+				using ( Image image = Image.FromFile( fillEffect.m_sImageFileName ) )
+					return image.Size;
+			}
+			return SizeF.Empty;
+		}
+
+		#endregion
+
+		#region projection
+
+		/// <summary>
+		/// Model to surface coordinates: the plain 2D projection with y pointing up, zoomed by the
+		/// view around the viewport centre.
+		/// </summary>
+		public void Project( ViewBase view, ref Vector model, ref Vector client )
+		{
+			RectangleF viewport = GetViewport();
+			float fZoom = view == null || view.m_fZoom == 0 ? 1 : view.m_fZoom / 100f;
+			client.x = viewport.Left + viewport.Width / 2 + model.x * fZoom;
+			client.y = viewport.Top + viewport.Height / 2 - model.y * fZoom;
+			client.z = model.z;
+		}
+
+		public bool UnProject( ViewBase view, ref Vector client, ref Vector model )
+		{
+			RectangleF viewport = GetViewport();
+			float fZoom = view == null || view.m_fZoom == 0 ? 1 : view.m_fZoom / 100f;
+			model.x = ( client.x - viewport.Left - viewport.Width / 2 ) / fZoom;
+			model.y = ( viewport.Top + viewport.Height / 2 - client.y ) / fZoom;
+			model.z = client.z;
+			return true;
+		}
+
+		public void ProjectIntRelativeToViewport( ViewBase view, ref Vector model, ref Vector viewportPoint )
+		{
+			Project( view, ref model, ref viewportPoint );
+			viewportPoint.x = ( int )( viewportPoint.x - m_CameraViewportMargin.Left );
+			viewportPoint.y = ( int )( viewportPoint.y - m_CameraViewportMargin.Top );
+		}
+
+		private RectangleF GetViewport()
+		{
+			Size size = CameraSurfaceDimensions;
+			return new RectangleF( m_CameraViewportMargin.Left, m_CameraViewportMargin.Top,
+				size.Width - m_CameraViewportMargin.Left - m_CameraViewportMargin.Right,
+				size.Height - m_CameraViewportMargin.Top - m_CameraViewportMargin.Bottom );
+		}
+
+		#endregion
+
+		#region IRebindable, IRebindableParent
+
+		public virtual void UpdateBackpointers( IRebindableParent parent )
+		{
+			m_Parent = parent;
+		}
+
+		public virtual void ClearBackpointers()
+		{
+			m_Parent = null;
+		}
+
+		public virtual void CreateNonSerializedObjects()
+		{
+		}
+
+		public virtual IRebindableParent GetParent()
+		{
+			return m_Parent;
+		}
+
+		public virtual void SetParent( IRebindableParent parent )
+		{
+			m_Parent = parent;
+		}
+
+		public virtual bool CanConvertTo( Type type )
+		{
+			return type.IsInstanceOfType( this ) || ( m_Parent != null && m_Parent.CanConvertTo( type ) );
+		}
+
+		public virtual object ConvertTo( Type type )
+		{
+			if ( type.IsInstanceOfType( this ) )
+				return this;
+			return m_Parent == null ? null : m_Parent.ConvertTo( type );
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// The small picture of an appearance object in its editor: draws the background, and the view
+	/// or light model as they change.
+	/// </summary>
+	[ToolboxItem( false )]
+	public class Preview : Control
+	{
+		public BackgroundBase m_Background;
+		public ViewBase m_View;
+		public LightModelBase m_LightModel;
+		public bool m_bDrawChart;
+		private GraphicsDeviceBase m_Device;
+		private int m_nInteractivityMode;
+
+		public Preview()
+		{
+			SetStyle( ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.DoubleBuffer, true );
+		}
+
+		public void SetDevice( GraphicsDeviceBase device )
+		{
+			if ( m_Device != null && m_Device != device )
+				m_Device.Dispose();
+			m_Device = device;
+			if ( m_Device is PreviewScene )
+				( ( PreviewScene )m_Device ).m_Preview = this;
+		}
+
+		public void InitDevice()
+		{
+			if ( m_Device != null )
+				m_Device.Init( false, this, ClientSize, 32, false );
+		}
+
+		public RenderDevice GetDeviceType()
+		{
+			return m_Device == null ? RenderDevice.GDIPlus : m_Device.GetDeviceType();
+		}
+
+		public void RefreshPreview()
+		{
+			Invalidate();
+		}
+
+		/// <summary>
+		/// What a drag in the preview changes (the view or the lights); kept for the editors.
+		/// </summary>
+		public void SetInteractivityMode( int nMode )
+		{
+			m_nInteractivityMode = nMode;
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			if ( disposing && m_Device != null )
+			{
+				m_Device.Dispose();
+				m_Device = null;
+			}
+			base.Dispose( disposing );
+		}
+	}
+
+	/// <summary>
+	/// A device that draws the preview it belongs to.
+	/// </summary>
+	public class PreviewScene : GraphicsDeviceBase
+	{
+		public Preview m_Preview;
+
+		protected override void RenderScene( Size size )
+		{
+			if ( m_Preview != null && m_Preview.m_Background != null )
+			{
+				m_Preview.m_Background.Render( this );
+				m_Preview.m_Background.RenderFrameForeground( this );
+			}
+		}
+	}
+
+	/// <summary>
+	/// Property grid editor of a point: shows the value as "x; y" and parses it back.
+	/// </summary>
+	public class PointEditor : UITypeEditor
+	{
+		public override UITypeEditorEditStyle GetEditStyle( ITypeDescriptorContext context )
+		{
+			return UITypeEditorEditStyle.None;
+		}
+	}
+
+	public class SizeEditor : UITypeEditor
+	{
+		public override UITypeEditorEditStyle GetEditStyle( ITypeDescriptorContext context )
+		{
+			return UITypeEditorEditStyle.None;
+		}
+	}
+}
+
+namespace Xceed.Chart.GLCore
+{
+	using Xceed.Chart.GraphicsCore;
+
+	public class GLEventSinkDescription : EventSinkDescription
+	{
+	}
+
+	/// <summary>
+	/// The image map of a rendered picture: a bitmap in which area n is painted in the color
+	/// whose value is n + 1, and the event sink of each area.
+	/// </summary>
+	public class GLImageMapState
+	{
+		private Bitmap m_Bitmap;
+		private ArrayList m_Sinks = new ArrayList();
+
+		public GLImageMapState( Bitmap bitmap )
+		{
+			m_Bitmap = bitmap;
+		}
+
+		public int Count
+		{
+			get { return m_Sinks.Count; }
+		}
+
+		internal void Add( IObjectEventSink sink, int nID )
+		{
+			m_Sinks.Add( new object[] { sink, nID } );
+		}
+
+		public bool GetAt( int nIndex, GLEventSinkDescription description )
+		{
+			if ( nIndex < 0 || nIndex >= m_Sinks.Count )
+				return false;
+			object[] entry = ( object[] )m_Sinks[ nIndex ];
+			description.ObjectEventSink = ( IObjectEventSink )entry[ 0 ];
+			description.ID = ( int )entry[ 1 ];
+			return true;
+		}
+
+		public Bitmap GetBitmap()
+		{
+			return m_Bitmap;
+		}
+	}
+}

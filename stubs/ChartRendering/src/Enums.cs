@@ -1,0 +1,175 @@
+// Stands in for the chart rendering engine: the enumerations its callers name. Where the callers
+// spell one member in two ways, both names stand for the same value.
+using System;
+
+namespace Xceed.Chart.GraphicsCore
+{
+	public enum ChartElement
+	{
+		None = 0, NoElement = 0, NotSpecified = 0,
+		BACKGROUND = 1, Background = 1,
+		LABEL = 2, CHART_ELEMENT_CHART_LABEL = 2,
+		WATERMARK = 3, ceWatermark = 3,
+		LEGEND = 4, Legend = 4,
+		LEGEND_DATA_ITEM = 5,
+		CHART_WALL = 6, Wall = 6,
+		AXIS_LABEL = 7,
+		AXIS_STRIPE = 8, AxisStripes = 8,
+		DATAPOINT = 9, Series = 9,
+		SURFACE_POINT = 10
+	}
+
+	public enum CursorType
+	{
+		Default, NoCursor, AppStarting, Arrow, Cross, Hand, Help, HSplit, IBeam, No, NoMove2D, NoMoveHoriz,
+		NoMoveVert, PanEast, PanNE, PanNorth, PanNW, PanSE, PanSouth, PanSW, PanWest, SizeAll, SizeNESW,
+		SizeNS, SizeNWSE, SizeWE, UpArrow, VSplit, WaitCursor
+	}
+
+	public enum RenderDevice
+	{
+		GDIPlus = 0, GDI = 0,
+		OpenGL = 1,
+		Software, Raze, ManagedOnly, Direct3D_9
+	}
+
+	public enum DeviceRenderMode
+	{
+		GDIPlus, OpenGl
+	}
+
+	public enum TargetRenderSurface
+	{
+		ControlSurface = 0, Window = 0,
+		Bitmap = 1
+	}
+
+	public enum HorzAlign
+	{
+		Left = 0,
+		Center = 1, haCenter = 1, HORZ_ALIGN_CENTER = 1,
+		Right = 2, haFar = 2
+	}
+
+	public enum VertAlign
+	{
+		Top = 0, VERT_ALIGN_TOP = 0,
+		Center = 1, Middle = 1, vaCenter = 1,
+		Bottom = 2, vaFar = 2, VERT_ALIGN_BOTTOM = 2,
+		Outside = 3
+	}
+
+	public enum FrameType
+	{
+		None = 0, none = 0, ftNoFrame = 0,
+		StandardFrame = 1, Standard = 1, ftStandardFrame = 1, Frame = 1,
+		ImageFrame = 2, Image = 2, ftImageFrame = 2
+	}
+
+	public enum FrameBevelStyle
+	{
+		Flat, Sunken, Raised
+	}
+
+	public enum FillEffectType
+	{
+		SolidColor,
+		Gradient,
+		Pattern,
+		Image = 3, feImage = 3,
+		AdvancedGradient = 4, feAdvancedGradient = 4,
+		feToon = 5
+	}
+
+	public enum GradientStyle
+	{
+		Horizontal = 0, gsHorizontal = 0,
+		Vertical = 1,
+		DiagonalUp = 2, BackwardDiagonal = 2,
+		DiagonalDown = 3,
+		FromCorner = 4,
+		FromCenter = 5, gsCenter = 5
+	}
+
+	public enum GradientVariant
+	{
+		Variant1 = 0, One = 0,
+		Variant2 = 1,
+		Variant3 = 2,
+		Variant4 = 3,
+		Centered = 4
+	}
+
+	public enum AdvancedGradientScheme
+	{
+		WhiteOnBlack, FromTopLeft, Scheme12
+	}
+
+	public enum BackplaneStyle
+	{
+		Rectangle, SmoothEdge
+	}
+
+	public enum ImageFilterType
+	{
+		Blur, Glow, Lighting, BevelAndEmboss
+	}
+
+	public enum LinePattern
+	{
+		Solid, Dot, Dash, DashDot, DashDotDot
+	}
+
+	public enum LightScheme
+	{
+		Linear, Softness, Tomato
+	}
+
+	public enum MapLayout
+	{
+		mlNormal = 0,
+		mlActual = 1,
+		Stretch = 2
+	}
+
+	public enum MapMode
+	{
+		Plain
+	}
+
+	public enum MarginMode
+	{
+		MinMax, Stretch
+	}
+
+	public enum MeasurementUnits
+	{
+		Model, Scale, Pixel
+	}
+
+	public enum PredefinedProjection
+	{
+		Orthogonal, Planar, Bottom, Angle45Elevation30, Pie3D, Predefined_Left, Predefined_Right, Predefined_Phoenix
+	}
+
+	public enum ProjectionType
+	{
+		Orthogonal, Perspective
+	}
+
+	public enum RenderOrder
+	{
+		FrontRight2BackLeft, BackLeft2FrontRight
+	}
+
+	public enum RenderPass
+	{
+		Main, AntiAlias, Lines, FrontFacesSmooth, BackFacesSmooth, Axes, GridLines, PolygonRendering,
+		AlphaBlendedRendering, LineRendering, LabelRendering
+	}
+
+	public enum ShadowType
+	{
+		None, Solid, Bitmap, LowerRight, Bottom, Neighbors
+	}
+}
