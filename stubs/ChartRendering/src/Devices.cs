@@ -677,8 +677,8 @@ namespace Xceed.Chart.GraphicsCore
 			if ( m_Device != null && m_Device != device )
 				m_Device.Dispose();
 			m_Device = device;
-			if ( m_Device is PreviewScene )
-				( ( PreviewScene )m_Device ).m_Preview = this;
+			if ( m_Device is Xceed.Chart.Graphics2D.PreviewSceneGDI )
+				( ( Xceed.Chart.Graphics2D.PreviewSceneGDI )m_Device ).m_Preview = this;
 		}
 
 		public void InitDevice()
@@ -713,23 +713,6 @@ namespace Xceed.Chart.GraphicsCore
 				m_Device = null;
 			}
 			base.Dispose( disposing );
-		}
-	}
-
-	/// <summary>
-	/// A device that draws the preview it belongs to.
-	/// </summary>
-	public class PreviewScene : GraphicsDeviceBase
-	{
-		public Preview m_Preview;
-
-		protected override void RenderScene( Size size )
-		{
-			if ( m_Preview != null && m_Preview.m_Background != null )
-			{
-				m_Preview.m_Background.Render( this );
-				m_Preview.m_Background.RenderFrameForeground( this );
-			}
 		}
 	}
 

@@ -1,0 +1,27 @@
+// Stands in for the chart rendering engine: the surface zone renderer of the OpenGL scenes. There
+// is no OpenGL here: it keeps the palette and isolines it is given and draws nothing.
+using System;
+
+namespace Xceed.Chart.Core
+{
+	public class ZoneTriangle
+	{
+		public Palette m_Palette;
+		public float m_fAlpha;
+		private int m_nIsolineFrom;
+		private int m_nIsolineTo;
+
+		public void SetIsolines( int nFrom, int nTo )
+		{
+			m_nIsolineFrom = nFrom;
+			m_nIsolineTo = nTo;
+		}
+
+		public void RenderNormal() { }
+		public void RenderSmoothColorPolygon() { }
+		public void RenderSingleColorPolygon() { }
+		public void RenderIsoline( int nIndex ) { }
+		public void RenderSplitLineSmooth( SurfacePoint p1, SurfacePoint p2 ) { }
+		public void RenderSplitLineExact( SurfacePoint p1, SurfacePoint p2 ) { }
+	}
+}
