@@ -10,6 +10,8 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using System.Web;
+using HtmlTextWriter = System.Web.UI.HtmlTextWriter;
 using System.Windows.Forms;
 using Xceed.Chart.GLCore;
 using Xceed.Chart.Utilities;
@@ -96,6 +98,41 @@ namespace Xceed.Chart.GraphicsCore
 	{
 		public IObjectEventSink ObjectEventSink;
 		public int ID;
+	}
+
+	/// <summary>
+	/// Where and how a device writes an HTML image map.
+	/// </summary>
+	public class HTMLMapContext
+	{
+		internal string m_sMapID;
+		internal string m_sFileID;
+		internal Size m_Dimensions;
+		internal int m_nGridCellSize;
+		internal HtmlTextWriter m_Output;
+		internal ChartElement m_SubscribedEvents;
+		internal string m_sPostbackEventTemplate;
+		internal bool m_bJScript;
+
+		public HTMLMapContext( string sMapID, string sFileID, Size dimensions, int nGridCellSize, HtmlTextWriter output,
+			ChartElement subscribedEvents, string sPostbackEventTemplate, bool bJScript )
+		{
+			m_sMapID = sMapID;
+			m_sFileID = sFileID;
+			m_Dimensions = dimensions;
+			m_nGridCellSize = nGridCellSize;
+			m_Output = output;
+			m_SubscribedEvents = subscribedEvents;
+			m_sPostbackEventTemplate = sPostbackEventTemplate;
+			m_bJScript = bJScript;
+		}
+
+		/// <summary>
+		/// The id of the image the map belongs to.
+		/// </summary>
+		public string ImageName { get { return m_sFileID; } }
+
+		public string MapName { get { return m_sMapID; } }
 	}
 
 	/// <summary>
@@ -414,7 +451,8 @@ namespace Xceed.Chart.GraphicsCore
 		}
 
 		/// <summary>
-		/// The object drawn last at (x, y), or null where nothing named was drawn.
+		/// The object drawn last at (x, y); a description without sink where nothing named was
+		/// drawn.
 		/// </summary>
 		public virtual EventSinkDescription GetSelectedObject( int x, int y )
 		{
@@ -429,7 +467,46 @@ namespace Xceed.Chart.GraphicsCore
 					return description;
 				}
 			}
-			return null;
+			return new EventSinkDescription();
+		}
+
+		/// <summary>
+		/// Writes the HTML map of the recorded areas whose element the context subscribes to: each
+		/// area posts back the description of its object, links to its URL and shows its tooltip.
+		/// </summary>
+		public void GenerateImageMap( HTMLMapContext context )
+		{
+			HtmlTextWriter output = context.m_Output;
+			output.Write( "<map name=\"" + context.MapName + "\">" );
+			// the object drawn last lies on top, so its area comes first
+			for ( int i = m_Areas.Count - 1; i >= 0; i-- )
+			{
+				object[] area = ( object[] )m_Areas[ i ];
+				Rectangle rect = Rectangle.Round( ( RectangleF )area[ 0 ] );
+				IObjectEventSink sink = ( IObjectEventSink )area[ 1 ];
+				int nID = ( int )area[ 2 ];
+
+				ObjectDescription description = new ObjectDescription();
+				sink.GetObjectDescription( nID, ref description );
+
+				string sHref = sink.GetURL( nID );
+				if ( ( context.m_SubscribedEvents & description.m_nChartElement ) != 0 && context.m_sPostbackEventTemplate != null )
+					sHref = "javascript:" + context.m_sPostbackEventTemplate.Replace( "PostbackEventArguments", description.ToString() );
+
+				output.Write( "<area shape=\"rect\" coords=\"" + rect.Left + "," + rect.Top + "," + rect.Right + "," + rect.Bottom + "\"" );
+				if ( sHref != null && sHref.Length > 0 )
+					output.Write( " href=\"" + HttpUtility.HtmlAttributeEncode( sHref ) + "\"" );
+				if ( sink.GetOpenInNewWindow( nID ) )
+					output.Write( " target=\"_blank\"" );
+				string sTooltip = sink.GetTooltipText( nID );
+				if ( sTooltip != null && sTooltip.Length > 0 )
+					output.Write( " title=\"" + HttpUtility.HtmlAttributeEncode( sTooltip ) + "\"" );
+				string sAttributes = sink.GetCustomMapAreaAttributes( nID );
+				if ( sAttributes != null && sAttributes.Length > 0 )
+					output.Write( " " + sAttributes );
+				output.Write( ">" );
+			}
+			output.Write( "</map>" );
 		}
 
 		/// <summary>

@@ -4,19 +4,24 @@ using System;
 
 namespace Xceed.Chart.GraphicsCore
 {
+	/// <summary>
+	/// The kinds of chart elements, as flags: the server control subscribes to a set of them by
+	/// the names of its events, which come first among the names of a value.
+	/// </summary>
+	[Flags]
 	public enum ChartElement
 	{
 		None = 0, NoElement = 0, NotSpecified = 0,
-		BACKGROUND = 1, Background = 1,
-		LABEL = 2, CHART_ELEMENT_CHART_LABEL = 2,
-		WATERMARK = 3, ceWatermark = 3,
-		LEGEND = 4, Legend = 4,
-		LEGEND_DATA_ITEM = 5,
-		CHART_WALL = 6, Wall = 6,
-		AXIS_LABEL = 7,
-		AXIS_STRIPE = 8, AxisStripes = 8,
-		DATAPOINT = 9, Series = 9,
-		SURFACE_POINT = 10
+		ControlBackground = 1, BACKGROUND = 1, Background = 1,
+		Label = 2, LABEL = 2, CHART_ELEMENT_CHART_LABEL = 2,
+		Watermark = 4, WATERMARK = 4, ceWatermark = 4,
+		Legend = 8, LEGEND = 8,
+		LegendDataItem = 16, LEGEND_DATA_ITEM = 16,
+		Wall = 32, CHART_WALL = 32,
+		Axis = 64, AXIS_LABEL = 64,
+		AxisStripe = 128, AXIS_STRIPE = 128, AxisStripes = 128,
+		DataPoint = 256, DATAPOINT = 256, Series = 256,
+		SurfaceDataPoint = 512, SURFACE_POINT = 512
 	}
 
 	public enum CursorType
