@@ -148,12 +148,9 @@ namespace Xceed.Chart.GraphicsCore
 
 		public void SetBitmap( Bitmap bitmap )
 		{
-			m_nType = FillEffectType.Image;
+			BeginFill( FillEffectType.Image );
 			m_sImageFileName = null;
 			m_Bitmap = bitmap;
-			m_Mapping = new FillEffectMapping();
-			m_Material.SetAmbientDiffuse( 1, 1, 1, 1 );
-			m_nFastKey = 0;
 		}
 
 		public void SetPattern( HatchStyle hatchStyle, Color beginColor, Color endColor )
@@ -172,32 +169,34 @@ namespace Xceed.Chart.GraphicsCore
 
 		public void SetGradientNH( GradientStyle gradientStyle, GradientVariant gradientVariant, Color beginColor, Color endColor )
 		{
-			m_nType = FillEffectType.Gradient;
+			BeginFill( FillEffectType.Gradient );
 			m_nGradientStyle = gradientStyle;
 			m_nGradientVariant = gradientVariant;
 			m_Color1 = beginColor;
 			m_Color2 = endColor;
-			m_Mapping = new FillEffectMapping();
-			m_Material.SetAmbientDiffuse( 1, 1, 1, 1 );
-			m_nFastKey = 0;
 		}
 
 		public void SetImageNH( string sImageFileName )
 		{
-			m_nType = FillEffectType.Image;
+			BeginFill( FillEffectType.Image );
 			m_sImageFileName = sImageFileName;
 			m_Bitmap = null;
-			m_Mapping = new FillEffectMapping();
-			m_Material.SetAmbientDiffuse( 1, 1, 1, 1 );
-			m_nFastKey = 0;
 		}
 
 		public void SetPatternNH( HatchStyle hatchStyle, Color beginColor, Color endColor )
 		{
-			m_nType = FillEffectType.Pattern;
+			BeginFill( FillEffectType.Pattern );
 			m_nHatchStyle = hatchStyle;
 			m_Color1 = beginColor;
 			m_Color2 = endColor;
+		}
+
+		/// <summary>
+		/// A fill that takes its colors from its own settings: plain mapping and a white material.
+		/// </summary>
+		private void BeginFill( FillEffectType type )
+		{
+			m_nType = type;
 			m_Mapping = new FillEffectMapping();
 			m_Material.SetAmbientDiffuse( 1, 1, 1, 1 );
 			m_nFastKey = 0;
@@ -579,24 +578,6 @@ namespace Xceed.Chart.GraphicsCore
 			m_SpecularColor = new RGBAColor( Color.White );
 			m_fConstantAttenuation = 1;
 			m_fSpotCutoff = 180;
-		}
-
-		public Vector Position
-		{
-			get { return m_Position; }
-			set { m_Position = value; }
-		}
-
-		public Vector Direction
-		{
-			get { return m_Direction; }
-			set { m_Direction = value; }
-		}
-
-		public LightSourceType LightSourceType
-		{
-			get { return m_nType; }
-			set { m_nType = value; }
 		}
 
 		public LightSourceType GetLightSourceType()
