@@ -136,12 +136,12 @@ namespace Xceed.Chart.GraphicsCore
 	}
 
 	/// <summary>
-	/// The surface a device draws on: a control or a bitmap.
+	/// The surface a device draws on: a control, or only a size for a device that renders to
+	/// bitmaps.
 	/// </summary>
 	public class RenderSurface
 	{
 		public Control m_Control;
-		public Bitmap m_Bitmap;
 		public Size m_Size;
 
 		public Size SurfaceDimensions
@@ -278,6 +278,7 @@ namespace Xceed.Chart.GraphicsCore
 		private ArrayList m_Areas = new ArrayList();
 		private IObjectEventSink m_CurrentSink;
 		private int m_nCurrentID;
+		private Size m_RenderSize;
 
 		public GraphicsDeviceBase()
 		{
@@ -309,9 +310,17 @@ namespace Xceed.Chart.GraphicsCore
 			set { m_bTransparentBackground = value; }
 		}
 
+		/// <summary>
+		/// The size of the picture being drawn, else of the surface, else of the last picture.
+		/// </summary>
 		public Size CameraSurfaceDimensions
 		{
-			get { return m_RenderSurface == null ? Size.Empty : m_RenderSurface.SurfaceDimensions; }
+			get
+			{
+				if ( m_Graphics == null && m_RenderSurface != null )
+					return m_RenderSurface.SurfaceDimensions;
+				return m_RenderSize;
+			}
 		}
 
 		public virtual RenderDevice GetDeviceType()
@@ -320,15 +329,14 @@ namespace Xceed.Chart.GraphicsCore
 		}
 
 		/// <summary>
-		/// Binds the device to the control it draws on, or to a bitmap of the control's size.
+		/// Binds the device to the control it draws on; it draws on each paint of the control,
+		/// whether or not a bitmap surface is asked for.
 		/// </summary>
 		public virtual void Init( bool bUseBitmapSurface, Control control, Size size, int nBitsPerPixel, bool bTransparentBackground )
 		{
 			m_RenderSurface = new RenderSurface();
 			m_RenderSurface.m_Control = control;
 			m_RenderSurface.m_Size = size;
-			if ( bUseBitmapSurface )
-				m_RenderSurface.m_Bitmap = new Bitmap( Math.Max( size.Width, 1 ), Math.Max( size.Height, 1 ), PixelFormat.Format32bppArgb );
 			m_bTransparentBackground = bTransparentBackground;
 			m_pFormControlCallback = control as IFormControlCallback;
 			if ( control != null )
@@ -347,6 +355,7 @@ namespace Xceed.Chart.GraphicsCore
 		{
 			m_Areas.Clear();
 			m_CurrentSink = null;
+			m_RenderSize = size;
 			m_Graphics = graphics;
 			try
 			{
@@ -418,8 +427,6 @@ namespace Xceed.Chart.GraphicsCore
 			{
 				if ( m_RenderSurface.m_Control != null )
 					m_RenderSurface.m_Control.Paint -= new PaintEventHandler( Control_Paint );
-				if ( m_RenderSurface.m_Bitmap != null )
-					m_RenderSurface.m_Bitmap.Dispose();
 				m_RenderSurface = null;
 			}
 		}

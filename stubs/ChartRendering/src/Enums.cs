@@ -120,9 +120,16 @@ namespace Xceed.Chart.GraphicsCore
 		Blur, Glow, Lighting, BevelAndEmboss
 	}
 
+	/// <summary>
+	/// Line stipple patterns: 16 bits, one per pixel step, set where the line is drawn.
+	/// </summary>
 	public enum LinePattern
 	{
-		Solid, Dot, Dash, DashDot, DashDotDot
+		Solid = 0xFFFF,
+		Dot = 0xAAAA,
+		Dash = 0xF0F0,
+		DashDot = 0xFF18,
+		DashDotDot = 0xFCCC
 	}
 
 	public enum LightScheme
