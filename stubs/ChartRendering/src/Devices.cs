@@ -517,8 +517,10 @@ namespace Xceed.Chart.GraphicsCore
 		}
 
 		/// <summary>
-		/// The recorded areas as a map: a bitmap in which area n is painted in color n + 1, and the
-		/// sink of each area.
+		/// The recorded areas as a map: a bitmap in which area n is painted in the color whose red,
+		/// green and blue bytes hold n (lowest byte in red), later areas over earlier ones, and the
+		/// sink of each area. Area 0 is normally the background, which also owns what nothing
+		/// covers.
 		/// </summary>
 		public virtual GLImageMapState GetImageMapState()
 		{
@@ -530,7 +532,7 @@ namespace Xceed.Chart.GraphicsCore
 				for ( int i = 0; i < m_Areas.Count; i++ )
 				{
 					object[] area = ( object[] )m_Areas[ i ];
-					using ( Brush brush = new SolidBrush( Color.FromArgb( 255, Color.FromArgb( i + 1 ) ) ) )
+					using ( Brush brush = new SolidBrush( Color.FromArgb( i & 0xFF, ( i >> 8 ) & 0xFF, ( i >> 16 ) & 0xFF ) ) )
 						graphics.FillRectangle( brush, ( RectangleF )area[ 0 ] );
 					state.Add( ( IObjectEventSink )area[ 1 ], ( int )area[ 2 ] );
 				}
@@ -829,8 +831,8 @@ namespace Xceed.Chart.GLCore
 	}
 
 	/// <summary>
-	/// The image map of a rendered picture: a bitmap in which area n is painted in the color
-	/// whose value is n + 1, and the event sink of each area.
+	/// The image map of a rendered picture: a bitmap in which area n is painted in the color that
+	/// encodes n, and the event sink of each area.
 	/// </summary>
 	public class GLImageMapState
 	{
