@@ -71,6 +71,10 @@ namespace Xceed.Chart.GraphicsCore
 		public ImageFiltersCollection m_ImageFiltersCollection;
 		[NonSerialized]
 		public int m_nFastKey;
+		[NonSerialized]
+		private Image m_LoadedImage;
+		[NonSerialized]
+		private string m_sLoadedImageFileName;
 
 		public FillEffectBase()
 			: this( Color.White )
@@ -119,10 +123,7 @@ namespace Xceed.Chart.GraphicsCore
 				case FillEffectType.Pattern:
 					return new PatternFill( m_nHatchStyle, m_Color1, m_Color2 );
 				case FillEffectType.Image:
-					Image image = m_Bitmap;
-					if ( image == null && m_sImageFileName != null && System.IO.File.Exists( m_sImageFileName ) )
-						image = Image.FromFile( m_sImageFileName );
-					return new ImageFill( image, false, 255 );
+					return new ImageFill( GetImage(), false, 255 );
 				case FillEffectType.AdvancedGradient:
 					if ( m_AdvancedGradient != null )
 						return ( AdvancedGradientFill )m_AdvancedGradient.Clone();
@@ -203,6 +204,24 @@ namespace Xceed.Chart.GraphicsCore
 		}
 
 		/// <summary>
+		/// The image of an image fill: the bitmap, or the picture in the image file; null without
+		/// either.
+		/// </summary>
+		public Image GetImage()
+		{
+			if ( m_Bitmap != null )
+				return m_Bitmap;
+			if ( m_sImageFileName == null || !System.IO.File.Exists( m_sImageFileName ) )
+				return null;
+			if ( m_LoadedImage == null || m_sLoadedImageFileName != m_sImageFileName )
+			{
+				m_LoadedImage = Image.FromFile( m_sImageFileName );
+				m_sLoadedImageFileName = m_sImageFileName;
+			}
+			return m_LoadedImage;
+		}
+
+		/// <summary>
 		/// A brush that paints this fill over rect.
 		/// </summary>
 		public Brush CreateBrush( RectangleF rect )
@@ -216,9 +235,7 @@ namespace Xceed.Chart.GraphicsCore
 				case FillEffectType.Pattern:
 					return new HatchBrush( m_nHatchStyle, m_Color1, m_Color2 );
 				case FillEffectType.Image:
-					Image image = m_Bitmap;
-					if ( image == null && m_sImageFileName != null && System.IO.File.Exists( m_sImageFileName ) )
-						image = Image.FromFile( m_sImageFileName );
+					Image image = GetImage();
 					if ( image != null )
 						return new TextureBrush( image, WrapMode.Tile );
 					break;
@@ -472,14 +489,6 @@ namespace Xceed.Chart.GraphicsCore
 			ImageFrameBase copy = ( ImageFrameBase )frame.Clone();
 			foreach ( System.Reflection.FieldInfo field in typeof( ImageFrameBase ).GetFields() )
 				field.SetValue( this, field.GetValue( copy ) );
-		}
-
-		/// <summary>
-		/// Sets the type and the sizes that go with it.
-		/// </summary>
-		public void SetPredefinedFrameStyle( ImageFrameType type )
-		{
-			m_nType = type;
 		}
 	}
 

@@ -555,11 +555,19 @@ namespace Xceed.Chart.GraphicsCore
 			DrawRectangle( new RectangleF( 0, 0, size.Width - 1, size.Height - 1 ), border );
 		}
 
+		/// <summary>
+		/// Fills rect; an image fill stretches its image over it.
+		/// </summary>
 		public void FillRectangle( RectangleF rect, FillEffectBase fillEffect )
 		{
 			RecordArea( rect );
 			if ( m_Graphics == null || fillEffect == null )
 				return;
+			if ( fillEffect.m_nType == FillEffectType.Image && fillEffect.GetImage() != null )
+			{
+				m_Graphics.DrawImage( fillEffect.GetImage(), rect );
+				return;
+			}
 			using ( Brush brush = fillEffect.CreateBrush( rect ) )
 				m_Graphics.FillRectangle( brush, rect );
 		}
@@ -619,13 +627,6 @@ namespace Xceed.Chart.GraphicsCore
 				m_Graphics.DrawPolygon( pen, points );
 		}
 
-		public void DrawImage( Image image, RectangleF rect )
-		{
-			RecordArea( rect );
-			if ( m_Graphics != null && image != null )
-				m_Graphics.DrawImage( image, rect );
-		}
-
 		private static RectangleF GetBounds( PointF[] points )
 		{
 			float l = points[ 0 ].X, t = points[ 0 ].Y, r = l, b = t;
@@ -642,16 +643,8 @@ namespace Xceed.Chart.GraphicsCore
 		/// </summary>
 		public SizeF GetImageBestSize( FillEffectBase fillEffect )
 		{
-			if ( fillEffect == null )
-				return SizeF.Empty;
-			if ( fillEffect.m_Bitmap != null )
-				return fillEffect.m_Bitmap.Size;
-			if ( fillEffect.m_sImageFileName != null && System.IO.File.Exists( fillEffect.m_sImageFileName ) )
-			{
-				using ( Image image = Image.FromFile( fillEffect.m_sImageFileName ) )
-					return image.Size;
-			}
-			return SizeF.Empty;
+			Image image = fillEffect == null ? null : fillEffect.GetImage();
+			return image == null ? SizeF.Empty : ( SizeF )image.Size;
 		}
 
 		#endregion
