@@ -710,12 +710,17 @@ namespace Xceed.Chart.GraphicsCore
 			}
 		}
 
+		// the 2D mapping of the camera that last activated this view
+		[NonSerialized]
+		internal float m_fScaleX = 1, m_fScaleY = 1, m_fLeft, m_fBottom, m_fOffsetX, m_fOffsetY;
+
 		/// <summary>
-		/// The 2D position of a model point: the depth offsets are left to the 3D scenes.
+		/// The surface position of a model point in the 2D mapping the camera last set up for
+		/// this view.
 		/// </summary>
 		public PointF Project( float x, float y )
 		{
-			return new PointF( x, y );
+			return new PointF( m_fLeft + ( x - m_fOffsetX ) * m_fScaleX, m_fBottom - ( y - m_fOffsetY ) * m_fScaleY );
 		}
 	}
 }

@@ -652,25 +652,25 @@ namespace Xceed.Chart.GraphicsCore
 		#region projection
 
 		/// <summary>
-		/// Model to surface coordinates: the plain 2D projection with y pointing up, zoomed by the
-		/// view around the viewport centre.
+		/// Model to surface coordinates, in the 2D mapping of the view; z is kept as depth.
 		/// </summary>
 		public void Project( ViewBase view, ref Vector model, ref Vector client )
 		{
-			RectangleF viewport = GetViewport();
-			float fZoom = view == null || view.m_fZoom == 0 ? 1 : view.m_fZoom / 100f;
-			client.x = viewport.Left + viewport.Width / 2 + model.x * fZoom;
-			client.y = viewport.Top + viewport.Height / 2 - model.y * fZoom;
-			client.z = model.z;
+			PointF point = view == null ? new PointF( model.x, model.y ) : view.Project( model.x, model.y );
+			client.SetXYZ( point.X, point.Y, model.z );
 		}
 
 		public bool UnProject( ViewBase view, ref Vector client, ref Vector model )
 		{
-			RectangleF viewport = GetViewport();
-			float fZoom = view == null || view.m_fZoom == 0 ? 1 : view.m_fZoom / 100f;
-			model.x = ( client.x - viewport.Left - viewport.Width / 2 ) / fZoom;
-			model.y = ( viewport.Top + viewport.Height / 2 - client.y ) / fZoom;
-			model.z = client.z;
+			if ( view == null )
+			{
+				model = client;
+				return true;
+			}
+			if ( view.m_fScaleX == 0 || view.m_fScaleY == 0 )
+				return false;
+			model.SetXYZ( view.m_fOffsetX + ( client.x - view.m_fLeft ) / view.m_fScaleX,
+				view.m_fOffsetY + ( view.m_fBottom - client.y ) / view.m_fScaleY, client.z );
 			return true;
 		}
 
@@ -679,14 +679,6 @@ namespace Xceed.Chart.GraphicsCore
 			Project( view, ref model, ref viewportPoint );
 			viewportPoint.x = ( int )( viewportPoint.x - m_CameraViewportMargin.Left );
 			viewportPoint.y = ( int )( viewportPoint.y - m_CameraViewportMargin.Top );
-		}
-
-		private RectangleF GetViewport()
-		{
-			Size size = CameraSurfaceDimensions;
-			return new RectangleF( m_CameraViewportMargin.Left, m_CameraViewportMargin.Top,
-				size.Width - m_CameraViewportMargin.Left - m_CameraViewportMargin.Right,
-				size.Height - m_CameraViewportMargin.Top - m_CameraViewportMargin.Bottom );
 		}
 
 		#endregion

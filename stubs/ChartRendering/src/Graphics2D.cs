@@ -168,6 +168,15 @@ namespace Xceed.Chart.Graphics2D
 			m_fModelScaleY = m_vecSceneDimensions.y == 0 ? 1 : fHeight / m_vecSceneDimensions.y * fZoom;
 			m_fViewportLeft = margin.Left + ( fWidth - m_vecSceneDimensions.x * m_fModelScaleX ) / 2;
 			m_fViewportBottom = margin.Top + fHeight - ( fHeight - m_vecSceneDimensions.y * m_fModelScaleY ) / 2;
+			if ( view != null )
+			{
+				view.m_fScaleX = m_fModelScaleX;
+				view.m_fScaleY = m_fModelScaleY;
+				view.m_fLeft = m_fViewportLeft;
+				view.m_fBottom = m_fViewportBottom;
+				view.m_fOffsetX = m_vecSceneOffset.x;
+				view.m_fOffsetY = m_vecSceneOffset.y;
+			}
 		}
 
 		/// <summary>
