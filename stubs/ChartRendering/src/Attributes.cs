@@ -42,6 +42,19 @@ namespace Xceed.Chart.GraphicsCore
 			new ReflectorReplicator().CreateNonSerializedObjects( this );
 		}
 
+		/// <summary>
+		/// Takes the values of the public fields that type declares from source, with copies of
+		/// the objects among them.
+		/// </summary>
+		protected void CopyFields( RebindableObjectBase source, Type type )
+		{
+			foreach ( System.Reflection.FieldInfo field in type.GetFields( System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly ) )
+			{
+				object value = field.GetValue( source );
+				field.SetValue( this, value is ICloneable ? ( ( ICloneable )value ).Clone() : value );
+			}
+		}
+
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public virtual IRebindableParent GetParent()
 		{
@@ -427,16 +440,7 @@ namespace Xceed.Chart.GraphicsCore
 
 		public void InitFromFrameProperties( StandardFrameBase frame )
 		{
-			m_Border = frame.m_Border == null ? null : ( LinePropertiesBase )frame.m_Border.Clone();
-			m_nOuterStyle = frame.m_nOuterStyle;
-			m_nInnerStyle = frame.m_nInnerStyle;
-			m_nBevelWidth = frame.m_nBevelWidth;
-			m_nBevelDistance = frame.m_nBevelDistance;
-			m_InnerLight = frame.m_InnerLight;
-			m_InnerDark = frame.m_InnerDark;
-			m_OuterLight = frame.m_OuterLight;
-			m_OuterDark = frame.m_OuterDark;
-			m_BevelDistanceColor = frame.m_BevelDistanceColor;
+			CopyFields( frame, typeof( StandardFrameBase ) );
 		}
 
 		/// <summary>
@@ -486,9 +490,7 @@ namespace Xceed.Chart.GraphicsCore
 
 		public void InitFromFrameProperties( ImageFrameBase frame )
 		{
-			ImageFrameBase copy = ( ImageFrameBase )frame.Clone();
-			foreach ( System.Reflection.FieldInfo field in typeof( ImageFrameBase ).GetFields() )
-				field.SetValue( this, field.GetValue( copy ) );
+			CopyFields( frame, typeof( ImageFrameBase ) );
 		}
 	}
 
