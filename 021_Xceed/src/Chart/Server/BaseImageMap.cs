@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using Xceed.Chart.Core;
 using Xceed.Chart.GLCore;
+using Xceed.Chart.GraphicsCore;
 
 namespace Xceed.Chart.Server
 {
@@ -30,10 +31,13 @@ namespace Xceed.Chart.Server
 		protected ArrayList m_mapColor2EventInfo; //vector<EventInfo>
 		protected bool m_bUseAverageColor;
 		protected int m_nGridCellSize;
+		protected ChartServerControl m_Chart;
+		protected ImageDescription m_ImageDescription;
 
 
-		public BaseImageMap( ImageType nImageType ):base( nImageType )
+		public BaseImageMap( ImageType nImageType ):base()
 		{
+			m_ImageDescription = ImageDescription.CreateImageDescription( nImageType );
 			m_mapColor2EventInfo = new ArrayList();
 			m_bUseAverageColor = false;
 			m_nGridCellSize = 5;
@@ -72,11 +76,11 @@ namespace Xceed.Chart.Server
 		}	
 
 		[System.ComponentModel.EditorBrowsableAttribute( System.ComponentModel.EditorBrowsableState.Never )]
-		public override void GenerateFileAndHtml( ChartServerControl Chart, string sFileName, Size szDimensions, HtmlTextWriter output )
+		public virtual void GenerateFileAndHtml( ChartServerControl Chart, string sFileName, Size szDimensions, HtmlTextWriter output )
 		{
 			StringBuilder sbTemp = new StringBuilder();
 
-			GenerateImage( Chart, sFileName, szDimensions );
+			GenerateImage( Chart, sFileName, Chart.GetPhysicalTempDirectory(), szDimensions, m_ImageDescription );
 				
 			m_HtmlOutput = output;
 			m_Chart = Chart;
@@ -90,7 +94,7 @@ namespace Xceed.Chart.Server
 			m_sImageName = m_sFileName.Replace( "-", "_" );
 			m_ImageMapState = Chart.ChartControlScene.GetImageMapState();
 				
-			System.Web.UI.WebControls.Image image = GetTempImageControl( Chart, sFileName );
+			System.Web.UI.WebControls.Image image = GetTempImageControl( Chart, sFileName, m_ImageDescription );
 
 			image.Attributes.Add( "id", m_sImageName );
 			image.Attributes.Add( "usemap", "#" + m_sMapName );

@@ -216,7 +216,7 @@ namespace Xceed.Chart.Server
 		}
 
 		[EditorBrowsable( EditorBrowsableState.Never )]
-		public void OnInvokeBackground()
+		public void OnInvokeControlBackground()
 		{
 			if( ControlBackground == null )
 				return;
@@ -750,7 +750,7 @@ namespace Xceed.Chart.Server
 			{
 				string[] arrFlageNames = Enum.GetNames( typeof ( ChartElement ) );
 				Array arrFlags = Enum.GetValues( typeof ( ChartElement ) );
-			    foreach( EventInfo eventInfo in GetType().GetEvents() )
+			    foreach( System.Reflection.EventInfo eventInfo in GetType().GetEvents() )
 				{
 					string sEventName = eventInfo.Name;
 
@@ -786,6 +786,15 @@ namespace Xceed.Chart.Server
 				e.ToString();
 			}
 			return (ChartElement)mask;
+		}
+
+		/// <summary>
+		/// Whether the page handles the event of that name.
+		/// </summary>
+		internal bool IsEventSubscribed( string sEventName )
+		{
+			FieldInfo eventField = typeof( ChartServerControl ).GetField( sEventName, BindingFlags.Instance | BindingFlags.NonPublic );
+			return eventField != null && eventField.GetValue( this ) != null;
 		}
 
 		[EditorBrowsable( EditorBrowsableState.Never )]
@@ -911,7 +920,7 @@ namespace Xceed.Chart.Server
 						}
 					}
 
-					if( ( fileCount == 0 ) || ( fileSize > settings.MaxTempDirectorySize * 1024 ) )
+					if( ( fileCount > settings.MaxTempFilesCount ) || ( fileSize > settings.MaxTempDirectorySize * 1024 ) )
 						CleanUpUntilLimitsReached();
 				}
 				catch( Exception e )
@@ -1012,7 +1021,7 @@ namespace Xceed.Chart.Server
 
 			// attempt to load the XML configuration file:
 			m_ControlState = new ChartServerControlState( this );
-			m_ImageExport = new ImageExport( m_Chart );
+			m_ImageExport = new ChartImageExport( m_Chart );
 			LoadXMLConfiguration( false );
 
 			Load += new EventHandler( ChartServerControl_Load );			

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 
 using Xceed.Chart.GLCore;
+using Xceed.Chart.GraphicsCore;
 using Xceed.Chart.Core;
 
 

@@ -52,7 +52,7 @@ namespace Xceed.Chart.Server
 			return clone;
 		}
 
-		public override NResponseType GetResponseType()
+		public new virtual NResponseType GetResponseType()
 		{
 			return NResponseType.HTMLImageMap;
 		}
@@ -140,7 +140,7 @@ namespace Xceed.Chart.Server
 				m_HtmlOutput.Write( "\t" + m_Chart.Parent.ID + "." );
 				m_HtmlOutput.Write( m_sImageName );
 				m_HtmlOutput.Write( ".style.cursor = \"" );
-				m_HtmlOutput.Write( GetCursorHTMLMouseString( (Xceed.Chart.Standard.CursorType)newEventInfo.CursorType ) );
+				m_HtmlOutput.Write( GetCursorHTMLMouseString( (Xceed.Chart.GraphicsCore.CursorType)newEventInfo.CursorType ) );
 				m_HtmlOutput.Write( "\"\r\n" );
 			}
 			else
@@ -148,7 +148,7 @@ namespace Xceed.Chart.Server
 				m_HtmlOutput.Write( "\t" + m_Chart.Parent.ID + "." );
 				m_HtmlOutput.Write( m_sImageName );
 				m_HtmlOutput.Write( ".style.cursor = '" );
-				m_HtmlOutput.Write( GetCursorHTMLMouseString( (Xceed.Chart.Standard.CursorType)newEventInfo.CursorType ) );
+				m_HtmlOutput.Write( GetCursorHTMLMouseString( (Xceed.Chart.GraphicsCore.CursorType)newEventInfo.CursorType ) );
 				m_HtmlOutput.Write( "';\r\n" );
 			}
 
@@ -324,53 +324,53 @@ namespace Xceed.Chart.Server
 		/// <summary>
 		/// Maps chart cursor types to CSS cursor names. Unlisted types give "default".
 		/// </summary>
-		protected string GetCursorHTMLMouseString( Xceed.Chart.Standard.CursorType cursorType )
+		protected string GetCursorHTMLMouseString( Xceed.Chart.GraphicsCore.CursorType cursorType )
 		{
 			string retVal;
 			
 			switch( cursorType )
 			{
-				case Xceed.Chart.Standard.CursorType.Cross:			// crosshair
+				case Xceed.Chart.GraphicsCore.CursorType.Cross:			// crosshair
 					retVal = "crosshair";
 					break;
 
-				case Xceed.Chart.Standard.CursorType.Hand:			// hand
+				case Xceed.Chart.GraphicsCore.CursorType.Hand:			// hand
 					retVal = "hand";
 					break;
 
-				case Xceed.Chart.Standard.CursorType.Help:			// help
+				case Xceed.Chart.GraphicsCore.CursorType.Help:			// help
 					retVal = "help";
 					break;
 				
-				case Xceed.Chart.Standard.CursorType.IBeam:			// text
+				case Xceed.Chart.GraphicsCore.CursorType.IBeam:			// text
 					retVal = "text";
 					break;
 
-				case Xceed.Chart.Standard.CursorType.SizeAll:		// move
+				case Xceed.Chart.GraphicsCore.CursorType.SizeAll:		// move
 					retVal = "move";
 					break;
 
-				case Xceed.Chart.Standard.CursorType.SizeNESW:		// nesw-resize
+				case Xceed.Chart.GraphicsCore.CursorType.SizeNESW:		// nesw-resize
 					retVal = "nesw-resize";
 					break;
 				
-				case Xceed.Chart.Standard.CursorType.SizeNS:		// ns-resize  or;  n-resize
+				case Xceed.Chart.GraphicsCore.CursorType.SizeNS:		// ns-resize  or;  n-resize
 					retVal = "ns-resize";
 					break;
 				
-				case Xceed.Chart.Standard.CursorType.SizeNWSE:		// nwse-resize
+				case Xceed.Chart.GraphicsCore.CursorType.SizeNWSE:		// nwse-resize
 					retVal = "nwse-resize";
 					break;
 				
-				case Xceed.Chart.Standard.CursorType.SizeWE:		// we-resize  or;  e-resize
+				case Xceed.Chart.GraphicsCore.CursorType.SizeWE:		// we-resize  or;  e-resize
 					retVal = "we-resize";
 					break;
 			
-				case Xceed.Chart.Standard.CursorType.UpArrow:		// n-resize
+				case Xceed.Chart.GraphicsCore.CursorType.UpArrow:		// n-resize
 					retVal = "n-resize";
 					break;
 				
-				case Xceed.Chart.Standard.CursorType.WaitCursor:	// wait
+				case Xceed.Chart.GraphicsCore.CursorType.WaitCursor:	// wait
 					retVal = "wait";
 					break;
 				

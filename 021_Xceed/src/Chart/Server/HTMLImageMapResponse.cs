@@ -38,7 +38,7 @@ namespace Xceed.Chart.Server
 			m_sImageFileID = "";
 
 			m_ImageDescription = ImageDescription.CreateImageDescription( 
-				ImageType.Png );
+				ImageType.PNG );
 		}
 
 		[XmlAttribute]

@@ -9,6 +9,11 @@ namespace Xceed.Chart.Server
 	/// <summary>
 	/// Base image format description. It defaults to PNG with 24 bits per pixel and no MIME type.
 	/// </summary>
+	[System.Xml.Serialization.XmlInclude( typeof( PNGDescription ) )]
+	[System.Xml.Serialization.XmlInclude( typeof( JPEGDescription ) )]
+	[System.Xml.Serialization.XmlInclude( typeof( GIFDescription ) )]
+	[System.Xml.Serialization.XmlInclude( typeof( BitmapDescription ) )]
+	[System.Xml.Serialization.XmlInclude( typeof( TIFFDescription ) )]
 	public class ImageDescription : XmlSupport, ICloneable
 	{
 		protected int m_nBitsPerPixel;
@@ -27,6 +32,26 @@ namespace Xceed.Chart.Server
 		#endregion
  
 		#region Methods
+		/// <summary>
+		/// The description of the given format.
+		/// </summary>
+		public static ImageDescription CreateImageDescription( ImageType nImageType )
+		{
+			switch( nImageType )
+			{
+				case ImageType.BMP:
+					return new BitmapDescription();
+				case ImageType.JPEG:
+					return new JPEGDescription();
+				case ImageType.GIF:
+					return new GIFDescription();
+				case ImageType.TIFF:
+					return new TIFFDescription();
+				default:
+					return new PNGDescription();
+			}
+		}
+
 		public virtual string GetMimeType()
 		{
 			return string.Empty;

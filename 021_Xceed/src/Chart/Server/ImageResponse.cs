@@ -22,13 +22,13 @@ namespace Xceed.Chart.Server
     public class ImageResponse : Xceed.Chart.Server.Response, ICloneable
 	{
     protected Boolean m_bStreamImageToBrowser; 
-    protected Xceed.Chart.GraphicsCore.ImageDescription m_ImageDescription;
+    protected ImageDescription m_ImageDescription;
 
     public ImageResponse() : base()  
     {
       m_bStreamImageToBrowser = false;
       // New instances encode PNG until ImageDescription is replaced.
-      m_ImageDescription = Xceed.Chart.GraphicsCore.ImageDescription.CreateImageDescription(Xceed.Chart.GraphicsCore.ImageType.PNG);
+      m_ImageDescription = ImageDescription.CreateImageDescription(ImageType.PNG);
     }
 
     [XmlAttribute] 
@@ -36,7 +36,7 @@ namespace Xceed.Chart.Server
 		{ set {m_bStreamImageToBrowser = value;} get {return m_bStreamImageToBrowser;} }
 
     
-		public Xceed.Chart.GraphicsCore.ImageDescription ImageDescription
+		public ImageDescription ImageDescription
 		{ set {m_ImageDescription = value;} get {return m_ImageDescription;} }
 
     

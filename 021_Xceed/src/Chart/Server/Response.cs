@@ -30,7 +30,7 @@ namespace Xceed.Chart.Server
 	[XmlInclude(typeof(HTMLImageMapResponse))]
 	[XmlInclude(typeof(SVGResponse))]
 
-	public class Response : ICloneable
+	public class Response : XmlSupport, ICloneable
 	{
 		public Response()
 		{
@@ -48,6 +48,13 @@ namespace Xceed.Chart.Server
 			Xceed.Chart.Utilities.ReflectorReplicator reflectorRepli = new Xceed.Chart.Utilities.ReflectorReplicator();
 	
 			return reflectorRepli.Replicate( this ); 
+		}
+
+		// For private use, do not include this method in documentation
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public static string StringFromResponseType( NResponseType nResponseType )
+		{
+			return nResponseType.ToString();
 		}
 
 		public virtual String GetResponseDescription()

@@ -167,6 +167,26 @@ namespace Xceed.Chart.Server
 			return serverConfiguration;
 
 		}
+		/// <summary>
+		/// Writes this configuration into a configuration section (bSave) or reads it from one, in
+		/// the form SaveToFile writes: the serialized ServerConfiguration element as the section's
+		/// first child.
+		/// </summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public void Serialize( XmlDocument document, XmlNode section, bool bSave )
+		{
+			XmlSerializer serializer = new XmlSerializer( typeof( ServerConfiguration ) );
+			if( bSave )
+			{
+				serializer.Serialize( new XmlNodeWriter( (XmlElement)section, true ), this );
+				return;
+			}
+			ServerConfiguration loaded = (ServerConfiguration)serializer.Deserialize( new XmlNodeReader( section.FirstChild ) );
+			m_GeneralSettings = loaded.m_GeneralSettings;
+			m_DefaultResponse = loaded.m_DefaultResponse;
+			m_Responses = loaded.m_Responses;
+		}
+
 		public object Clone()
 		{
 			ReflectorReplicator replicator = new ReflectorReplicator();
@@ -215,7 +235,7 @@ namespace Xceed.Chart.Server
 			XmlSupport.SetStringAttribute( "name", c_sNServerConfiguration, existingSectionNode.Attributes, document );
 			// Both attributes are rewritten even when the declaration already exists, so a stale
 			// handler type is replaced.
-			XmlSupport.SetStringAttribute( "type", "Xceed.Chart.Server.XceedChartWebFormsHandler, Xceed.Chart.Server", existingSectionNode.Attributes, document);
+			XmlSupport.SetStringAttribute( "type", "Xceed.Chart.Server.ChartWebFormsHandler, Xceed.Chart.Server", existingSectionNode.Attributes, document);
 
 			return configSections;
 		}

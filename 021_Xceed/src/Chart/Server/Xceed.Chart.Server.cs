@@ -99,7 +99,7 @@ namespace Xceed.Chart.Server
 		/// <param name="nID">The object ID from the source event info.</param>
 		/// <returns>The constructed event info instance.</returns>
 		protected override EventInfo CreateEventInfo(int nColorIndex,
-			string sEventHandler, Xceed.Chart.GLCore.IObjectEventSink pObjectEventSink, int nID)
+			string sEventHandler, Xceed.Chart.GraphicsCore.IObjectEventSink pObjectEventSink, int nID)
 		{
 			return new NEventInfoPostback(
 				nColorIndex, sEventHandler, pObjectEventSink, nID);
@@ -401,7 +401,7 @@ namespace Xceed.Chart.Server
 		/// <param name="pObjectEventSink">An object that processes events.</param>
 		/// <param name="nID">The object ID from the source event info.</param>
 		public NEventInfoPostback(int nColorIndex,
-			string sEventHandler, Xceed.Chart.GLCore.IObjectEventSink pObjectEventSink, int nID)
+			string sEventHandler, Xceed.Chart.GraphicsCore.IObjectEventSink pObjectEventSink, int nID)
 			: base(nColorIndex, sEventHandler, pObjectEventSink, nID)
 		{
 			XmlDocument document = new XmlDocument();

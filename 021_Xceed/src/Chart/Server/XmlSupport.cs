@@ -30,7 +30,7 @@ namespace Xceed.Chart.Server
 			xmlAttributes.Append( xmlAttrib );
 		}
 
-		public void SetStringAttribute(string sName, string sValue, XmlAttributeCollection xmlAttributes, XmlDocument document)
+		public static void SetStringAttribute(string sName, string sValue, XmlAttributeCollection xmlAttributes, XmlDocument document)
 		{
 			
 			XmlAttribute xmlAttrib = (XmlAttribute)document.CreateNode(System.Xml.XmlNodeType.Attribute ,sName,string.Empty );
