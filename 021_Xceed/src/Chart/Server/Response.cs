@@ -153,9 +153,10 @@ namespace Xceed.Chart.Server
 		string sFileName, string sPhysicalTempDirectory, 
 		System.Drawing.Size szDimensions, ImageDescription imageDescription )
 		{
-			// The physical name is directory + "\\" + name + extension; for example "C:\\T",
-			// "Xceed_1" and ".png" give "C:\\T\\Xceed_1.png".
-			string sFilePhysicalName = sPhysicalTempDirectory + "\\" + sFileName + 
+			// The physical name is directory + separator + name + extension; for example "C:\\T",
+			// "Xceed_1" and ".png" give "C:\\T\\Xceed_1.png". The image codec opens the file
+			// itself, outside the runtime's path mapping, so the separator is the platform's.
+			string sFilePhysicalName = sPhysicalTempDirectory + System.IO.Path.DirectorySeparatorChar + sFileName + 
 					imageDescription.GetExtension();
 
 			// With an empty size no file is written, but the path is still returned.
