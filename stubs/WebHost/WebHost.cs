@@ -28,7 +28,6 @@ namespace WebHost
 					nPort = int.Parse( args[ i + 1 ] );
 			}
 			sRoot = Path.GetFullPath( sRoot );
-			Console.WriteLine( "Serving " + sRoot + " on http://127.0.0.1:" + nPort + "/" );
 			// ASP.NET unloads the application's domain when its web.config or bin/ changes; the
 			// application then starts again in a new one.
 			while( true )
@@ -55,6 +54,7 @@ namespace WebHost
 			HttpListener listener = new HttpListener();
 			listener.Prefixes.Add( "http://127.0.0.1:" + nPort + "/" );
 			listener.Start();
+			Console.WriteLine( "Serving " + HttpRuntime.AppDomainAppPath + " on http://127.0.0.1:" + nPort + "/" );
 			bool bUnloading = false;
 			AppDomain.CurrentDomain.DomainUnload += delegate { bUnloading = true; listener.Close(); };
 			while( true )
