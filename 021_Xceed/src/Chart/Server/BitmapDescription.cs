@@ -3,6 +3,7 @@ namespace Xceed.Chart.Server
 	/// <summary>
 	/// Describes a chart image written as a Windows bitmap.
 	/// </summary>
+	[System.Serializable]
 	public sealed class BitmapDescription : ImageDescription
 	{
 		public BitmapDescription()

@@ -6,6 +6,7 @@ namespace Xceed.Chart.Server
 	/// <summary>
 	/// Describes a chart image written as GIF.
 	/// </summary>
+	[Serializable]
 	public sealed class GIFDescription : ImageDescription, ICloneable
 	{
 		public GIFDescription()

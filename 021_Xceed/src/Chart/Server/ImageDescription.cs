@@ -9,6 +9,7 @@ namespace Xceed.Chart.Server
 	/// <summary>
 	/// Base image format description. It defaults to PNG with 24 bits per pixel and no MIME type.
 	/// </summary>
+	[Serializable]
 	[System.Xml.Serialization.XmlInclude( typeof( PNGDescription ) )]
 	[System.Xml.Serialization.XmlInclude( typeof( JPEGDescription ) )]
 	[System.Xml.Serialization.XmlInclude( typeof( GIFDescription ) )]

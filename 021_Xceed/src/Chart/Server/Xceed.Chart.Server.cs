@@ -142,6 +142,7 @@ namespace Xceed.Chart.Server
 	/// <summary>
 	///		Describes JPEG image output with a configurable quality.
 	/// </summary>
+	[Serializable]
 	public class JPEGDescription : ImageDescription
 	{
 		/// <summary>
@@ -963,6 +964,7 @@ namespace Xceed.Chart.Server
 	/// <summary>
 	///		Describes PNG image output.
 	/// </summary>
+	[Serializable]
 	public sealed class PNGDescription : ImageDescription
 	{
 		/// <summary>
@@ -1073,6 +1075,7 @@ namespace Xceed.Chart.Server
     /// <summary>
     ///		Describes TIFF image output.
     /// </summary>
+    [Serializable]
     public sealed class TIFFDescription : ImageDescription
     {
         /// <summary>

@@ -7,6 +7,7 @@ namespace Xceed.Chart.Server
 	/// Writes and reads typed XML attributes. Readers return the default on any failure, including
 	/// a missing attribute.
 	/// </summary>
+	[Serializable]
 	public class XmlSupport
 	{
 		public XmlSupport()
