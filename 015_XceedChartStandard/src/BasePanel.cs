@@ -12,6 +12,14 @@ namespace Xceed.Chart.Standard
 		protected bool m_bNeedsRedraw;
 		protected bool m_bEnableAlphaChannel;
 
+		public BasePanel(ImageSelector imageSelector, int nDistanceFromBorder)
+		{
+			m_imageSelector = imageSelector;
+			m_nDistanceFromBorder = nDistanceFromBorder;
+			m_nPanelState = PanelState.psNormal;
+			m_bNeedsRedraw = true;
+		}
+
 		/// <summary>
 		/// Returns the state a click would give without storing it; normal becomes
 		/// tracked-and-selected and selected becomes tracked, keeping the pointer's hover.
