@@ -32,14 +32,13 @@ namespace Xceed.Chart.Standard
 
     public int	GetIntParamAt(int index)
     {
-      // Convert.ToInt16 throws OverflowException outside -32768..32767, even though the result is
-      // an int. A missing name yields null, which converts to 0.
-      return Convert.ToInt16(m_mapName2Value.GetByIndex(index));
+      return Convert.ToInt32(m_mapName2Value.GetByIndex(index));
     }
 
     public int	GetIntNamedParamAt(String name)
     {
-      return Convert.ToInt16(m_mapName2Value[name]);
+      // A missing name yields null, which converts to 0.
+      return Convert.ToInt32(m_mapName2Value[name]);
     }
 
     public Object	GetObjectParamAt(int index)

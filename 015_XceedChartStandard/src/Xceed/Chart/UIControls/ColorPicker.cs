@@ -49,6 +49,9 @@ public class ColorPicker : UserControl
   {
     base.OnLayout(e);
 
+    if (m_Selector == null)
+      return;
+
     // The colours fill the width: eight columns, square cells.
     int nCell = Math.Max(1, (ClientSize.Width - 2) / 8 - 2);
     m_Selector.PanelSize = new Size(nCell, nCell);
