@@ -134,7 +134,7 @@ namespace Xceed.Chart.Standard
     /// </summary>
     public override void UpdateFromObject(Object obj)
     {
-      m_Preview.m_Background = (Xceed.Chart.GraphicsCore.Background)((ICloneable)obj).Clone();
+      m_Preview.m_Background = (Background)((ICloneable)obj).Clone();
 
       // The grid is re-pointed because the preview's background was replaced, and the grid would
       // otherwise keep editing the old instance.

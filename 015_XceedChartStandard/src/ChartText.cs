@@ -74,6 +74,22 @@ namespace Xceed.Chart.Standard
 			m_Parent = parent;
 		}
 
+		/// <summary>
+		/// A simple black text with the defaults the properties declare.
+		/// </summary>
+		public ChartText()
+		{
+			m_nTextType					= TextType.Simple;
+			m_FillEffect				= new FillEffect( Color.Black );
+			m_Shadow					= new Shadow();
+			m_Border					= new LineProperties();
+			m_nTabSizeInSpaces			= 3;
+			m_bReplaceTabsWithSpaces	= true;
+			m_Backplane					= new Backplane();
+			m_bTextOverlapsImage		= true;
+			m_StringFormat				= (StringFormat) StringFormat.GenericTypographic.Clone();
+		}
+
         /// <summary>
         /// Each key read here must match a key written in GetObjectData. Renaming one on either
         /// side breaks loading of saved data.

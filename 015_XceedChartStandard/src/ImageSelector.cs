@@ -16,6 +16,11 @@ namespace Xceed.Chart.Standard
 		public event EventHandler SelectedItemChanged;
 		public event EventHandler LayoutChanged;
 
+		public ImageSelector()
+			: this(new Size(40, 40), new Size(2, 2), LayoutStrategy.lsHorizontalOverflow)
+		{
+		}
+
 		public ImageSelector(Size panelSize, Size panelDistance, LayoutStrategy layoutStrategy)
 		{
 			m_arrPanels = new ArrayList();

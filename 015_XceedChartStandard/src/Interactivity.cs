@@ -173,6 +173,29 @@ namespace Xceed.Chart.Standard
       m_pInteractivityCallback.GetObjectDescription( nID, ref objectDescription );
     } // GetObjectDescription()
 
+    /// <summary>
+    /// The server event of the owning element, in the form the series write: the element's name
+    /// as the tag, then one parameter per index of its object description.
+    /// </summary>
+    [EditorBrowsable( EditorBrowsableState.Never )]
+    public virtual string GetServerEventDescription( int nID )
+    {
+      // A detached object describes nothing, like a detached series.
+      if( m_pInteractivityCallback == null )
+        return "";
+
+      ObjectDescription objectDescription = new ObjectDescription();
+      m_pInteractivityCallback.GetObjectDescription( nID, ref objectDescription );
+
+      System.Text.StringBuilder sb = new System.Text.StringBuilder();
+      sb.AppendFormat( "<{0}>", GetChartElement() );
+      foreach( int nIndex in objectDescription.m_arrIndices )
+        sb.AppendFormat( " <parameter value = \"{0}\"/>", nIndex );
+      sb.AppendFormat( " </{0}>", GetChartElement() );
+
+      return sb.ToString();
+    } // GetServerEventDescription()
+
     [EditorBrowsable( EditorBrowsableState.Never )]
     public virtual int GetUniqueNumber()
     {
