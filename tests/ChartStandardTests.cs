@@ -1,0 +1,159 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Xceed.Chart.GraphicsCore;
+using Xceed.Chart.Standard;
+using Xceed.Chart.Utilities;
+using Xunit;
+
+// The editors of the chart's visual attributes, opened on their object as the chart editor opens
+// them, driven through their own controls under the X display.
+public class ChartStandardTests
+{
+	const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+	static T Get<T>(object o, string name)
+	{
+		Type type = o.GetType();
+		while (type.GetField(name, Members) == null)
+			type = type.BaseType;
+		return (T)type.GetField(name, Members).GetValue(o);
+	}
+
+	static void Call(object o, string name, params object[] args)
+	{
+		Type type = o.GetType();
+		while (type.GetMethod(name, Members) == null)
+			type = type.BaseType;
+		type.GetMethod(name, Members).Invoke(o, args);
+	}
+
+	[Fact]
+	public void ColorPopupPicksTheClickedColor()
+	{
+		using (ColorSelectForm form = new ColorSelectForm(new Point(0, 0), Color.Black))
+		{
+			form.Show();
+			Application.DoEvents();
+
+			// The grid opens at the form's origin with 21 pixel cells: (30, 5) is the second preset.
+			form.GetType().GetMethod("ColorSelectForm_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(form, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 30, 5, 0) });
+
+			Assert.Equal(DialogResult.OK, form.DialogResult);
+			Assert.Equal(Color.FromArgb(255, 255, 128), form.Color);
+		}
+	}
+
+	[Fact]
+	public void FillEffectDialogEditsTheGradient()
+	{
+		FillEffect fillEffect = new FillEffect();
+		fillEffect.SetGradient(GradientStyle.Vertical, GradientVariant.Variant2, Color.Red, Color.Blue);
+
+		using (FillEffectDialog dialog = new FillEffectDialog(ref fillEffect))
+		{
+			dialog.Show();
+			Application.DoEvents();
+
+			object editor = Get<object>(dialog, "nFillEffectUC1");
+			Assert.Equal(Color.Blue.ToArgb(), Get<ColorButton>(editor, "nEndGradientColorButton").Color.ToArgb());
+
+			Get<ColorButton>(editor, "nEndGradientColorButton").Color = Color.Green;
+			Call(dialog, "ButtonOK_Click", null, EventArgs.Empty);
+
+			Assert.Equal(FillEffectType.Gradient, dialog.FillEffect.Type);
+			Assert.Equal(GradientStyle.Vertical, dialog.FillEffect.GradientStyle);
+			Assert.Equal(Color.Red.ToArgb(), dialog.FillEffect.BeginColor.ToArgb());
+			Assert.Equal(Color.Green.ToArgb(), dialog.FillEffect.EndColor.ToArgb());
+		}
+	}
+
+	// The editor the object names opens in the object form on a copy; an edit made in its
+	// property grid reaches the form's result on OK and leaves the object as it was.
+	static object EditInObjectForm(object objectIn, string sProperty, object value)
+	{
+		using (ObjectForm form = new ObjectForm(true))
+		{
+			form.m_ObjectIn = objectIn;
+			form.Show();
+			Application.DoEvents();
+
+			PropertyGrid grid = Get<PropertyGrid>(form.m_UserControl, "PropertyGrid");
+			TypeDescriptor.GetProperties(grid.SelectedObject)[sProperty].SetValue(grid.SelectedObject, value);
+			form.UpdateOutObject();
+
+			return form.m_ObjectOut;
+		}
+	}
+
+	[Fact]
+	public void LinePropertiesDialogWritesTheColorBack()
+	{
+		using (LinePropertiesDialog dialog = new LinePropertiesDialog())
+		{
+			dialog.LineProperties = new LineProperties(3, Color.Red);
+			dialog.Show();
+			Application.DoEvents();
+
+			object editor = Get<object>(dialog, "nLinePropertiesUC1");
+			Assert.Equal(Color.Red.ToArgb(), Get<ColorButton>(editor, "ColorButton").Color.ToArgb());
+
+			Get<ColorButton>(editor, "ColorButton").Color = Color.Blue;
+			Call(dialog, "ButtonOK_Click", null, EventArgs.Empty);
+
+			Assert.Equal(Color.Blue.ToArgb(), dialog.LineProperties.Color.ToArgb());
+			Assert.Equal(3, dialog.LineProperties.Width);
+		}
+	}
+
+	[Fact]
+	public void BackgroundEditorWritesTheFrameTypeBack()
+	{
+		Background background = new Background();
+		Background backgroundOut = (Background)EditInObjectForm(background, "FrameType", FrameType.ImageFrame);
+		Assert.Equal(FrameType.ImageFrame, backgroundOut.FrameType);
+		Assert.NotEqual(FrameType.ImageFrame, background.FrameType);
+	}
+
+	[Fact]
+	public void LabelCollectionEditorAddsAHeader()
+	{
+		ChartLabelCollection labels = new ChartLabelCollection();
+
+		using (ChartLabelCollectionForm form = new ChartLabelCollectionForm(true))
+		{
+			form.m_CollectionIn = labels;
+			form.Show();
+			Application.DoEvents();
+
+			ToolBar toolBar = Get<ToolBar>(form, "ToolBar");
+			Call(form, "ToolBar_ButtonClick", toolBar, new ToolBarButtonClickEventArgs(toolBar.Buttons[toolBar.Buttons.Count - 2]));
+			Call(form, "ButtonOK_Click", null, EventArgs.Empty);
+
+			Assert.Empty(labels);
+			Assert.Single(form.m_CollectionOut);
+			Assert.Equal("Header", ((ChartLabel)form.m_CollectionOut[0]).Text);
+		}
+	}
+
+	[Fact]
+	public void LightModelEditorWritesTheModelBack()
+	{
+		LightModel lightModel = new LightModel();
+		LightModel modelOut = (LightModel)EditInObjectForm(lightModel, "EnableLighting", false);
+		Assert.False(modelOut.EnableLighting);
+		Assert.True(lightModel.EnableLighting);
+	}
+
+	[Fact]
+	public void ViewEditorWritesTheViewBack()
+	{
+		Xceed.Chart.Standard.View view = new Xceed.Chart.Standard.View();
+		Xceed.Chart.Standard.View viewOut = (Xceed.Chart.Standard.View)EditInObjectForm(view, "Elevation", 35f);
+		Assert.Equal(35f, viewOut.Elevation);
+		Assert.NotEqual(35f, view.Elevation);
+	}
+}
