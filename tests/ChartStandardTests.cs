@@ -39,8 +39,7 @@ public class ChartStandardTests
 			Application.DoEvents();
 
 			// The grid opens at the form's origin with 21 pixel cells: (30, 5) is the second preset.
-			form.GetType().GetMethod("ColorSelectForm_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(form, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 30, 5, 0) });
+			Call(form, "ColorSelectForm_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 30, 5, 0));
 
 			Assert.Equal(DialogResult.OK, form.DialogResult);
 			Assert.Equal(Color.FromArgb(255, 255, 128), form.Color);
@@ -155,5 +154,17 @@ public class ChartStandardTests
 		Xceed.Chart.Standard.View viewOut = (Xceed.Chart.Standard.View)EditInObjectForm(view, "Elevation", 35f);
 		Assert.Equal(35f, viewOut.Elevation);
 		Assert.NotEqual(35f, view.Elevation);
+	}
+
+	[Fact]
+	public void ServerEventParametersReadBackAsInt()
+	{
+		// The server control passes chart, series and point indices; past 32767 they must survive.
+		ParamMapEventArgs e = new ParamMapEventArgs();
+		e.Params.Add("dataPointIndex", 40000);
+
+		Assert.Equal(40000, e.GetIntParamAt(0));
+		Assert.Equal(40000, e.GetIntNamedParamAt("dataPointIndex"));
+		Assert.Equal(0, e.GetIntNamedParamAt("chartIndex"));
 	}
 }
