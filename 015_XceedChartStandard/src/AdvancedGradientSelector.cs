@@ -12,7 +12,7 @@ namespace Xceed.Chart.Standard
 	internal class AdvancedGradientSelector : ImageSelector
 	{
 		/// <summary>
-		/// Variants shown per predefined scheme.
+		/// Variants shown per predefined scheme (0 to 5; the samples set variant 5).
 		/// </summary>
 		protected const int PredefinedVariantCount = 6;
 
