@@ -167,4 +167,15 @@ public class ChartStandardTests
 		Assert.Equal(40000, e.GetIntNamedParamAt("dataPointIndex"));
 		Assert.Equal(0, e.GetIntNamedParamAt("chartIndex"));
 	}
+
+	[Fact]
+	public void LabelDescribesItsServerEvent()
+	{
+		// The server control takes the tag as the event name and the parameters as the indices.
+		ChartLabelCollection labels = new ChartLabelCollection();
+		labels.AddHeader("first");
+		ChartLabel label = labels.AddFooter("second");
+
+		Assert.Equal("<Label> <parameter value = \"1\"/> </Label>", label.Interactivity.GetServerEventDescription(0));
+	}
 }

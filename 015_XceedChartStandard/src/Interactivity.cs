@@ -174,8 +174,9 @@ namespace Xceed.Chart.Standard
     } // GetObjectDescription()
 
     /// <summary>
-    /// The server event of the owning element, in the form the series write: the element's name
-    /// as the tag, then one parameter per index of its object description.
+    /// The server event of the owning element, in the form the series write: the element's event
+    /// name as the tag (the first name of its ChartElement value, as the server control looks it
+    /// up), then one parameter per index of its object description.
     /// </summary>
     [EditorBrowsable( EditorBrowsableState.Never )]
     public virtual string GetServerEventDescription( int nID )
@@ -187,11 +188,22 @@ namespace Xceed.Chart.Standard
       ObjectDescription objectDescription = new ObjectDescription();
       m_pInteractivityCallback.GetObjectDescription( nID, ref objectDescription );
 
+      string sEventName = "";
+      foreach( string sName in Enum.GetNames( typeof( ChartElement ) ) )
+      {
+        if( (ChartElement)Enum.Parse( typeof( ChartElement ), sName ) == GetChartElement() )
+        {
+          sEventName = sName;
+          break;
+        }
+      }
+
       System.Text.StringBuilder sb = new System.Text.StringBuilder();
-      sb.AppendFormat( "<{0}>", GetChartElement() );
-      foreach( int nIndex in objectDescription.m_arrIndices )
-        sb.AppendFormat( " <parameter value = \"{0}\"/>", nIndex );
-      sb.AppendFormat( " </{0}>", GetChartElement() );
+      sb.AppendFormat( "<{0}>", sEventName );
+      if( objectDescription.m_arrIndices != null )
+        foreach( int nIndex in objectDescription.m_arrIndices )
+          sb.AppendFormat( " <parameter value = \"{0}\"/>", nIndex );
+      sb.AppendFormat( " </{0}>", sEventName );
 
       return sb.ToString();
     } // GetServerEventDescription()
