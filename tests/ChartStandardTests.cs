@@ -31,18 +31,35 @@ public class ChartStandardTests
 	}
 
 	[Fact]
-	public void ColorPopupPicksTheClickedColor()
+	public void ColorButtonTakesTheColorPickedInItsPopup()
 	{
-		using (ColorSelectForm form = new ColorSelectForm(new Point(0, 0), Color.Black))
+		using (Form owner = new Form())
 		{
-			form.Show();
-			Application.DoEvents();
+			ColorButton button = new ColorButton();
+			owner.Controls.Add(button);
+			owner.Show();
 
-			// The grid opens at the form's origin with 21 pixel cells: (30, 5) is the second preset.
-			Call(form, "ColorSelectForm_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 30, 5, 0));
+			// Once the popup is up, click its grid at (30, 5): the second preset, in 21 pixel cells.
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				object popup = Get<object>(button, "m_Window");
+				try
+				{
+					Call(Get<object>(popup, "m_Form"), "ColorSelectForm_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 30, 5, 0));
+				}
+				finally
+				{
+					Call(popup, "HidePopupWindow");
+				}
+			};
+			timer.Start();
 
-			Assert.Equal(DialogResult.OK, form.DialogResult);
-			Assert.Equal(Color.FromArgb(255, 255, 128), form.Color);
+			button.GetType().GetMethod("OnClick", Members, null, new Type[] { typeof(object), typeof(EventArgs) }, null).Invoke(button, new object[] { null, EventArgs.Empty });
+
+			Assert.Equal(Color.FromArgb(255, 255, 128), button.Color);
 		}
 	}
 
