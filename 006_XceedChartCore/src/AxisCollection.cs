@@ -166,7 +166,7 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public void RemoveCustomAxis(int nAxisId)
 		{
-			if (nAxisId <= (int)PredefinedAxisId.Depth)
+			if (nAxisId <= (int)StandardAxis.Depth)
 				throw new ArgumentException("The specified axis is not a custom axis and cannot be removed");
 
 			for (int i=5; i<this.Count; ++i)
@@ -211,8 +211,8 @@ namespace Xceed.Chart.Core
 			// set axis scale and desired ruler
 			for (i=0; i<this.Count; ++i)
 			{
-				if (i != (int)PredefinedAxisId.Polar &&
-						i != (int)PredefinedAxisId.Radar)
+				if (i != (int)StandardAxis.Polar &&
+						i != (int)StandardAxis.Radar)
 				{
 					((Axis)this[i]).CalculateScaleAndRuler();
 				}
@@ -221,8 +221,8 @@ namespace Xceed.Chart.Core
 			// calculate axis' true center & dimensions
 			for (i=0; i<this.Count; ++i)
 			{
-				if (i != (int)PredefinedAxisId.Polar &&
-						i != (int)PredefinedAxisId.Radar)
+				if (i != (int)StandardAxis.Polar &&
+						i != (int)StandardAxis.Radar)
 				{
 					((Axis)this[i]).CalculateCenterAndDimensions();
 				}
@@ -292,9 +292,9 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		internal void InitFromChartStyle(PredefinedChartStyle style)
 		{
-			Axis axVertLeft = GetAxis((int)PredefinedAxisId.VerticalLeft);
-			Axis axVertRight = GetAxis((int)PredefinedAxisId.VerticalRight);
-			Axis axDepth = GetAxis((int)PredefinedAxisId.Depth);
+			Axis axVertLeft = GetAxis((int)StandardAxis.VerticalLeft);
+			Axis axVertRight = GetAxis((int)StandardAxis.VerticalRight);
+			Axis axDepth = GetAxis((int)StandardAxis.Depth);
 
 			switch (style)
 			{
@@ -345,12 +345,12 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		internal bool IsStandardAxisId(int nAxisId)
 		{
-			return (nAxisId <= (int)PredefinedAxisId.Polar);
+			return (nAxisId <= (int)StandardAxis.Polar);
 		}
 
 		internal int GetFirstCustomAxisIndex()
 		{
-			return (int)PredefinedAxisId.Polar+1;
+			return (int)StandardAxis.Polar+1;
 		}
 
 		/// <summary>
@@ -360,8 +360,8 @@ namespace Xceed.Chart.Core
 		{
 			for (int i=0; i<this.Count; ++i)
 			{
-				if (i != (int)PredefinedAxisId.Polar &&
-						i != (int)PredefinedAxisId.Radar)
+				if (i != (int)StandardAxis.Polar &&
+						i != (int)StandardAxis.Radar)
 				{
 					((Axis)this[i]).Render(scene, rp);
 				}
@@ -372,8 +372,8 @@ namespace Xceed.Chart.Core
 		{
 			for (int i=0; i<this.Count; ++i)
 			{
-				if (i != (int)PredefinedAxisId.Polar &&
-						i != (int)PredefinedAxisId.Radar)
+				if (i != (int)StandardAxis.Polar &&
+						i != (int)StandardAxis.Radar)
 				{
 					((Axis)this[i]).Render2D(scene, rp);
 				}

@@ -80,7 +80,7 @@ namespace Xceed.Chart.Core
     /// </summary>
     public override void CalculateXDimCoordinates()
     {
-      m_BarSeries.m_HorizontalAxis.GetCategoryBeginEnd( m_nIndex, ref m_fXBegin, ref m_fXEnd );
+      m_BarSeries.m_HorizontalAxis.GetCategoryBeginEnd( m_nIndex, out m_fXBegin, out m_fXEnd );
       float fExcessX = GetAbsXSize() * (100 - m_BarSeries.m_nWidthPercent)/100;
       m_fXBegin += fExcessX / 2;
       m_fXEnd -= fExcessX / 2;

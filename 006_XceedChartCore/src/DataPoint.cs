@@ -342,7 +342,7 @@ namespace Xceed.Chart.Core
 
 			// The vertical check applies only while paging; otherwise labels may sit outside the
 			// visible value range.
-			if( m_Series.m_VerticalAxis.m_AxisRuler.m_PagingMode != PagingMode.None )
+			if( m_Series.m_VerticalAxis.m_AxisRuler.m_PagingMode != RulerPagingMode.None )
 			{
 				if(m_Series.m_VerticalAxis.IsCoordinateInRuler(v.y) == false)
 					return false;

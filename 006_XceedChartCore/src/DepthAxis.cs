@@ -18,19 +18,19 @@ internal class DepthAxis : Axis
 		this.m_AxisOrientation = AxisOrientation.Depth;
 
 		AxisPosition aPos = new AxisPosition();
-		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.AxisId.Left;
+		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.StandardAxis.Left;
 		this.m_arrAxisPositions.Add(aPos);
 
 		aPos = new AxisPosition();
-		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.AxisId.Right;
+		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.StandardAxis.Right;
 		this.m_arrAxisPositions.Add(aPos);
 
 		aPos = new AxisPosition();
-		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.AxisId.Top;
+		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.StandardAxis.Top;
 		this.m_arrAxisPositions.Add(aPos);
 
 		aPos = new AxisPosition();
-		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.AxisId.Bottom;
+		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.StandardAxis.Bottom;
 		this.m_arrAxisPositions.Add(aPos);
 	}
 

@@ -208,7 +208,7 @@ namespace Xceed.Chart.Core {
       {
         AxisConstLine acl = (AxisConstLine)m_AxisConstlines[ I ];
 
-        if( ( acl.Style != AxisConstLineStyle.LineBorderAndLabel )
+        if( ( acl.Style != ConstLineStyle.Line )
           || !IsValueInScale( acl.m_dValue ) )
           continue;
 
@@ -320,7 +320,7 @@ namespace Xceed.Chart.Core {
       {
         AxisConstLine acl = (AxisConstLine)m_AxisConstlines[ I ];
 
-        if( ( acl.Style != AxisConstLineStyle.LineBorderAndLabel )
+        if( ( acl.Style != ConstLineStyle.Line )
           || !IsValueInScale( acl.m_dValue ) )
           continue;
 

@@ -29,7 +29,7 @@ internal class PolarDataPoint : DataPoint
 	}
 
 	/// <summary>
-	/// Places the point by its value and angle, using the left axis, which is cast to PolarAxis.
+	/// Places the point by its value and angle, using the polar axis.
 	/// BeginAngle is added so points rotate together with the labels.
 	/// </summary>
 	public override void Calculate()
@@ -37,7 +37,7 @@ internal class PolarDataPoint : DataPoint
 		m_dCurValue = CommonFunctions.ToDouble( m_Values.GetValueForIndex( m_nIndex ) );
 		m_dCurAngle = CommonFunctions.ToDouble( m_Angles.GetValueForIndex( m_nIndex ) );
 
-    PolarAxis HA = (PolarAxis)m_PolarSeries.m_Chart.Axes.GetAxis( AxisID.LeftAxis );
+    PolarAxis HA = (PolarAxis)m_PolarSeries.m_Chart.Axes.GetAxis( (int)StandardAxis.Polar );
 
     Vector v3 = HA.GetValueVector(m_dCurValue,m_dCurAngle + HA.m_fBeginAngle);
 

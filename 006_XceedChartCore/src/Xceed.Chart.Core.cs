@@ -38,7 +38,7 @@ namespace Xceed.Chart.Core
 			m_DataSeriesMask=mask;
 			m_sName=name;
 			m_ValueFormat=new ValueFormatting();
-			m_ValueFormat.Format=ValueFormat.Double;
+			m_ValueFormat.Format=ValueFormat.Default;
 			m_EmptyDataPoints=new EmptyDataPoints();
 			m_sColumnName="";
 			m_bIsBind=false;
@@ -1151,14 +1151,14 @@ namespace Xceed.Chart.Core
 					// leaves cs null.
 					switch(ValueFormatting.Format)
 					{
-						case ValueFormat.Custom:
+						case ValueFormat.CustomNumber:
 							cs=new DataGridTextBoxColumn();
 							((DataGridTextBoxColumn)cs).Format=ValueFormatting.CustomFormat;
 							break;
-						case ValueFormat.CustomDateTimeFormat:
+						case ValueFormat.CustomDateTime:
 							cs=new DataGridDateTimeColumnStyle(DataGridDateTimeFormat.Custom, ValueFormatting.CustomFormat, ValueFormatting.CultureInfo);
 							break;
-						case ValueFormat.Double:
+						case ValueFormat.Default:
 							cs=new DataGridTextBoxColumn();
 							break;
 						case ValueFormat.Currency:
@@ -1173,16 +1173,16 @@ namespace Xceed.Chart.Core
 							cs=new DataGridTextBoxColumn();
 							((DataGridTextBoxColumn)cs).Format="P";
 							break;
-						case ValueFormat.DateTimeShort:
+						case ValueFormat.Date:
 							cs=new DataGridDateTimeColumnStyle(DataGridDateTimeFormat.Date, "d", ValueFormatting.CultureInfo);
 							break;
-						case ValueFormat.DateTimeLong:
+						case ValueFormat.LongDate:
 							cs=new DataGridDateTimeColumnStyle(DataGridDateTimeFormat.DateTime, "D", ValueFormatting.CultureInfo);
 							break;
-						case ValueFormat.DateTimeTime:
+						case ValueFormat.Time:
 							cs=new DataGridDateTimeColumnStyle(DataGridDateTimeFormat.Time, "T", ValueFormatting.CultureInfo);
 							break;
-						case ValueFormat.DateTimeLongTime:
+						case ValueFormat.DateTime:
 							cs=new DataGridDateTimeColumnStyle(DataGridDateTimeFormat.FullDateTime, "F", ValueFormatting.CultureInfo);
 							break;
 					}

@@ -285,7 +285,7 @@ namespace Xceed.Chart.Samples.Explorer.Axes.General
 			// something to mark.
 			series.Values.FillRandom( 5 );
 			series.BarFillEffect.SetSolidColor( Color.DarkOrchid  );
-			((Series)series ).DataLabels.Format = "<value>";
+			((Core.Series)series ).DataLabels.Format = "<value>";
 			((SeriesBase)series ).Name = "Bars";
 
 			// INIT CONTROLS

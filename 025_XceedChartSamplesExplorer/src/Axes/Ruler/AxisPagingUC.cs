@@ -15,7 +15,7 @@ namespace Xceed.Chart.Samples.Explorer.Axes.Ruler
 	/// </summary>
 	public class AxisPagingUC : ExampleBaseUC
 	{
-		private Chart		m_Chart;
+		private Xceed.Chart.Core.Chart		m_Chart;
 		public PointSeries	m_Point;
 
 		#region ANNOTATIONS

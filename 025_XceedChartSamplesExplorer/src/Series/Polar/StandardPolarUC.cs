@@ -386,7 +386,7 @@ namespace Xceed.Chart.Samples.Explorer.Series.Polar
             // This caps the number of radial ticks and grid circles at 6.
             polarAxis.NumericScale.MaxTickCount = 6;
 			polarAxis.MajorGridLine.Pattern = Xceed.Chart.GraphicsCore.LinePattern.Dot;					
-			polarAxis.AngleLabelsValueFormatting.Format			= ValueFormat.Custom;
+			polarAxis.AngleLabelsValueFormatting.Format			= ValueFormat.CustomNumber;
 			// Two decimals are kept so that radian angle labels, for example 0.79, stay readable.
 			// Whole degrees print as 45.00.
 			polarAxis.AngleLabelsValueFormatting.CustomFormat	= "0.00";
@@ -401,7 +401,7 @@ namespace Xceed.Chart.Samples.Explorer.Series.Polar
 			// Add a polar series
 			this.m_Polar = (PolarSeries)m_Chart.Series.Add(SeriesType.Polar);
 			this.m_Polar.Name = "Series 1";
-			m_Polar.Angles.ValueFormatting.Format			= ValueFormat.Custom;
+			m_Polar.Angles.ValueFormatting.Format			= ValueFormat.CustomNumber;
 			// This uses the same two-decimal format as the axis angle labels, so point angles
 			// shown in data labels match the axis.
 			m_Polar.Angles.ValueFormatting.CustomFormat	= "0.00";
