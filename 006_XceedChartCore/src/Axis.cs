@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using Xceed.Chart.GraphicsCore;
 using Xceed.Chart.GraphicsGL;
@@ -19,7 +20,7 @@ namespace Xceed.Chart.Core
 	[Serializable]
 	[ClassInterface( ClassInterfaceType.AutoDual )]
 	[TypeConverter( typeof( ExpandableObjectConverter ) )]
-	public abstract class Axis : ICloneable, IRebindable, IRebindableParent
+	public abstract class Axis : ICloneable, IRebindable, IRebindableParent, IInteractivityCallback
 	{
 		#region Fields
 
@@ -238,6 +239,41 @@ namespace Xceed.Chart.Core
 				return m_Parent.ConvertTo( parentType );
 
 			return null;
+		}
+
+		/// <summary>
+		/// Describes the axis for a server postback: its chart's index and its own index.
+		/// </summary>
+		[EditorBrowsable( EditorBrowsableState.Never )]
+		public string GetEventDescription( int nID )
+		{
+			StringBuilder sb = new StringBuilder();
+			sb.Append( "<Axis> <parameter value = \"" );
+			sb.AppendFormat( "{0:}\"", m_Chart.m_ChartCollection.IndexOf( m_Chart ) );
+			sb.Append( "/> <parameter value = \"" );
+			sb.AppendFormat( "{0:}\"", m_AxisCollection.LastIndexOf( this ) );
+			sb.Append( "/>  </Axis>" );
+			return sb.ToString();
+		}
+
+		/// <summary>
+		/// Hits on the axis (its line, ticks and labels) report the axis labels element, for
+		/// which HitTestResult.Axis returns the axis.
+		/// </summary>
+		[EditorBrowsable( EditorBrowsableState.Never )]
+		public ChartElement GetChartElement()
+		{
+			return ChartElement.AXIS_LABEL;
+		}
+
+		[EditorBrowsable( EditorBrowsableState.Never )]
+		public void GetObjectDescription( int nID, ref ObjectDescription objectDescription )
+		{
+			objectDescription.m_Object = this;
+			objectDescription.m_nChartElement = ChartElement.AXIS_LABEL;
+			objectDescription.m_arrIndices = new int[2];
+			objectDescription.m_arrIndices[0] = m_Chart.m_ChartCollection.IndexOf( m_Chart );
+			objectDescription.m_arrIndices[1] = m_AxisCollection.LastIndexOf( this );
 		}
 
 		public object Clone()
