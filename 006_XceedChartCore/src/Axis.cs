@@ -546,35 +546,36 @@ namespace Xceed.Chart.Core
 
 		public bool ShowAxisConstLinesEditor()
 		{
-			AxisConstLineCollectionForm form = new AxisConstLineCollectionForm( true );
-			form.m_CollectionIn = m_AxisConstlines;
-			if ( form.ShowDialog() == DialogResult.Cancel )
-				return false;
-
-			ConstLines = (AxisConstLineCollection)form.m_CollectionOut;
-			return true;
+			System.Collections.ArrayList col = ShowCollectionEditor( new AxisConstLineCollectionForm( true ), m_AxisConstlines );
+			if ( col != null )
+				ConstLines = (AxisConstLineCollection)col;
+			return col != null;
 		}
 
 		public bool ShowAxisStripesEditor()
 		{
-			AxisStripeCollectionForm form = new AxisStripeCollectionForm( true );
-			form.m_CollectionIn = m_AxisStripes;
-			if ( form.ShowDialog() == DialogResult.Cancel )
-				return false;
-
-			Stripes = (AxisStripeCollection)form.m_CollectionOut;
-			return true;
+			System.Collections.ArrayList col = ShowCollectionEditor( new AxisStripeCollectionForm( true ), m_AxisStripes );
+			if ( col != null )
+				Stripes = (AxisStripeCollection)col;
+			return col != null;
 		}
 
 		public bool ShowAxisLabelsEditor()
 		{
-			AxisLabelCollectionForm form = new AxisLabelCollectionForm( true );
-			form.m_CollectionIn = m_AxisCustomLabels;
-			if ( form.ShowDialog() == DialogResult.Cancel )
-				return false;
+			System.Collections.ArrayList col = ShowCollectionEditor( new AxisLabelCollectionForm( true ), m_AxisCustomLabels );
+			if ( col != null )
+				CustomLabels = (AxisLabelCollection)col;
+			return col != null;
+		}
 
-			CustomLabels = (AxisLabelCollection)form.m_CollectionOut;
-			return true;
+		// Edits a copy of the collection; the edited collection, or null when cancelled.
+		private System.Collections.ArrayList ShowCollectionEditor( CollectionForm form, System.Collections.ArrayList collection )
+		{
+			form.m_CollectionIn = collection;
+			if ( form.ShowDialog() == DialogResult.Cancel )
+				return null;
+
+			return form.m_CollectionOut;
 		}
 
 		#endregion

@@ -18,6 +18,15 @@ namespace Xceed.Chart.Core
 		private bool m_bSkipTopBottom;
 		private bool m_bSkipFrontBack;
 
+		// Corner indices of the faces in pairs: front, back, left, right, top, bottom. Corner i
+		// lies at the low (0) or high (1) end of x (bit 0), y (bit 1) and z (bit 2).
+		private static readonly int[,] s_arrFaces = new int[,]
+		{
+			{ 4, 5, 7, 6 }, { 1, 0, 2, 3 },
+			{ 0, 4, 6, 2 }, { 5, 1, 3, 7 },
+			{ 6, 7, 3, 2 }, { 0, 1, 5, 4 }
+		};
+
 		public StripeBar()
 		{
 			Center = new Vector();
@@ -44,60 +53,27 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public void Render( SceneGL scene )
 		{
-			float x1 = Center.x - Dimensions.x / 2, x2 = Center.x + Dimensions.x / 2;
-			float y1 = Center.y - Dimensions.y / 2, y2 = Center.y + Dimensions.y / 2;
-			float z1 = Center.z - Dimensions.z / 2, z2 = Center.z + Dimensions.z / 2;
+			Vector[] arrCorners = new Vector[8];
+			for ( int i = 0; i < 8; i++ )
+			{
+				arrCorners[i] = new Vector(
+					Center.x + ( ( ( i & 1 ) == 0 ) ? -Dimensions.x : Dimensions.x ) / 2,
+					Center.y + ( ( ( i & 2 ) == 0 ) ? -Dimensions.y : Dimensions.y ) / 2,
+					Center.z + ( ( ( i & 4 ) == 0 ) ? -Dimensions.z : Dimensions.z ) / 2 );
+			}
 
 			GLQuad quad = scene.Quad;
-
-			if ( !m_bSkipFrontBack )
+			for ( int nFace = 0; nFace < 6; nFace++ )
 			{
-				// front
-				quad.v1.SetXYZ( x1, y1, z2 );
-				quad.v2.SetXYZ( x2, y1, z2 );
-				quad.v3.SetXYZ( x2, y2, z2 );
-				quad.v4.SetXYZ( x1, y2, z2 );
-				quad.Render();
+				if ( ( nFace < 2 && m_bSkipFrontBack ) ||
+					( nFace >= 2 && nFace < 4 && m_bSkipLeftRight ) ||
+					( nFace >= 4 && m_bSkipTopBottom ) )
+					continue;
 
-				// back
-				quad.v1.SetXYZ( x2, y1, z1 );
-				quad.v2.SetXYZ( x1, y1, z1 );
-				quad.v3.SetXYZ( x1, y2, z1 );
-				quad.v4.SetXYZ( x2, y2, z1 );
-				quad.Render();
-			}
-
-			if ( !m_bSkipLeftRight )
-			{
-				// left
-				quad.v1.SetXYZ( x1, y1, z1 );
-				quad.v2.SetXYZ( x1, y1, z2 );
-				quad.v3.SetXYZ( x1, y2, z2 );
-				quad.v4.SetXYZ( x1, y2, z1 );
-				quad.Render();
-
-				// right
-				quad.v1.SetXYZ( x2, y1, z2 );
-				quad.v2.SetXYZ( x2, y1, z1 );
-				quad.v3.SetXYZ( x2, y2, z1 );
-				quad.v4.SetXYZ( x2, y2, z2 );
-				quad.Render();
-			}
-
-			if ( !m_bSkipTopBottom )
-			{
-				// top
-				quad.v1.SetXYZ( x1, y2, z2 );
-				quad.v2.SetXYZ( x2, y2, z2 );
-				quad.v3.SetXYZ( x2, y2, z1 );
-				quad.v4.SetXYZ( x1, y2, z1 );
-				quad.Render();
-
-				// bottom
-				quad.v1.SetXYZ( x1, y1, z1 );
-				quad.v2.SetXYZ( x2, y1, z1 );
-				quad.v3.SetXYZ( x2, y1, z2 );
-				quad.v4.SetXYZ( x1, y1, z2 );
+				quad.v1 = arrCorners[s_arrFaces[nFace, 0]];
+				quad.v2 = arrCorners[s_arrFaces[nFace, 1]];
+				quad.v3 = arrCorners[s_arrFaces[nFace, 2]];
+				quad.v4 = arrCorners[s_arrFaces[nFace, 3]];
 				quad.Render();
 			}
 		}
