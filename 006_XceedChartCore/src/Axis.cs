@@ -1093,14 +1093,14 @@ namespace Xceed.Chart.Core
 			if ( m_InnerTickLineProps.CanRender() && m_fInnerTickLength > 0 )
 			{
 				scene.ActivateLineProperties( m_InnerTickLineProps );
-				RenderTicks( scene, m_Scale.m_arrMajorTicks,
+				RenderTicks( scene, null, m_Scale.m_arrMajorTicks,
 					fAcross - fSide * fEdge, fAcross - fSide * ( fEdge + m_fInnerTickLength ) );
 			}
 
 			if ( m_OuterTickLineProps.CanRender() && m_fOuterTickLength > 0 )
 			{
 				scene.ActivateLineProperties( m_OuterTickLineProps );
-				RenderTicks( scene, m_Scale.m_arrMajorTicks,
+				RenderTicks( scene, null, m_Scale.m_arrMajorTicks,
 					fAcross + fSide * fEdge, fAcross + fSide * ( fEdge + m_fOuterTickLength ) );
 			}
 		}
@@ -1115,11 +1115,13 @@ namespace Xceed.Chart.Core
 			float fAcross = GetAcross( m_CenterVector );
 
 			scene.ActivateLineProperties( m_MinorTickLineProps );
-			RenderTicks( scene, m_Scale.m_arrMinorTicks,
+			RenderTicks( scene, null, m_Scale.m_arrMinorTicks,
 				fAcross + fSide * fEdge, fAcross + fSide * ( fEdge + m_fMinorTickLength ) );
 		}
 
-		private void RenderTicks( SceneGL scene, TypedArrayList arrTicks, float fFrom, float fTo )
+		// Draws a tick across the axis at each tick value inside the ruler, from fFrom to fTo;
+		// with the 2D scene when it is given.
+		private void RenderTicks( SceneGL scene, SceneGDI scene2D, TypedArrayList arrTicks, float fFrom, float fTo )
 		{
 			Vector v1 = m_CenterVector;
 			Vector v2 = m_CenterVector;
@@ -1135,10 +1137,29 @@ namespace Xceed.Chart.Core
 
 				SetAlong( ref v1, fPos );
 				SetAlong( ref v2, fPos );
+
+				if ( scene2D != null )
+				{
+					RenderLine2D( scene2D, v1, v2 );
+					continue;
+				}
+
 				scene.Line.v1 = v1;
 				scene.Line.v2 = v2;
 				scene.Line.RenderBorderOverlap();
 			}
+		}
+
+		// The coordinate of a const line that is drawn: false when its value is outside the scale
+		// or the ruler.
+		private bool GetConstLineCoordinate( AxisConstLine cl, out float fPos )
+		{
+			fPos = 0;
+			if ( !IsValueInScale( cl.m_dValue ) )
+				return false;
+
+			fPos = GetValueCoordinate( cl.m_dValue );
+			return IsCoordinateInRuler( fPos );
 		}
 
 		/// <summary>
@@ -1204,11 +1225,8 @@ namespace Xceed.Chart.Core
 			{
 				AxisConstLine cl = (AxisConstLine)m_AxisConstlines[i];
 
-				if ( !cl.m_LineProps.CanRender() || !IsValueInScale( cl.m_dValue ) )
-					continue;
-
-				float fPos = GetValueCoordinate( cl.m_dValue );
-				if ( !IsCoordinateInRuler( fPos ) )
+				float fPos;
+				if ( !cl.m_LineProps.CanRender() || !GetConstLineCoordinate( cl, out fPos ) )
 					continue;
 
 				scene.ActivateLineProperties( cl.m_LineProps );
@@ -1237,11 +1255,8 @@ namespace Xceed.Chart.Core
 			{
 				AxisConstLine cl = (AxisConstLine)m_AxisConstlines[i];
 
-				if ( cl.Style == ConstLineStyle.Line || !IsValueInScale( cl.m_dValue ) || !scene.CanRenderFE( cl.m_FillEffect ) )
-					continue;
-
-				float fPos = GetValueCoordinate( cl.m_dValue );
-				if ( !IsCoordinateInRuler( fPos ) )
+				float fPos;
+				if ( cl.Style == ConstLineStyle.Line || !scene.CanRenderFE( cl.m_FillEffect ) || !GetConstLineCoordinate( cl, out fPos ) )
 					continue;
 
 				scene.ActivateFillEffect( cl.m_FillEffect );
@@ -1367,19 +1382,19 @@ namespace Xceed.Chart.Core
 			if ( m_OuterTickLineProps.CanRender() && m_fOuterTickLength > 0 )
 			{
 				scene.ActivateLineProperties( m_OuterTickLineProps, 0 );
-				RenderTicks2D( scene, m_Scale.m_arrMajorTicks, fAcross, fAcross + fSide * m_fOuterTickLength );
+				RenderTicks( null, scene, m_Scale.m_arrMajorTicks, fAcross, fAcross + fSide * m_fOuterTickLength );
 			}
 
 			if ( m_InnerTickLineProps.CanRender() && m_fInnerTickLength > 0 )
 			{
 				scene.ActivateLineProperties( m_InnerTickLineProps, 0 );
-				RenderTicks2D( scene, m_Scale.m_arrMajorTicks, fAcross, fAcross - fSide * m_fInnerTickLength );
+				RenderTicks( null, scene, m_Scale.m_arrMajorTicks, fAcross, fAcross - fSide * m_fInnerTickLength );
 			}
 
 			if ( CanRenderMinorTicks() )
 			{
 				scene.ActivateLineProperties( m_MinorTickLineProps, 0 );
-				RenderTicks2D( scene, m_Scale.m_arrMinorTicks, fAcross, fAcross + fSide * m_fMinorTickLength );
+				RenderTicks( null, scene, m_Scale.m_arrMinorTicks, fAcross, fAcross + fSide * m_fMinorTickLength );
 			}
 
 			RenderConstLines2D( scene );
@@ -1394,26 +1409,6 @@ namespace Xceed.Chart.Core
 			scene.Line.Render();
 		}
 
-		private void RenderTicks2D( SceneGDI scene, TypedArrayList arrTicks, float fFrom, float fTo )
-		{
-			Vector v1 = m_CenterVector;
-			Vector v2 = m_CenterVector;
-
-			SetAcross( ref v1, fFrom );
-			SetAcross( ref v2, fTo );
-
-			for ( int i = 0; i < arrTicks.Count; i++ )
-			{
-				float fPos = GetValueCoordinate( CommonFunctions.ToDouble( arrTicks[i] ) );
-				if ( !IsCoordinateInRuler( fPos ) )
-					continue;
-
-				SetAlong( ref v1, fPos );
-				SetAlong( ref v2, fPos );
-				RenderLine2D( scene, v1, v2 );
-			}
-		}
-
 		/// <summary>
 		/// Const lines as lines across the chart plane.
 		/// </summary>
@@ -1423,11 +1418,8 @@ namespace Xceed.Chart.Core
 			{
 				AxisConstLine cl = (AxisConstLine)m_AxisConstlines[i];
 
-				if ( !cl.m_LineProps.CanRender() || !IsValueInScale( cl.m_dValue ) )
-					continue;
-
-				float fPos = GetValueCoordinate( cl.m_dValue );
-				if ( !IsCoordinateInRuler( fPos ) )
+				float fPos;
+				if ( !cl.m_LineProps.CanRender() || !GetConstLineCoordinate( cl, out fPos ) )
 					continue;
 
 				float fFrom, fTo;
