@@ -19,7 +19,7 @@ namespace Xceed.Chart.Core
 	/// </summary>
 	[Serializable]
 	[ClassInterface( ClassInterfaceType.AutoDual )]
-	[TypeConverter( typeof( ExpandableObjectConverter ) )]
+	[TypeConverter( typeof( AxisConverter ) )]
 	public abstract class Axis : ICloneable, IRebindable, IRebindableParent, IInteractivityCallback
 	{
 		#region Fields
