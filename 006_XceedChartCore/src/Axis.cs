@@ -76,18 +76,19 @@ namespace Xceed.Chart.Core
 
 		internal AxisPositionCollection m_arrAxisPositions;
 
-		[NonSerialized]
+		// Rebuilt by CreateNonSerializedObjects after loading; a copy keeps them.
+		[NonSerialized, ChildField]
 		internal AxisScale m_Scale;
-		[NonSerialized]
+		[NonSerialized, ChildField]
 		internal TypedArrayList m_arrDisplayedMajorTicks;
-		[NonSerialized]
+		[NonSerialized, ChildField]
 		internal TypedArrayList m_arrDisplayedMinorTicks;
 		// walls on which the stripes of this axis may be shown
-		[NonSerialized]
+		[NonSerialized, ChildField]
 		internal TypedArrayList m_arrAllowedWalls;
-		[NonSerialized]
+		[NonSerialized, ChildField]
 		internal Vector m_CenterVector;
-		[NonSerialized]
+		[NonSerialized, ChildField]
 		internal Vector m_DimensionsVector;
 		[NonSerialized]
 		internal RenderPass m_RenderPass;
@@ -281,9 +282,7 @@ namespace Xceed.Chart.Core
 			ReflectorReplicator replicator = new ReflectorReplicator();
 			Axis axis = (Axis)replicator.Replicate( this );
 
-			axis.CreateNonSerializedObjects();
-			if ( m_Parent != null )
-				axis.UpdateBackpointers( m_Parent );
+			axis.UpdateBackpointers( m_Parent );
 
 			return axis;
 		}
