@@ -631,8 +631,6 @@ namespace Xceed.Chart.Core
 			m_MajorLineProps.Color = Color.DarkGray;
 			m_MinorLineProps.Color = Color.LightGray;
 			m_FillEffect.SetSolidColor( Color.Gray );
-
-			m_Scale = GetScaleFromMode();
 		}
 
 		/// <summary>
@@ -677,7 +675,7 @@ namespace Xceed.Chart.Core
 			}
 		}
 
-		internal virtual string GetName()
+		internal string GetName()
 		{
 			switch ( m_nAxisId )
 			{
@@ -755,7 +753,7 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		internal abstract void CalculateCenterAndDimensions();
 
-		internal virtual void PrepareForRender()
+		internal void PrepareForRender()
 		{
 			CalculateScaleAndRuler();
 			CalculateCenterAndDimensions();
@@ -786,7 +784,7 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
-		/// The scale range in data units (a logarithmic scale keeps exponents).
+		/// The scale range in data units (the logarithmic scale keeps exponents, raised back here).
 		/// </summary>
 		private void GetScaleRange( out double dMin, out double dMax )
 		{
