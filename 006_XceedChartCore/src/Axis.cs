@@ -675,20 +675,23 @@ namespace Xceed.Chart.Core
 			}
 		}
 
+		/// <summary>
+		/// The name the axis editor lists the axis under.
+		/// </summary>
 		internal string GetName()
 		{
 			switch ( m_nAxisId )
 			{
-				case (int)StandardAxis.PrimaryY: return "Primary Y Axis";
-				case (int)StandardAxis.SecondaryY: return "Secondary Y Axis";
-				case (int)StandardAxis.PrimaryX: return "Primary X Axis";
-				case (int)StandardAxis.SecondaryX: return "Secondary X Axis";
-				case (int)StandardAxis.PrimaryZ: return "Depth Axis";
-				case (int)StandardAxis.RadarMinMax: return "Radar Axis";
-				case (int)StandardAxis.PolarMinMax: return "Polar Axis";
+				case (int)StandardAxis.Left: return "Vertical Left Axis";
+				case (int)StandardAxis.Right: return "Vertical Right Axis";
+				case (int)StandardAxis.Bottom: return "Horizontal Bottom Axis";
+				case (int)StandardAxis.Top: return "Horizontal Top Axis";
+				case (int)StandardAxis.Depth: return "Depth Axis";
+				case (int)StandardAxis.Radar: return "Radar Axis";
+				case (int)StandardAxis.Polar: return "Polar Axis";
 			}
 
-			return "Custom " + ( ( m_AxisOrientation == AxisOrientation.Horizontal ) ? "X" : "Y" ) +
+			return "Custom " + ( ( m_AxisOrientation == AxisOrientation.Horizontal ) ? "Horizontal" : "Vertical" ) +
 				" Axis " + m_nAxisId.ToString();
 		}
 

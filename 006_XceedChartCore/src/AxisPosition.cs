@@ -37,7 +37,7 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		internal AxisPosition GetActiveYAxis()
 		{
-			return GetActive((int)StandardAxis.PrimaryY, (int)StandardAxis.SecondaryY);
+			return GetActive((int)StandardAxis.PrimaryY, (int)StandardAxis.Right);
 		}
 
 		/// <summary>
@@ -45,7 +45,7 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		internal AxisPosition GetActiveXAxis()
 		{
-			return GetActive((int)StandardAxis.PrimaryX, (int)StandardAxis.SecondaryX);
+			return GetActive((int)StandardAxis.PrimaryX, (int)StandardAxis.Top);
 		}
 
 		private AxisPosition GetActive(int nAxisId1, int nAxisId2)
