@@ -2,6 +2,7 @@ namespace Xceed.Chart.Core
 {
 using System;
 using Xceed.Chart.GraphicsCore;
+using Xceed.Chart.GraphicsGL;
 using Xceed.Chart.Utilities;
 
 [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.AutoDual)]
@@ -18,19 +19,19 @@ internal class DepthAxis : Axis
 		this.m_AxisOrientation = AxisOrientation.Depth;
 
 		AxisPosition aPos = new AxisPosition();
-		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.AxisId.Left;
+		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.StandardAxis.Left;
 		this.m_arrAxisPositions.Add(aPos);
 
 		aPos = new AxisPosition();
-		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.AxisId.Right;
+		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.StandardAxis.Right;
 		this.m_arrAxisPositions.Add(aPos);
 
 		aPos = new AxisPosition();
-		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.AxisId.Top;
+		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.StandardAxis.Top;
 		this.m_arrAxisPositions.Add(aPos);
 
 		aPos = new AxisPosition();
-		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.AxisId.Bottom;
+		aPos.m_SyncAxisId = (int) Xceed.Chart.Core.StandardAxis.Bottom;
 		this.m_arrAxisPositions.Add(aPos);
 	}
 
