@@ -102,7 +102,7 @@ namespace Xceed.Chart.Core
 		public override void CalculateZDimCoordinates()
 		{
 			m_AreaSeries.m_DepthAxis.GetSeriesBeginEnd( m_AreaSeries.GetSeriesIndex(),
-				out m_fZBegin, out m_fZEnd );
+				ref m_fZBegin, ref m_fZEnd );
 
 			// Widens the slot by the unused depth share: e.g. slot 10, depth percent 60, gives
 			// width 4, so begin moves -2 and end +2.

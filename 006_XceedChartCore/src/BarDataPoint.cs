@@ -153,7 +153,7 @@ namespace Xceed.Chart.Core
 
     public override void DetermineFillAppearance()
     {
-      if( m_BarSeries.m_Appearance.m_FillMode == AppearanceMode.Default )
+      if( m_BarSeries.m_Appearance.m_FillMode == AppearanceFillMode.Series )
         m_FillEffect = m_BarSeries.m_BarFillEffect;
       else
         base.DetermineFillAppearance();
@@ -161,7 +161,7 @@ namespace Xceed.Chart.Core
 
     public override void DetermineLineAppearance()
     {
-      if( m_BarSeries.m_Appearance.m_LineMode == AppearanceMode.Default )
+      if( m_BarSeries.m_Appearance.m_LineMode == AppearanceLineMode.Series )
         m_LineProps = m_BarSeries.m_BarBorder;
       else
         base.DetermineLineAppearance();

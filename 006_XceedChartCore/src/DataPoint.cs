@@ -138,7 +138,7 @@ namespace Xceed.Chart.Core
 		public virtual void CalculateZDimCoordinates()
 		{
 			m_Series.m_DepthAxis.GetSeriesBeginEnd(
-				m_Series.GetSeriesIndex(), out m_fZBegin, out m_fZEnd
+				m_Series.GetSeriesIndex(), ref m_fZBegin, ref m_fZEnd
 			);
 		}
 
@@ -276,14 +276,14 @@ namespace Xceed.Chart.Core
 			return (m_fZBegin + m_fZEnd) / 2;
 		}
 
-		public virtual void GetDimensions(out Vector vec)
+		public virtual void GetDimensions(ref Vector vec)
 		{
 			vec.x = GetAbsXSize();
 			vec.y = GetAbsYSize();
 			vec.z = GetAbsZSize();
 		}
 
-		public virtual void GetCenter(out Vector vec)
+		public virtual void GetCenter(ref Vector vec)
 		{
 			vec.x = GetXCenter();
 			vec.y = GetYCenter();

@@ -77,7 +77,7 @@ protected FloatBarSeries m_FloatBarSeries;
 
 	public override void DetermineFillAppearance()
 	{
-		if (this.m_Series.m_Appearance.m_FillMode == SeriesAppearanceMode.Normal)
+		if (this.m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Series)
 			this.m_FillEffect = this.m_FloatBarSeries.m_FloatBarFillEffect;
 		else
 			base.DetermineFillAppearance();
@@ -85,7 +85,7 @@ protected FloatBarSeries m_FloatBarSeries;
 
 	public override void DetermineLineAppearance()
 	{
-		if(this.m_Series.m_Appearance.m_LineMode == SeriesAppearanceMode.Normal)
+		if(this.m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Series)
 			this.m_LineProps = this.m_FloatBarSeries.m_FloatBarBorder;
 		else
 			base.DetermineLineAppearance();

@@ -67,11 +67,11 @@ internal class PolarDataPoint : DataPoint
 	}
 
 	/// <summary>
-	/// Default line mode uses the series' polar border instead of the base rule.
+	/// Series line mode uses the series' polar border instead of the base rule.
 	/// </summary>
 	public override void DetermineLineAppearance()
 	{
-		if ( m_Series.m_Appearance.m_LineMode == LineMode.Default )
+		if ( m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Series )
 		{
 			m_LineProps = m_PolarSeries.m_PolarBorder;
 			return;
@@ -81,11 +81,11 @@ internal class PolarDataPoint : DataPoint
 	}
 
 	/// <summary>
-	/// Default fill mode uses the series' polar fill effect instead of the base rule.
+	/// Series fill mode uses the series' polar fill effect instead of the base rule.
 	/// </summary>
 	public override void DetermineFillAppearance()
 	{
-		if ( m_Series.m_Appearance.m_FillMode == FillMode.Default )
+		if ( m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Series )
 		{
 			m_FillEffect = m_PolarSeries.m_PolarFillEffect;
 			return;

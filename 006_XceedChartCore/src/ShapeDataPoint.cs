@@ -141,8 +141,8 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public override void DetermineFillAppearance()
 		{
-			// Fixed mode uses the series' shape fill; other modes use the base rule.
-			if(m_Series.m_Appearance.m_FillMode == FillMode.Fixed) 
+			// Series mode uses the series' shape fill; other modes use the base rule.
+			if(m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Series) 
 			{
 				m_FillEffect = m_ShapeSeries.m_ShapeFillEffect;
 			}
@@ -157,7 +157,7 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public override void DetermineLineAppearance()
 		{
-			if(m_Series.m_Appearance.m_LineMode == LineMode.Fixed) 
+			if(m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Series) 
 			{
 				m_LineProps = m_ShapeSeries.m_ShapeBorder;
 			}
