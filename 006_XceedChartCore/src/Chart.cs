@@ -430,7 +430,7 @@ namespace Xceed.Chart.Core
 
 			// Cancel leaves the current collection untouched. Only an accepted dialog replaces it,
 			// through the setter so the backpointers are rebound.
-			this.Series = form.m_CollectionOut;
+			this.Series = (SeriesCollection)form.m_CollectionOut;
 			return true;
 		}
 
