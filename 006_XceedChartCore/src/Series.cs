@@ -68,12 +68,12 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
-		/// The data point object of the series type; the series types whose point needs more than
-		/// the value set it in CreateNonSerializedObjects.
+		/// The data point object of the series type; null for the types (point, bubble) that set
+		/// their own in CreateNonSerializedObjects.
 		/// </summary>
 		internal virtual DataPoint CreateDataPoint()
 		{
-			return new DataPoint();
+			return null;
 		}
 
 		#endregion
