@@ -157,15 +157,6 @@ namespace Xceed.Chart.Core
 				m_Appearance.LineProperties.Add( border );
 		}
 
-		/// <summary>
-		/// Empties all the data series of the series.
-		/// </summary>
-		public void ClearDataPoints()
-		{
-			foreach ( DataSeries ds in GetDataSeries( DataSeriesMask.All, DataSeriesMask.None, false ) )
-				ds.Clear();
-		}
-
 		#endregion
 
 		#region Data series
@@ -308,8 +299,8 @@ namespace Xceed.Chart.Core
 		#region Formatting
 
 		/// <summary>
-		/// Replaces &lt;value&gt;, &lt;label&gt;, &lt;percent&gt; (of the sum of the absolute values)
-		/// and &lt;total&gt;; the series types add their own commands before calling this.
+		/// Replaces &lt;value&gt;, &lt;label&gt; and &lt;percent&gt; (of the sum of the absolute
+		/// values); the series types add their own commands before calling this.
 		/// </summary>
 		internal override string GetFormattedString( int nIndex, string sFormat )
 		{
@@ -320,13 +311,12 @@ namespace Xceed.Chart.Core
 			ReplaceFormatCommandSeries( "<value>", m_Values, nIndex, ref s );
 			ReplaceFormatCommandSeries( "<label>", m_Labels, nIndex, ref s );
 
-			if ( s.IndexOf( "<percent>" ) != -1 || s.IndexOf( "<total>" ) != -1 )
+			if ( s.IndexOf( "<percent>" ) != -1 )
 			{
 				double dTotal = GetAbsTotal();
 				double dValue = ( nIndex < m_Values.Count ) ? GetAbsValue( nIndex ) : 0;
 				double dPercent = ( dTotal == 0 ) ? 0 : dValue / dTotal;
 				s = s.Replace( "<percent>", dPercent.ToString( "P" ) );
-				ReplaceFormatCommandValue( "<total>", dTotal, m_Values.ValueFormatting, ref s );
 			}
 
 			return s;

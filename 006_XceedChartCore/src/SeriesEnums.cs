@@ -74,6 +74,7 @@ namespace Xceed.Chart.Core
 		ErrorCalculation = 0x800000,
 		Name = 0x1000000,
 		IsUserMoveable = 0x2000000,
+		Detachments = 0x4000000,
 		All = 0x7FFFFFFF
 	}
 

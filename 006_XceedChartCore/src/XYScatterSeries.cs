@@ -52,12 +52,6 @@ namespace Xceed.Chart.Core
 
 		#endregion
 
-		public void AddXY( double y, double x )
-		{
-			m_Values.Add( y );
-			m_XValues.Add( x );
-		}
-
 		#region Data series
 
 		public override DataSeriesCollection GetDataSeries( DataSeriesMask included, DataSeriesMask excluded, bool forceAlign )
@@ -153,17 +147,19 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		internal override void RenderDataPoint2D( SceneGDI scene )
 		{
-			PointStyle style = PointStyle.Bar;
 			if ( this is BubbleSeries )
-				style = ( (BubbleSeries)this ).m_BubbleStyle;
+				RenderShape2D( scene, ( (BubbleSeries)this ).m_BubbleStyle );
 			else if ( this is PointSeries )
-				style = ( (PointSeries)this ).m_PointStyle;
+				RenderShape2D( scene, ( (PointSeries)this ).m_PointStyle );
 			else
-			{
 				base.RenderDataPoint2D( scene );
-				return;
-			}
+		}
 
+		/// <summary>
+		/// Draws the 2D shape of the style over the extent of the current data point.
+		/// </summary>
+		internal void RenderShape2D( SceneGDI scene, PointStyle style )
+		{
 			ShapeBase shape = GetShape2D( scene, style );
 			scene.ActivateFillEffect( m_CurDataPoint.m_FillEffect );
 			scene.ActivateLineProperties( m_CurDataPoint.m_LineProps, 0 );
