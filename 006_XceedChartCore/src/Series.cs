@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
 
+using Xceed.Chart.Graphics2D;
+using Xceed.Chart.Graphics2D.Shapes;
 using Xceed.Chart.GraphicsCore;
 using Xceed.Chart.GraphicsGL;
 using Xceed.Chart.Standard;
@@ -480,7 +482,7 @@ namespace Xceed.Chart.Core
 			vecCenter.x = m_CurDataPoint.GetXCenter();
 			vecCenter.y = m_CurDataPoint.m_fYEnd;
 			vecCenter.z = m_CurDataPoint.GetZCenter();
-			GLPrimitive prim = markers.GetMarkerPrimitive( scene, vecCenter, m_CurDataPoint.GetMarkerDepth() );
+			GLAxisParallelPrimitive prim = (GLAxisParallelPrimitive)markers.GetMarkerPrimitive( scene, vecCenter, m_CurDataPoint.GetMarkerDepth() );
 			scene.RenderPrimitive( prim, markers.m_FillEffect, markers.m_Border );
 		}
 

@@ -3,6 +3,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
+using Xceed.Chart.Graphics2D;
+using Xceed.Chart.Graphics2D.Shapes;
 using Xceed.Chart.GraphicsCore;
 using Xceed.Chart.Standard;
 using Xceed.Chart.Utilities;
