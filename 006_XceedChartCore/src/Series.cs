@@ -377,17 +377,23 @@ namespace Xceed.Chart.Core
 
 		/// <summary>
 		/// One legend item per data point, its text the legend format at that point, its mark
-		/// the point's fill and border.
+		/// the fill and border the point is drawn with.
 		/// </summary>
 		internal override void PopulateLegendDataPoints()
 		{
+			if ( m_CurDataPoint == null )
+				CreateNonSerializedObjects();
+			m_CurDataPoint.UpdateBackpointers( this );
+
 			int nCount = GetCategoriesCount();
 			for ( int i = 0; i < nCount; i++ )
 			{
-				FillEffect fill = m_Appearance.GetFillEffectForIndex( i );
-				LineProperties border = m_Appearance.GetLinePropsForIndex( i );
-				LegendDataItem item = new LegendDataItem( GetFormattedString( i, m_Legend.m_sFormat ), GetLegendMarkShape(),
-					( border != null ) ? border : GetSeriesBorder(), ( fill != null ) ? fill : GetSeriesFillEffect() );
+				m_CurDataPoint.m_nIndex = i;
+				m_CurDataPoint.CheckForEmptyDP();
+				m_CurDataPoint.DetermineAppearance();
+				LineProperties border = ( m_CurDataPoint.m_LineProps != null ) ? m_CurDataPoint.m_LineProps : GetSeriesBorder();
+				FillEffect fill = ( m_CurDataPoint.m_FillEffect != null ) ? m_CurDataPoint.m_FillEffect : GetSeriesFillEffect();
+				LegendDataItem item = new LegendDataItem( GetFormattedString( i, m_Legend.m_sFormat ), GetLegendMarkShape(), border, fill );
 				m_Chart.m_Legend.Data.Items.AddEx( item );
 			}
 		}

@@ -347,19 +347,35 @@ namespace Xceed.Chart.Core
 
 		internal virtual LegendMarkShape GetLegendMarkShape()
 		{
-			return GetShapeFromPointStyle( PointStyle.Bar );
+			return LegendMarkShape.Rectangle;
 		}
 
 		/// <summary>
-		/// The legend mark of a point style is the legend shape of the same name.
+		/// The legend mark of a point style is its 2D shape, as markers draw it in 2D.
 		/// </summary>
 		internal static LegendMarkShape GetShapeFromPointStyle( PointStyle style )
 		{
-			string sName = style.ToString();
-			if ( Enum.IsDefined( typeof( LegendMarkShape ), sName ) )
-				return (LegendMarkShape)Enum.Parse( typeof( LegendMarkShape ), sName );
-
-			return default( LegendMarkShape );
+			switch ( style )
+			{
+				case PointStyle.Cylinder:
+				case PointStyle.Sphere:
+				case PointStyle.Ellipse:
+					return LegendMarkShape.Ellipse;
+				case PointStyle.Cone:
+				case PointStyle.Pyramid:
+					return LegendMarkShape.Triangle;
+				case PointStyle.InvertedCone:
+				case PointStyle.InvertedPyramid:
+					return LegendMarkShape.InvertedTriangle;
+				case PointStyle.Cross:
+					return LegendMarkShape.Cross;
+				case PointStyle.DiagonalCross:
+					return LegendMarkShape.DiagonalCross;
+				case PointStyle.Star:
+					return LegendMarkShape.Pentagram;
+				default:
+					return LegendMarkShape.Rectangle;
+			}
 		}
 
 		/// <summary>
