@@ -426,7 +426,7 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		internal override void RenderDataPoint( SceneGL scene )
 		{
-			Xceed.Chart.GraphicsGL.GLAxisParallelPrimitive pAxisPrim;
+			GLAxisParallelPrimitive pAxisPrim;
 			pAxisPrim = scene.m_CacheAxisParallelPrim;
 			
 			m_CurDataPoint.GetCenter( ref pAxisPrim.Center );

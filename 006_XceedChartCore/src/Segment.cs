@@ -10,7 +10,7 @@ using Xceed.Chart.Standard;
 
 using Drawing2D = System.Drawing.Drawing2D;
 
-using HatchStyle = Xceed.Chart.Graphics2D.HatchStyle;
+using HatchStyle = System.Drawing.Drawing2D.HatchStyle;
 using ArrayList = System.Collections.ArrayList;
 using String = System.String;
 using MemoryStream = System.IO.MemoryStream;
