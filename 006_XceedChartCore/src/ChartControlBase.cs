@@ -762,9 +762,8 @@ namespace Xceed.Chart.Core
             m_Background.FillEffect.SetSolidColor(System.Drawing.Color.White);
             // set default frame
             m_Background.FrameType=FrameType.StandardFrame;
-            // The white fill and medium outset frame are the default background for a cleared
-            // control.
-            m_Background.StandardFrame.SetPredefinedFrameStyle(PredefinedStandardFrame.OutsetMedium);
+            // The white fill and raised frame are the default background for a cleared control.
+            m_Background.StandardFrame.SetPredefinedFrameStyle(PredefinedStandardFrame.Raised);
 
 			// reset settings
 			m_Settings.Clear();

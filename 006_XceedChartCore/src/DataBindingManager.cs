@@ -9,7 +9,7 @@ using Xceed.Chart.Core;
 
 namespace Xceed.Chart.Core
 {
-	[TypeConverter( typeof( BrowseablePropertyConverter ) )]
+	[TypeConverter( typeof( Xceed.Chart.Standard.BrowseablePropertyConverter ) )]
 	public class DataBindingManager
 	{
 		/// <summary>
