@@ -37,6 +37,26 @@ namespace Xceed.Chart.Core
 		[NonSerialized]
 		protected ArrayList m_LegendComponents;
 
+		/// <summary>
+		/// A new legend is automatic, sits at the top right of the view, and has an empty header
+		/// and footer around its data.
+		/// </summary>
+		public Legend()
+		{
+			m_nMode = LegendMode.Automatic;
+			m_nHorzAlign = HorzAlign.Right;
+			m_nVertAlign = VertAlign.Top;
+			m_nHorizontalMargin = 98;
+			m_nVerticalMargin = 3;
+			m_Header = new LegendText();
+			m_Footer = new LegendText();
+			m_LegendData = new LegendData();
+			m_Backplane = new Backplane();
+			m_Interactivity = new Interactivity();
+
+			RebuildLegendComponentsCollection();
+		}
+
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public string GetEventDescription( int nID )
 		{
@@ -522,6 +542,57 @@ namespace Xceed.Chart.Core
 			return new Point( nX, nY );
 		}
 
+		/// <summary>
+		/// Measures the components, then moves the legend and its components to the point its
+		/// alignment and margins give on the device surface. Returns false for an empty legend,
+		/// which is not drawn.
+		/// </summary>
+		private bool Layout( GraphicsDeviceBase device )
+		{
+			Size szLegend = MeasureAndOffset( device );
+			if ( szLegend.Width == 0 || szLegend.Height == 0 )
+				return false;
+
+			m_rcItem = new GLRectangle( new Point( 0, 0 ), szLegend );
+			m_rcItem.Location = GetOriginPoint( device.CameraSurfaceDimensions );
+
+			foreach ( LegendComponent lc in m_LegendComponents )
+			{
+				lc.Offset( new Size( m_rcItem.X, m_rcItem.Y ) );
+			}
+
+			return true;
+		}
+
+		internal void Render2D( GraphicsDeviceGDI device )
+		{
+			if ( !Layout( device ) )
+				return;
+
+			// The backplane reports hits as this legend's.
+			device.SetEventSink( m_Interactivity, 0 );
+			m_Backplane.Render2D( device, m_rcItem );
+
+			foreach ( LegendComponent lc in m_LegendComponents )
+			{
+				lc.Render2D( device, this );
+			}
+		}
+
+		internal void Render( GLDevice device )
+		{
+			if ( !Layout( device ) )
+				return;
+
+			device.SetEventSink( m_Interactivity, 0 );
+			m_Backplane.Render( device, m_rcItem, 0f );
+
+			foreach ( LegendComponent lc in m_LegendComponents )
+			{
+				lc.Render( device, this );
+			}
+		}
+
     /// <summary>
     /// The rectangle is not serialized, so it holds only the layout from the most recent
     /// measurement.
@@ -781,6 +852,24 @@ namespace Xceed.Chart.Core
 
 		internal virtual void Scale2DObjectProperties( GraphicsDeviceBase device )
 		{
+		}
+
+		/// <summary>
+		/// Sizes the component with its top left corner at 0, 0; the base component is empty.
+		/// </summary>
+		internal virtual void MeasureItem( GraphicsDeviceBase device )
+		{
+			m_rcItem = new GLRectangle( 0, 0, 0, 0 );
+		}
+
+		internal virtual void Offset( Size szOffset )
+		{
+			m_rcItem.Offset( szOffset.Width, szOffset.Height );
+		}
+
+		internal virtual void SetWidth( int nWidth )
+		{
+			m_rcItem.Width = nWidth;
 		}
 
 		#endregion

@@ -17,7 +17,7 @@ using Xceed.Chart.Utilities;
 namespace Xceed.Chart.Core
 {
     [Serializable, EditorAttribute(typeof(ObjectEditor), typeof(UITypeEditor)), ClassInterfaceAttribute(ClassInterfaceType.AutoDual)]
-    public class LegendData : LegendComponent
+    public partial class LegendData : LegendComponent
     {
         // class properties vars
         protected LegendExpandMode m_nExpandMode;
