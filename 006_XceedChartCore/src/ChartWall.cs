@@ -352,6 +352,20 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
+		/// Draws a wall on its own, as the chart does for the radar and polar backgrounds: its
+		/// body in the polygon pass.
+		/// </summary>
+		internal void Render( SceneGL scene, RenderPass rp )
+		{
+			if ( rp == RenderPass.PolygonRendering )
+				RenderPolygons( scene, rp );
+		}
+
+		internal virtual void Render2D( SceneGDI scene, RenderPass rp )
+		{
+		}
+
+		/// <summary>
 		/// These polygon-offset factor and unit pairs are compile-time constants, so NonSerialized
 		/// has no effect on them. Walls use the largest pair and stripes use smaller ones, keeping
 		/// the layers at distinct depth offsets so they do not z-fight.
