@@ -464,7 +464,7 @@ namespace Xceed.Chart.Core
 
       // The active chart comes from the Charts form's working collection, so a chart added or
       // reselected in this dialog is picked up before OK is pressed.
-      Chart activeChart= GetActiveChart(m_ChartsForm.m_Collection);
+      Chart activeChart= GetActiveChart((ChartCollection)m_ChartsForm.m_Collection);
 
       // With no active chart the page is disabled and its editors are cleared below.
       ActiveChartPage.Enabled = (activeChart != null);
