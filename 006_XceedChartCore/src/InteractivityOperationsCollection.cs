@@ -119,7 +119,8 @@ namespace Xceed.Chart.Core
 	/// deletes operations and edits their properties.
 	/// </summary>
 	[EditorBrowsable( EditorBrowsableState.Never )]
-	internal class InteractivityOperationsCollectionForm : CollectionForm
+	[ToolboxItem( false )]
+	public class InteractivityOperationsCollectionForm : CollectionForm
 	{
 		private System.Windows.Forms.ToolBarButton AddDataZoomButton;
 		private System.Windows.Forms.ToolBarButton AddDataPanButton;
