@@ -703,7 +703,7 @@ namespace Xceed.Chart.Core
 		{
 			// Throws when the control has no host, because the interactivity operations are null
 			// then.
-			return m_ChartControlScene.m_InteractivityOperations.ProcessDialogKey(keys);
+			return m_InteractivityOperations.ProcessDialogKey(keys);
 		}
 
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -716,6 +716,28 @@ namespace Xceed.Chart.Core
             int pixelFormatBitCount=32;
             m_ChartControlScene.Init(
                 bUseBitmapSurface,ctrl,ctrl.ClientSize,pixelFormatBitCount,m_Settings.TransparentBackground);
+            // The control's mouse drives the interactivity operations on the current device.
+            ctrl.MouseDown += new MouseEventHandler(OnControlMouseDown);
+            ctrl.MouseMove += new MouseEventHandler(OnControlMouseMove);
+            ctrl.MouseUp += new MouseEventHandler(OnControlMouseUp);
+        }
+
+        private void OnControlMouseDown(object sender, MouseEventArgs e)
+        {
+            if (m_InteractivityOperations != null)
+                m_InteractivityOperations.OnMouseDown(m_ChartControlScene, e);
+        }
+
+        private void OnControlMouseMove(object sender, MouseEventArgs e)
+        {
+            if (m_InteractivityOperations != null)
+                m_InteractivityOperations.OnMouseMove(m_ChartControlScene, e);
+        }
+
+        private void OnControlMouseUp(object sender, MouseEventArgs e)
+        {
+            if (m_InteractivityOperations != null)
+                m_InteractivityOperations.OnMouseUp(m_ChartControlScene, e);
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]

@@ -127,7 +127,19 @@ namespace Xceed.Chart.Core
 			}
 			else if ( rp == RenderPass.LineRendering )
 			{
-				WallsRenderInfo w = new WallsRenderInfo( m_Chart );
+				// x runs from the outer left to the outer right, y from the outer bottom to the
+				// top, z from the outer back to the front.
+				WallsRenderInfo w = new WallsRenderInfo();
+				w.x1 = m_Chart.m_fOuterBeginX;
+				w.x2 = m_Chart.m_fBeginX;
+				w.x3 = m_Chart.m_fEndX;
+				w.x4 = m_Chart.m_fOuterEndX;
+				w.y1 = m_Chart.m_fOuterBeginY;
+				w.y2 = m_Chart.m_fBeginY;
+				w.y3 = m_Chart.m_fEndY;
+				w.z1 = m_Chart.m_fOuterEndZ;
+				w.z2 = m_Chart.m_fEndZ;
+				w.z3 = m_Chart.m_fBeginZ;
 				foreach ( ChartWall wall in this )
 				{
 					if ( !IsBackground( wall ) )

@@ -620,6 +620,7 @@ namespace Xceed.Chart.Core
 
 		internal void Render2D( GraphicsDeviceGDI device )
 		{
+			PopulateAutomaticLegends();
 			foreach ( Legend legend in this )
 			{
 				legend.Render2D( device );
@@ -628,6 +629,7 @@ namespace Xceed.Chart.Core
 
 		internal void Render( GLDevice device )
 		{
+			PopulateAutomaticLegends();
 
 			// Do the drawing itself
 			foreach ( Legend legend in this )
@@ -653,6 +655,24 @@ namespace Xceed.Chart.Core
 			}
 		}
 
+
+		/// <summary>
+		/// Empties the automatic legends and lets every chart of the control add its items to the
+		/// legend it displays on, so the legends show the charts as they are drawn now.
+		/// </summary>
+		private void PopulateAutomaticLegends()
+		{
+			ClearItemsFromAutoLegends();
+
+			ChartControlBase control = ( m_Parent == null ) ? null : m_Parent.ConvertTo( typeof( ChartControlBase ) ) as ChartControlBase;
+			if ( control == null )
+				return;
+
+			foreach ( Chart chart in control.m_Charts )
+			{
+				chart.PopulateLegend();
+			}
+		}
 
 		/// <summary>
 		/// Adds a new legend to the collection and returns it

@@ -162,38 +162,33 @@ namespace Xceed.Chart.Core
 			return new RectangleF( nLeft, m_rcItem.Top, m_rcItem.Right - data.m_nScaledInflateCellWidth - nLeft, m_rcItem.Height );
 		}
 
-		private ShapeBase GetMarkPrimitive2D( SceneGDI scene )
+		private Xceed.Chart.Graphics2D.Shapes.ShapeBase GetMarkPrimitive2D( GraphicsDeviceGDI device )
 		{
 			switch ( m_MarkShape )
 			{
 				case LegendMarkShape.Ellipse:
-					return scene.Ellipse;
+					return device.Ellipse;
 				case LegendMarkShape.Triangle:
-					return scene.Triangle;
+					return device.Triangle;
 				case LegendMarkShape.InvertedTriangle:
-					return scene.InvertedTriangle;
+					return device.InvertedTriangle;
 				case LegendMarkShape.Cross:
-					return scene.Cross;
+					return device.Cross;
 				case LegendMarkShape.DiagonalCross:
-					return scene.DiagonalCross;
+					return device.DiagonalCross;
 				case LegendMarkShape.Pentagram:
-					return scene.Pentagram;
+					return device.Pentagram;
 			}
-			return scene.Rectangle;
+			return device.Rectangle;
 		}
 
 		internal void Render2D( GraphicsDeviceGDI device, LegendData data )
 		{
-			// Marks are drawn with the scene's shapes, which only a chart scene has.
-			SceneGDI scene = ( ( GraphicsDeviceBase )device ) as SceneGDI;
-			if ( scene != null )
-			{
-				ShapeBase shape = GetMarkPrimitive2D( scene );
-				scene.ActivateFillEffect( m_MarkFillEffect );
-				scene.ActivateLineProperties( m_MarkLineProps, 0 );
-				shape.m_Rect = GetMarkRectangle( data );
-				shape.Render();
-			}
+			Xceed.Chart.Graphics2D.Shapes.ShapeBase shape = GetMarkPrimitive2D( device );
+			device.ActivateFillEffect( m_MarkFillEffect );
+			device.ActivateLineProperties( m_MarkLineProps, 0 );
+			shape.m_Rect = GetMarkRectangle( data );
+			shape.Render();
 
 			data.TextProps.Render2D( device, GetTextRectangle( data ), m_sText );
 		}
