@@ -19,7 +19,7 @@ namespace Xceed.Chart.Core
 	/// </summary>
 	[Serializable]
 	[ClassInterface( ClassInterfaceType.AutoDual )]
-	[TypeConverter( typeof( ExpandableObjectConverter ) )]
+	[TypeConverter( typeof( AxisConverter ) )]
 	public abstract class Axis : ICloneable, IRebindable, IRebindableParent, IInteractivityCallback
 	{
 		#region Fields
@@ -76,18 +76,19 @@ namespace Xceed.Chart.Core
 
 		internal AxisPositionCollection m_arrAxisPositions;
 
-		[NonSerialized]
+		// Rebuilt by CreateNonSerializedObjects after loading; a copy keeps them.
+		[NonSerialized, ChildField]
 		internal AxisScale m_Scale;
-		[NonSerialized]
+		[NonSerialized, ChildField]
 		internal TypedArrayList m_arrDisplayedMajorTicks;
-		[NonSerialized]
+		[NonSerialized, ChildField]
 		internal TypedArrayList m_arrDisplayedMinorTicks;
 		// walls on which the stripes of this axis may be shown
-		[NonSerialized]
+		[NonSerialized, ChildField]
 		internal TypedArrayList m_arrAllowedWalls;
-		[NonSerialized]
+		[NonSerialized, ChildField]
 		internal Vector m_CenterVector;
-		[NonSerialized]
+		[NonSerialized, ChildField]
 		internal Vector m_DimensionsVector;
 		[NonSerialized]
 		internal RenderPass m_RenderPass;
@@ -281,9 +282,7 @@ namespace Xceed.Chart.Core
 			ReflectorReplicator replicator = new ReflectorReplicator();
 			Axis axis = (Axis)replicator.Replicate( this );
 
-			axis.CreateNonSerializedObjects();
-			if ( m_Parent != null )
-				axis.UpdateBackpointers( m_Parent );
+			axis.UpdateBackpointers( m_Parent );
 
 			return axis;
 		}
@@ -632,8 +631,6 @@ namespace Xceed.Chart.Core
 			m_MajorLineProps.Color = Color.DarkGray;
 			m_MinorLineProps.Color = Color.LightGray;
 			m_FillEffect.SetSolidColor( Color.Gray );
-
-			m_Scale = GetScaleFromMode();
 		}
 
 		/// <summary>
@@ -678,20 +675,23 @@ namespace Xceed.Chart.Core
 			}
 		}
 
-		internal virtual string GetName()
+		/// <summary>
+		/// The name the axis editor lists the axis under.
+		/// </summary>
+		internal string GetName()
 		{
 			switch ( m_nAxisId )
 			{
-				case (int)StandardAxis.PrimaryY: return "Primary Y Axis";
-				case (int)StandardAxis.SecondaryY: return "Secondary Y Axis";
-				case (int)StandardAxis.PrimaryX: return "Primary X Axis";
-				case (int)StandardAxis.SecondaryX: return "Secondary X Axis";
-				case (int)StandardAxis.PrimaryZ: return "Depth Axis";
-				case (int)StandardAxis.RadarMinMax: return "Radar Axis";
-				case (int)StandardAxis.PolarMinMax: return "Polar Axis";
+				case (int)StandardAxis.Left: return "Vertical Left Axis";
+				case (int)StandardAxis.Right: return "Vertical Right Axis";
+				case (int)StandardAxis.Bottom: return "Horizontal Bottom Axis";
+				case (int)StandardAxis.Top: return "Horizontal Top Axis";
+				case (int)StandardAxis.Depth: return "Depth Axis";
+				case (int)StandardAxis.Radar: return "Radar Axis";
+				case (int)StandardAxis.Polar: return "Polar Axis";
 			}
 
-			return "Custom " + ( ( m_AxisOrientation == AxisOrientation.Horizontal ) ? "X" : "Y" ) +
+			return "Custom " + ( ( m_AxisOrientation == AxisOrientation.Horizontal ) ? "Horizontal" : "Vertical" ) +
 				" Axis " + m_nAxisId.ToString();
 		}
 
@@ -756,7 +756,7 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		internal abstract void CalculateCenterAndDimensions();
 
-		internal virtual void PrepareForRender()
+		internal void PrepareForRender()
 		{
 			CalculateScaleAndRuler();
 			CalculateCenterAndDimensions();
@@ -787,7 +787,7 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
-		/// The scale range in data units (a logarithmic scale keeps exponents).
+		/// The scale range in data units (the logarithmic scale keeps exponents, raised back here).
 		/// </summary>
 		private void GetScaleRange( out double dMin, out double dMax )
 		{
