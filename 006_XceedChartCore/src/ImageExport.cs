@@ -98,37 +98,10 @@ namespace Xceed.Chart.Core
 		public void ShowDialog()
 		{
 			Size szImage = GetDefaultSize();
-
-			using ( Form form = new Form() )
-			{
-				form.Text = "Image Export";
-				form.FormBorderStyle = FormBorderStyle.FixedDialog;
-				form.MaximizeBox = false;
-				form.MinimizeBox = false;
-				form.StartPosition = FormStartPosition.CenterParent;
-				form.ClientSize = new Size( 220, 104 );
-
-				NumericUpDown widthUpDown = AddSizeRow( form, "Width:", 8, szImage.Width );
-				NumericUpDown heightUpDown = AddSizeRow( form, "Height:", 36, szImage.Height );
-
-				Button okButton = new Button();
-				okButton.Text = "Save As...";
-				okButton.DialogResult = DialogResult.OK;
-				okButton.Location = new Point( 32, 70 );
-				Button cancelButton = new Button();
-				cancelButton.Text = "Cancel";
-				cancelButton.DialogResult = DialogResult.Cancel;
-				cancelButton.Location = new Point( 116, 70 );
-				form.Controls.Add( okButton );
-				form.Controls.Add( cancelButton );
-				form.AcceptButton = okButton;
-				form.CancelButton = cancelButton;
-
-				if ( form.ShowDialog() != DialogResult.OK )
-					return;
-
-				szImage = new Size( ( int )widthUpDown.Value, ( int )heightUpDown.Value );
-			}
+			decimal[] arrSize = RectangleEditor.ShowValuesDialog( "Image Export", "Save As...",
+				new string[] { "Width:", "Height:" }, new decimal[] { szImage.Width, szImage.Height }, 0, 1 );
+			if ( arrSize == null )
+				return;
 
 			using ( SaveFileDialog fileDialog = new SaveFileDialog() )
 			{
@@ -139,27 +112,9 @@ namespace Xceed.Chart.Core
 				if ( fileDialog.ShowDialog() != DialogResult.OK )
 					return;
 
-				SaveToImageFile( fileDialog.FileName, szImage, s_arrFormats[ fileDialog.FilterIndex - 1 ] );
+				SaveToImageFile( fileDialog.FileName, new Size( ( int )arrSize[ 0 ], ( int )arrSize[ 1 ] ),
+					s_arrFormats[ fileDialog.FilterIndex - 1 ] );
 			}
-		}
-
-		private static NumericUpDown AddSizeRow( Form form, string sLabel, int nTop, int nValue )
-		{
-			Label label = new Label();
-			label.Text = sLabel;
-			label.Location = new Point( 8, nTop + 2 );
-			label.Size = new Size( 60, 16 );
-
-			NumericUpDown upDown = new NumericUpDown();
-			upDown.Minimum = 1;
-			upDown.Maximum = 10000;
-			upDown.Value = Math.Min( nValue, 10000 );
-			upDown.Location = new Point( 72, nTop );
-			upDown.Size = new Size( 140, 20 );
-
-			form.Controls.Add( label );
-			form.Controls.Add( upDown );
-			return upDown;
 		}
 	}
 }
