@@ -42,16 +42,24 @@ namespace Xceed.Chart.Core
 
 	/// <summary>
 	/// Shape of the mark drawn in front of a legend item's text; the same 2D shapes the point
-	/// markers fold their styles onto.
+	/// markers fold their styles onto, so each point style name stands for its shape too.
 	/// </summary>
 	public enum LegendMarkShape
 	{
 		Rectangle = 0,
+		Bar = 0,
 		Ellipse = 1,
+		Cylinder = 1,
+		Sphere = 1,
 		Triangle = 2,
+		Cone = 2,
+		Pyramid = 2,
 		InvertedTriangle = 3,
+		InvertedCone = 3,
+		InvertedPyramid = 3,
 		Cross = 4,
 		DiagonalCross = 5,
-		Pentagram = 6
+		Pentagram = 6,
+		Star = 6
 	}
 }
