@@ -40,7 +40,7 @@ namespace Xceed.Chart.Core
 		/// The format that a file name's extension names.
 		/// </summary>
 		/// <exception cref="ArgumentException">The extension is not one of the exported formats.</exception>
-		public static ImageFormat GetImageFormat( string sFileName )
+		private static ImageFormat GetImageFormat( string sFileName )
 		{
 			string sExtension = Path.GetExtension( sFileName ).ToLowerInvariant();
 			for ( int i = 0; i < s_arrExtensions.Length; i++ )
@@ -54,7 +54,7 @@ namespace Xceed.Chart.Core
 		/// <summary>
 		/// Renders the chart into a new bitmap of the given size.
 		/// </summary>
-		public Bitmap RenderToBitmap( Size szImage )
+		private Bitmap RenderToBitmap( Size szImage )
 		{
 			Bitmap bitmap = new Bitmap( szImage.Width, szImage.Height, PixelFormat.Format32bppArgb );
 			m_ChartControl.m_ChartControlScene.RenderToBitmapAndLeaveSurface( bitmap );

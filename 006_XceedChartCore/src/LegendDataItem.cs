@@ -73,48 +73,6 @@ namespace Xceed.Chart.Core
 			}
 		}
 
-		[Category( "Mark" )]
-		[Description( "The shape of the legend item mark." )]
-		public LegendMarkShape MarkShape
-		{
-			get
-			{
-				return m_MarkShape;
-			}
-			set
-			{
-				m_MarkShape = value;
-			}
-		}
-
-		[Category( "Mark" )]
-		[Description( "The border of the legend item mark." )]
-		public LineProperties MarkLineProperties
-		{
-			get
-			{
-				return m_MarkLineProps;
-			}
-			set
-			{
-				m_MarkLineProps = value;
-			}
-		}
-
-		[Category( "Mark" )]
-		[Description( "The fill effect of the legend item mark." )]
-		public FillEffect MarkFillEffect
-		{
-			get
-			{
-				return m_MarkFillEffect;
-			}
-			set
-			{
-				m_MarkFillEffect = value;
-			}
-		}
-
 		internal Rectangle ItemRectangle
 		{
 			get
