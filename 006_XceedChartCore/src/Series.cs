@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
 
+using Xceed.Chart.Graphics2D;
+using Xceed.Chart.Graphics2D.Shapes;
 using Xceed.Chart.GraphicsCore;
 using Xceed.Chart.GraphicsGL;
 using Xceed.Chart.Standard;
@@ -375,17 +377,23 @@ namespace Xceed.Chart.Core
 
 		/// <summary>
 		/// One legend item per data point, its text the legend format at that point, its mark
-		/// the point's fill and border.
+		/// the fill and border the point is drawn with.
 		/// </summary>
 		internal override void PopulateLegendDataPoints()
 		{
+			if ( m_CurDataPoint == null )
+				CreateNonSerializedObjects();
+			m_CurDataPoint.UpdateBackpointers( this );
+
 			int nCount = GetCategoriesCount();
 			for ( int i = 0; i < nCount; i++ )
 			{
-				FillEffect fill = m_Appearance.GetFillEffectForIndex( i );
-				LineProperties border = m_Appearance.GetLinePropsForIndex( i );
-				LegendDataItem item = new LegendDataItem( GetFormattedString( i, m_Legend.m_sFormat ), GetLegendMarkShape(),
-					( border != null ) ? border : GetSeriesBorder(), ( fill != null ) ? fill : GetSeriesFillEffect() );
+				m_CurDataPoint.m_nIndex = i;
+				m_CurDataPoint.CheckForEmptyDP();
+				m_CurDataPoint.DetermineAppearance();
+				LineProperties border = ( m_CurDataPoint.m_LineProps != null ) ? m_CurDataPoint.m_LineProps : GetSeriesBorder();
+				FillEffect fill = ( m_CurDataPoint.m_FillEffect != null ) ? m_CurDataPoint.m_FillEffect : GetSeriesFillEffect();
+				LegendDataItem item = new LegendDataItem( GetFormattedString( i, m_Legend.m_sFormat ), GetLegendMarkShape(), border, fill );
 				m_Chart.m_Legend.Data.Items.AddEx( item );
 			}
 		}
@@ -480,7 +488,7 @@ namespace Xceed.Chart.Core
 			vecCenter.x = m_CurDataPoint.GetXCenter();
 			vecCenter.y = m_CurDataPoint.m_fYEnd;
 			vecCenter.z = m_CurDataPoint.GetZCenter();
-			GLPrimitive prim = markers.GetMarkerPrimitive( scene, vecCenter, m_CurDataPoint.GetMarkerDepth() );
+			GLAxisParallelPrimitive prim = (GLAxisParallelPrimitive)markers.GetMarkerPrimitive( scene, vecCenter, m_CurDataPoint.GetMarkerDepth() );
 			scene.RenderPrimitive( prim, markers.m_FillEffect, markers.m_Border );
 		}
 
