@@ -7,6 +7,7 @@ namespace Xceed.Chart
   using System.ComponentModel;
   using Xceed.Chart.Core;
   using System.Data;
+  using ChartGridButtonsMask = Xceed.Chart.UIControls.ChartGridButtonsMask;
 
   // ChartGridControl class
   [ToolboxBitmap( typeof( ChartGridControl ) ), ClassInterface( ClassInterfaceType.AutoDual )]
@@ -493,13 +494,13 @@ namespace Xceed.Chart
         return;
       }
 
-      // XValues is always excluded. With appearance hidden, the mask becomes Name and no longer
-      // includes XValues. With interactivity hidden, IsUserMoveable is then added on top.
+      // XValues is always excluded. With appearance hidden, Name is excluded as well. With
+      // interactivity hidden, IsUserMoveable is then added on top.
       DataSeriesMask mask = DataSeriesMask.XValues;
 
       if ( !ShowAppearanceButton.Pushed )
       {
-        mask = DataSeriesMask.Name;
+        mask |= DataSeriesMask.Name;
       }
 
       if ( !ShowInteractivityButton.Pushed )

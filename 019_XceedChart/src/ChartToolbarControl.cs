@@ -497,9 +497,7 @@ namespace Xceed.Chart
             {
                 OpenFileDialog fileDialog = new OpenFileDialog();
                 fileDialog.Filter = "Xceed Chart Files (*.xcf)|*.xcf|All Files (*.*)|*.*";
-                // DefaultExt is "ncf" while the filter lists *.xcf, so a name typed without an
-                // extension gets ".ncf".
-                fileDialog.DefaultExt = "ncf";
+                fileDialog.DefaultExt = "xcf";
                 // Cancelling the dialog still returns true, so the chart is refreshed even though
                 // nothing was loaded.
                 if (fileDialog.ShowDialog() == DialogResult.Cancel)
@@ -512,7 +510,7 @@ namespace Xceed.Chart
             {
                 SaveFileDialog fileDialog = new SaveFileDialog();
                 fileDialog.Filter = "Xceed Chart Files (*.xcf)|*.xcf|All Files (*.*)|*.*";
-                fileDialog.DefaultExt = "ncf";
+                fileDialog.DefaultExt = "xcf";
                 if (fileDialog.ShowDialog() == DialogResult.Cancel)
                     return true;
                 m_ChartControl.State.SaveToFile(fileDialog.FileName);
@@ -1013,7 +1011,7 @@ namespace Xceed.Chart
             int nIndex;
             // This reproduces the render device menu order: GDI entries first (0, 1), then OpenGL
             // (2, 3), with the Window surface one above the Bitmap entry of the same device.
-            nIndex = renderDevice1 == RenderDevice.GDI ? 0 : 2;
+            nIndex = renderDevice1 == RenderDevice.GDIPlus ? 0 : 2;
             if (surface1 == TargetRenderSurface.Window)
                 nIndex++;
             for (int index1 = 0; index1 < m_RenderDeviceMenu.MenuItems.Count; index1++)
