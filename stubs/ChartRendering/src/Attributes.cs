@@ -42,6 +42,19 @@ namespace Xceed.Chart.GraphicsCore
 			new ReflectorReplicator().CreateNonSerializedObjects( this );
 		}
 
+		/// <summary>
+		/// Takes the values of the public fields that type declares from source, with copies of
+		/// the objects among them.
+		/// </summary>
+		protected void CopyFields( RebindableObjectBase source, Type type )
+		{
+			foreach ( System.Reflection.FieldInfo field in type.GetFields( System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly ) )
+			{
+				object value = field.GetValue( source );
+				field.SetValue( this, value is ICloneable ? ( ( ICloneable )value ).Clone() : value );
+			}
+		}
+
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public virtual IRebindableParent GetParent()
 		{
@@ -71,6 +84,10 @@ namespace Xceed.Chart.GraphicsCore
 		public ImageFiltersCollection m_ImageFiltersCollection;
 		[NonSerialized]
 		public int m_nFastKey;
+		[NonSerialized]
+		private Image m_LoadedImage;
+		[NonSerialized]
+		private string m_sLoadedImageFileName;
 
 		public FillEffectBase()
 			: this( Color.White )
@@ -119,10 +136,7 @@ namespace Xceed.Chart.GraphicsCore
 				case FillEffectType.Pattern:
 					return new PatternFill( m_nHatchStyle, m_Color1, m_Color2 );
 				case FillEffectType.Image:
-					Image image = m_Bitmap;
-					if ( image == null && m_sImageFileName != null && System.IO.File.Exists( m_sImageFileName ) )
-						image = Image.FromFile( m_sImageFileName );
-					return new ImageFill( image, false, 255 );
+					return new ImageFill( GetImage(), false, 255 );
 				case FillEffectType.AdvancedGradient:
 					if ( m_AdvancedGradient != null )
 						return ( AdvancedGradientFill )m_AdvancedGradient.Clone();
@@ -203,6 +217,24 @@ namespace Xceed.Chart.GraphicsCore
 		}
 
 		/// <summary>
+		/// The image of an image fill: the bitmap, or the picture in the image file; null without
+		/// either.
+		/// </summary>
+		public Image GetImage()
+		{
+			if ( m_Bitmap != null )
+				return m_Bitmap;
+			if ( m_sImageFileName == null || !System.IO.File.Exists( m_sImageFileName ) )
+				return null;
+			if ( m_LoadedImage == null || m_sLoadedImageFileName != m_sImageFileName )
+			{
+				m_LoadedImage = Image.FromFile( m_sImageFileName );
+				m_sLoadedImageFileName = m_sImageFileName;
+			}
+			return m_LoadedImage;
+		}
+
+		/// <summary>
 		/// A brush that paints this fill over rect.
 		/// </summary>
 		public Brush CreateBrush( RectangleF rect )
@@ -216,9 +248,7 @@ namespace Xceed.Chart.GraphicsCore
 				case FillEffectType.Pattern:
 					return new HatchBrush( m_nHatchStyle, m_Color1, m_Color2 );
 				case FillEffectType.Image:
-					Image image = m_Bitmap;
-					if ( image == null && m_sImageFileName != null && System.IO.File.Exists( m_sImageFileName ) )
-						image = Image.FromFile( m_sImageFileName );
+					Image image = GetImage();
 					if ( image != null )
 						return new TextureBrush( image, WrapMode.Tile );
 					break;
@@ -410,16 +440,7 @@ namespace Xceed.Chart.GraphicsCore
 
 		public void InitFromFrameProperties( StandardFrameBase frame )
 		{
-			m_Border = frame.m_Border == null ? null : ( LinePropertiesBase )frame.m_Border.Clone();
-			m_nOuterStyle = frame.m_nOuterStyle;
-			m_nInnerStyle = frame.m_nInnerStyle;
-			m_nBevelWidth = frame.m_nBevelWidth;
-			m_nBevelDistance = frame.m_nBevelDistance;
-			m_InnerLight = frame.m_InnerLight;
-			m_InnerDark = frame.m_InnerDark;
-			m_OuterLight = frame.m_OuterLight;
-			m_OuterDark = frame.m_OuterDark;
-			m_BevelDistanceColor = frame.m_BevelDistanceColor;
+			CopyFields( frame, typeof( StandardFrameBase ) );
 		}
 
 		/// <summary>
@@ -469,17 +490,7 @@ namespace Xceed.Chart.GraphicsCore
 
 		public void InitFromFrameProperties( ImageFrameBase frame )
 		{
-			ImageFrameBase copy = ( ImageFrameBase )frame.Clone();
-			foreach ( System.Reflection.FieldInfo field in typeof( ImageFrameBase ).GetFields() )
-				field.SetValue( this, field.GetValue( copy ) );
-		}
-
-		/// <summary>
-		/// Sets the type and the sizes that go with it.
-		/// </summary>
-		public void SetPredefinedFrameStyle( ImageFrameType type )
-		{
-			m_nType = type;
+			CopyFields( frame, typeof( ImageFrameBase ) );
 		}
 	}
 
@@ -701,12 +712,17 @@ namespace Xceed.Chart.GraphicsCore
 			}
 		}
 
+		// the 2D mapping of the camera that last activated this view
+		[NonSerialized]
+		internal float m_fScaleX = 1, m_fScaleY = 1, m_fLeft, m_fBottom, m_fOffsetX, m_fOffsetY;
+
 		/// <summary>
-		/// The 2D position of a model point: the depth offsets are left to the 3D scenes.
+		/// The surface position of a model point in the 2D mapping the camera last set up for
+		/// this view.
 		/// </summary>
 		public PointF Project( float x, float y )
 		{
-			return new PointF( x, y );
+			return new PointF( m_fLeft + ( x - m_fOffsetX ) * m_fScaleX, m_fBottom - ( y - m_fOffsetY ) * m_fScaleY );
 		}
 	}
 }

@@ -136,12 +136,12 @@ namespace Xceed.Chart.GraphicsCore
 	}
 
 	/// <summary>
-	/// The surface a device draws on: a control or a bitmap.
+	/// The surface a device draws on: a control, or only a size for a device that renders to
+	/// bitmaps.
 	/// </summary>
 	public class RenderSurface
 	{
 		public Control m_Control;
-		public Bitmap m_Bitmap;
 		public Size m_Size;
 
 		public Size SurfaceDimensions
@@ -278,6 +278,7 @@ namespace Xceed.Chart.GraphicsCore
 		private ArrayList m_Areas = new ArrayList();
 		private IObjectEventSink m_CurrentSink;
 		private int m_nCurrentID;
+		private Size m_RenderSize;
 
 		public GraphicsDeviceBase()
 		{
@@ -309,9 +310,17 @@ namespace Xceed.Chart.GraphicsCore
 			set { m_bTransparentBackground = value; }
 		}
 
+		/// <summary>
+		/// The size of the picture being drawn, else of the surface, else of the last picture.
+		/// </summary>
 		public Size CameraSurfaceDimensions
 		{
-			get { return m_RenderSurface == null ? Size.Empty : m_RenderSurface.SurfaceDimensions; }
+			get
+			{
+				if ( m_Graphics == null && m_RenderSurface != null )
+					return m_RenderSurface.SurfaceDimensions;
+				return m_RenderSize;
+			}
 		}
 
 		public virtual RenderDevice GetDeviceType()
@@ -320,15 +329,14 @@ namespace Xceed.Chart.GraphicsCore
 		}
 
 		/// <summary>
-		/// Binds the device to the control it draws on, or to a bitmap of the control's size.
+		/// Binds the device to the control it draws on; it draws on each paint of the control,
+		/// whether or not a bitmap surface is asked for.
 		/// </summary>
 		public virtual void Init( bool bUseBitmapSurface, Control control, Size size, int nBitsPerPixel, bool bTransparentBackground )
 		{
 			m_RenderSurface = new RenderSurface();
 			m_RenderSurface.m_Control = control;
 			m_RenderSurface.m_Size = size;
-			if ( bUseBitmapSurface )
-				m_RenderSurface.m_Bitmap = new Bitmap( Math.Max( size.Width, 1 ), Math.Max( size.Height, 1 ), PixelFormat.Format32bppArgb );
 			m_bTransparentBackground = bTransparentBackground;
 			m_pFormControlCallback = control as IFormControlCallback;
 			if ( control != null )
@@ -347,6 +355,7 @@ namespace Xceed.Chart.GraphicsCore
 		{
 			m_Areas.Clear();
 			m_CurrentSink = null;
+			m_RenderSize = size;
 			m_Graphics = graphics;
 			try
 			{
@@ -418,8 +427,6 @@ namespace Xceed.Chart.GraphicsCore
 			{
 				if ( m_RenderSurface.m_Control != null )
 					m_RenderSurface.m_Control.Paint -= new PaintEventHandler( Control_Paint );
-				if ( m_RenderSurface.m_Bitmap != null )
-					m_RenderSurface.m_Bitmap.Dispose();
 				m_RenderSurface = null;
 			}
 		}
@@ -510,8 +517,10 @@ namespace Xceed.Chart.GraphicsCore
 		}
 
 		/// <summary>
-		/// The recorded areas as a map: a bitmap in which area n is painted in color n + 1, and the
-		/// sink of each area.
+		/// The recorded areas as a map: a bitmap in which area n is painted in the color whose red,
+		/// green and blue bytes hold n (lowest byte in red), later areas over earlier ones, and the
+		/// sink of each area. Area 0 is normally the background, which also owns what nothing
+		/// covers.
 		/// </summary>
 		public virtual GLImageMapState GetImageMapState()
 		{
@@ -523,7 +532,7 @@ namespace Xceed.Chart.GraphicsCore
 				for ( int i = 0; i < m_Areas.Count; i++ )
 				{
 					object[] area = ( object[] )m_Areas[ i ];
-					using ( Brush brush = new SolidBrush( Color.FromArgb( 255, Color.FromArgb( i + 1 ) ) ) )
+					using ( Brush brush = new SolidBrush( Color.FromArgb( i & 0xFF, ( i >> 8 ) & 0xFF, ( i >> 16 ) & 0xFF ) ) )
 						graphics.FillRectangle( brush, ( RectangleF )area[ 0 ] );
 					state.Add( ( IObjectEventSink )area[ 1 ], ( int )area[ 2 ] );
 				}
@@ -546,11 +555,19 @@ namespace Xceed.Chart.GraphicsCore
 			DrawRectangle( new RectangleF( 0, 0, size.Width - 1, size.Height - 1 ), border );
 		}
 
+		/// <summary>
+		/// Fills rect; an image fill stretches its image over it.
+		/// </summary>
 		public void FillRectangle( RectangleF rect, FillEffectBase fillEffect )
 		{
 			RecordArea( rect );
 			if ( m_Graphics == null || fillEffect == null )
 				return;
+			if ( fillEffect.m_nType == FillEffectType.Image && fillEffect.GetImage() != null )
+			{
+				m_Graphics.DrawImage( fillEffect.GetImage(), rect );
+				return;
+			}
 			using ( Brush brush = fillEffect.CreateBrush( rect ) )
 				m_Graphics.FillRectangle( brush, rect );
 		}
@@ -610,13 +627,6 @@ namespace Xceed.Chart.GraphicsCore
 				m_Graphics.DrawPolygon( pen, points );
 		}
 
-		public void DrawImage( Image image, RectangleF rect )
-		{
-			RecordArea( rect );
-			if ( m_Graphics != null && image != null )
-				m_Graphics.DrawImage( image, rect );
-		}
-
 		private static RectangleF GetBounds( PointF[] points )
 		{
 			float l = points[ 0 ].X, t = points[ 0 ].Y, r = l, b = t;
@@ -633,16 +643,8 @@ namespace Xceed.Chart.GraphicsCore
 		/// </summary>
 		public SizeF GetImageBestSize( FillEffectBase fillEffect )
 		{
-			if ( fillEffect == null )
-				return SizeF.Empty;
-			if ( fillEffect.m_Bitmap != null )
-				return fillEffect.m_Bitmap.Size;
-			if ( fillEffect.m_sImageFileName != null && System.IO.File.Exists( fillEffect.m_sImageFileName ) )
-			{
-				using ( Image image = Image.FromFile( fillEffect.m_sImageFileName ) )
-					return image.Size;
-			}
-			return SizeF.Empty;
+			Image image = fillEffect == null ? null : fillEffect.GetImage();
+			return image == null ? SizeF.Empty : ( SizeF )image.Size;
 		}
 
 		#endregion
@@ -650,25 +652,25 @@ namespace Xceed.Chart.GraphicsCore
 		#region projection
 
 		/// <summary>
-		/// Model to surface coordinates: the plain 2D projection with y pointing up, zoomed by the
-		/// view around the viewport centre.
+		/// Model to surface coordinates, in the 2D mapping of the view; z is kept as depth.
 		/// </summary>
 		public void Project( ViewBase view, ref Vector model, ref Vector client )
 		{
-			RectangleF viewport = GetViewport();
-			float fZoom = view == null || view.m_fZoom == 0 ? 1 : view.m_fZoom / 100f;
-			client.x = viewport.Left + viewport.Width / 2 + model.x * fZoom;
-			client.y = viewport.Top + viewport.Height / 2 - model.y * fZoom;
-			client.z = model.z;
+			PointF point = view == null ? new PointF( model.x, model.y ) : view.Project( model.x, model.y );
+			client.SetXYZ( point.X, point.Y, model.z );
 		}
 
 		public bool UnProject( ViewBase view, ref Vector client, ref Vector model )
 		{
-			RectangleF viewport = GetViewport();
-			float fZoom = view == null || view.m_fZoom == 0 ? 1 : view.m_fZoom / 100f;
-			model.x = ( client.x - viewport.Left - viewport.Width / 2 ) / fZoom;
-			model.y = ( viewport.Top + viewport.Height / 2 - client.y ) / fZoom;
-			model.z = client.z;
+			if ( view == null )
+			{
+				model = client;
+				return true;
+			}
+			if ( view.m_fScaleX == 0 || view.m_fScaleY == 0 )
+				return false;
+			model.SetXYZ( view.m_fOffsetX + ( client.x - view.m_fLeft ) / view.m_fScaleX,
+				view.m_fOffsetY + ( view.m_fBottom - client.y ) / view.m_fScaleY, client.z );
 			return true;
 		}
 
@@ -677,14 +679,6 @@ namespace Xceed.Chart.GraphicsCore
 			Project( view, ref model, ref viewportPoint );
 			viewportPoint.x = ( int )( viewportPoint.x - m_CameraViewportMargin.Left );
 			viewportPoint.y = ( int )( viewportPoint.y - m_CameraViewportMargin.Top );
-		}
-
-		private RectangleF GetViewport()
-		{
-			Size size = CameraSurfaceDimensions;
-			return new RectangleF( m_CameraViewportMargin.Left, m_CameraViewportMargin.Top,
-				size.Width - m_CameraViewportMargin.Left - m_CameraViewportMargin.Right,
-				size.Height - m_CameraViewportMargin.Top - m_CameraViewportMargin.Bottom );
 		}
 
 		#endregion
@@ -822,8 +816,8 @@ namespace Xceed.Chart.GLCore
 	}
 
 	/// <summary>
-	/// The image map of a rendered picture: a bitmap in which area n is painted in the color
-	/// whose value is n + 1, and the event sink of each area.
+	/// The image map of a rendered picture: a bitmap in which area n is painted in the color that
+	/// encodes n, and the event sink of each area.
 	/// </summary>
 	public class GLImageMapState
 	{
