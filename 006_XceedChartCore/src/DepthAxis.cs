@@ -2,7 +2,6 @@ namespace Xceed.Chart.Core
 {
 using System;
 using Xceed.Chart.GraphicsCore;
-using Xceed.Chart.GraphicsGL;
 using Xceed.Chart.Utilities;
 
 [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.AutoDual)]
