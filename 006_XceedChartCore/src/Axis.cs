@@ -258,20 +258,20 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
-		/// Hits on the axis (its line, ticks and labels) report the axis labels element, for
-		/// which HitTestResult.Axis returns the axis.
+		/// Hits on the axis (its line, ticks and labels) report the axis element, for which
+		/// HitTestResult.Axis returns the axis.
 		/// </summary>
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public ChartElement GetChartElement()
 		{
-			return ChartElement.AXIS_LABEL;
+			return ChartElement.Axis;
 		}
 
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public void GetObjectDescription( int nID, ref ObjectDescription objectDescription )
 		{
 			objectDescription.m_Object = this;
-			objectDescription.m_nChartElement = ChartElement.AXIS_LABEL;
+			objectDescription.m_nChartElement = ChartElement.Axis;
 			objectDescription.m_arrIndices = new int[2];
 			objectDescription.m_arrIndices[0] = m_Chart.m_ChartCollection.IndexOf( m_Chart );
 			objectDescription.m_arrIndices[1] = m_AxisCollection.LastIndexOf( this );
@@ -702,7 +702,7 @@ namespace Xceed.Chart.Core
 
 		/// <summary>
 		/// Indices (in the chart's series collection) of the displayed series that show on this
-		/// axis.
+		/// axis, as each series reports it (the reading side of SeriesBase.DisplayOnAxis).
 		/// </summary>
 		internal void GetDirectSeries( ref TypedArrayList arrSeries )
 		{
