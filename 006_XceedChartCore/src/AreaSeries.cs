@@ -144,52 +144,23 @@ namespace Xceed.Chart.Core
 		/// Vertically, a stacked area spans 0 to the highest pile of absolute values (0 to 1 in
 		/// percent mode); an area alone spans its values and the origin.
 		/// </summary>
-		internal override object GetMinValue( DimensionType dimType, int nAxisId )
-		{
-			double dMin = 0, dMax = 0;
-			if ( dimType != DimensionType.YDimension || !GetValueRange( ref dMin, ref dMax ) )
-				return base.GetMinValue( dimType, nAxisId );
-			return dMin;
-		}
-
-		internal override object GetMaxValue( DimensionType dimType, int nAxisId )
-		{
-			double dMin = 0, dMax = 0;
-			if ( dimType != DimensionType.YDimension || !GetValueRange( ref dMin, ref dMax ) )
-				return base.GetMaxValue( dimType, nAxisId );
-			return dMax;
-		}
-
-		private bool GetValueRange( ref double dMin, ref double dMax )
+		internal override bool GetVerticalRange( ref double dMin, ref double dMax )
 		{
 			StackGroup group = ( m_AreaGroup != null ) ? m_AreaGroup.m_StackGroup : null;
-			if ( group != null && group.m_StackMode != StackMode.None && group.m_arrSeries.Count > 0 )
+			if ( group == null || group.m_StackMode == StackMode.None || group.m_arrSeries.Count == 0 )
+				return GetRangeWithOrigin( m_bUseOrigin, m_dOrigin, ref dMin, ref dMax );
+
+			dMin = 0;
+			dMax = 0;
+			if ( group.m_StackMode == StackMode.StackPercent )
 			{
-				dMin = 0;
-				dMax = 0;
-				if ( group.m_StackMode == StackMode.StackPercent )
-				{
-					dMax = 1;
-					return true;
-				}
-				int nCount = group.GetCategoriesCount();
-				for ( int i = 0; i < nCount; i++ )
-					dMax = Math.Max( dMax, group.GetAbsSumForCategory( i ) );
+				dMax = 1;
 				return true;
 			}
 
-			object oMin = m_Values.GetMinValueDbl();
-			object oMax = m_Values.GetMaxValueDbl();
-			if ( oMin == DBNull.Value || oMax == DBNull.Value )
-				return false;
-
-			dMin = CommonFunctions.ToDouble( oMin );
-			dMax = CommonFunctions.ToDouble( oMax );
-			if ( m_bUseOrigin )
-			{
-				dMin = Math.Min( dMin, m_dOrigin );
-				dMax = Math.Max( dMax, m_dOrigin );
-			}
+			int nCount = group.GetCategoriesCount();
+			for ( int i = 0; i < nCount; i++ )
+				dMax = Math.Max( dMax, group.GetAbsSumForCategory( i ) );
 			return true;
 		}
 

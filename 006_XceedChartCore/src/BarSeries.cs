@@ -167,41 +167,13 @@ namespace Xceed.Chart.Core
 		/// Vertically, stacked bars span their piles (0 to 1 when stacked in percent) and other
 		/// bars their values together with the origin.
 		/// </summary>
-		internal override object GetMinValue( DimensionType dimType, int nAxisId )
-		{
-			double dMin = 0, dMax = 0;
-			if ( dimType != DimensionType.YDimension || !GetValueRange( ref dMin, ref dMax ) )
-				return base.GetMinValue( dimType, nAxisId );
-			return dMin;
-		}
-
-		internal override object GetMaxValue( DimensionType dimType, int nAxisId )
-		{
-			double dMin = 0, dMax = 0;
-			if ( dimType != DimensionType.YDimension || !GetValueRange( ref dMin, ref dMax ) )
-				return base.GetMaxValue( dimType, nAxisId );
-			return dMax;
-		}
-
-		private bool GetValueRange( ref double dMin, ref double dMax )
+		internal override bool GetVerticalRange( ref double dMin, ref double dMax )
 		{
 			StackGroup group = GetStackGroup();
 			if ( group != null )
 				return group.GetStackedMinMax( ref dMin, ref dMax );
 
-			object oMin = m_Values.GetMinValueDbl();
-			object oMax = m_Values.GetMaxValueDbl();
-			if ( oMin == DBNull.Value || oMax == DBNull.Value )
-				return false;
-
-			dMin = CommonFunctions.ToDouble( oMin );
-			dMax = CommonFunctions.ToDouble( oMax );
-			if ( m_bUseOrigin )
-			{
-				dMin = Math.Min( dMin, m_dOrigin );
-				dMax = Math.Max( dMax, m_dOrigin );
-			}
-			return true;
+			return GetRangeWithOrigin( m_bUseOrigin, m_dOrigin, ref dMin, ref dMax );
 		}
 	}
 }

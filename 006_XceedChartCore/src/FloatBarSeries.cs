@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -105,66 +106,39 @@ namespace Xceed.Chart.Core
 			return Math.Min( m_Values.Count, m_EndValues.Count );
 		}
 
-		public override DataSeriesCollection GetDataSeries( DataSeriesMask included, DataSeriesMask excluded, bool forceAlign )
+		internal override ArrayList GetOwnDataSeries()
 		{
-			DataSeriesCollection col = base.GetDataSeries( included, excluded, false );
-			AddIfIncluded( col, m_EndValues, included, excluded );
-			if ( forceAlign && !col.IsAligned() )
-				col.Align();
-			return col;
+			ArrayList arr = base.GetOwnDataSeries();
+			arr.Add( m_EndValues );
+			return arr;
 		}
 
-		internal override void SetDataSeries( DataSeriesCollection col )
+		internal override void TakeDataSeries( DataSeries ds )
 		{
-			base.SetDataSeries( col );
-			foreach ( DataSeries ds in col )
+			switch ( ds.m_DataSeriesMask )
 			{
-				if ( ds.m_DataSeriesMask == DataSeriesMask.EndValues )
+				case DataSeriesMask.EndValues:
 					EndValues = ds;
+					break;
+				default:
+					base.TakeDataSeries( ds );
+					break;
 			}
 		}
 
 		/// <summary>
 		/// Vertically the bars span both their begin and their end values.
 		/// </summary>
-		internal override object GetMinValue( DimensionType dimType, int nAxisId )
+		internal override bool GetVerticalRange( ref double dMin, ref double dMax )
 		{
-			object oMin = base.GetMinValue( dimType, nAxisId );
-			if ( dimType != DimensionType.YDimension )
-				return oMin;
-			return SeriesMath.Min( oMin, m_EndValues.GetMinValueDbl() );
-		}
+			double dEndMin = 0, dEndMax = 0;
+			bool bBegin = base.GetVerticalRange( ref dMin, ref dMax );
+			if ( !GetRange( m_EndValues, ref dEndMin, ref dEndMax ) )
+				return bBegin;
 
-		internal override object GetMaxValue( DimensionType dimType, int nAxisId )
-		{
-			object oMax = base.GetMaxValue( dimType, nAxisId );
-			if ( dimType != DimensionType.YDimension )
-				return oMax;
-			return SeriesMath.Max( oMax, m_EndValues.GetMaxValueDbl() );
-		}
-	}
-
-	/// <summary>
-	/// Min and max of range values that may be DBNull (no value).
-	/// </summary>
-	internal class SeriesMath
-	{
-		internal static object Min( object a, object b )
-		{
-			if ( a == DBNull.Value )
-				return b;
-			if ( b == DBNull.Value )
-				return a;
-			return Math.Min( CommonFunctions.ToDouble( a ), CommonFunctions.ToDouble( b ) );
-		}
-
-		internal static object Max( object a, object b )
-		{
-			if ( a == DBNull.Value )
-				return b;
-			if ( b == DBNull.Value )
-				return a;
-			return Math.Max( CommonFunctions.ToDouble( a ), CommonFunctions.ToDouble( b ) );
+			dMin = bBegin ? Math.Min( dMin, dEndMin ) : dEndMin;
+			dMax = bBegin ? Math.Max( dMax, dEndMax ) : dEndMax;
+			return true;
 		}
 	}
 }

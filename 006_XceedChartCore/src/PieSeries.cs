@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -83,22 +84,23 @@ namespace Xceed.Chart.Core
 			return "Pie";
 		}
 
-		public override DataSeriesCollection GetDataSeries( DataSeriesMask included, DataSeriesMask excluded, bool forceAlign )
+		internal override ArrayList GetOwnDataSeries()
 		{
-			DataSeriesCollection col = base.GetDataSeries( included, excluded, false );
-			AddIfIncluded( col, m_Detachments, included, excluded );
-			if ( forceAlign && !col.IsAligned() )
-				col.Align();
-			return col;
+			ArrayList arr = base.GetOwnDataSeries();
+			arr.Add( m_Detachments );
+			return arr;
 		}
 
-		internal override void SetDataSeries( DataSeriesCollection col )
+		internal override void TakeDataSeries( DataSeries ds )
 		{
-			base.SetDataSeries( col );
-			foreach ( DataSeries ds in col )
+			switch ( ds.m_DataSeriesMask )
 			{
-				if ( ds.m_DataSeriesMask == DataSeriesMask.Detachments )
+				case DataSeriesMask.Detachments:
 					Detachments = ds;
+					break;
+				default:
+					base.TakeDataSeries( ds );
+					break;
 			}
 		}
 

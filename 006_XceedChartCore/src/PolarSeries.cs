@@ -118,22 +118,23 @@ namespace Xceed.Chart.Core
 			return Math.Min( m_Values.Count, m_Angles.Count );
 		}
 
-		public override DataSeriesCollection GetDataSeries( DataSeriesMask included, DataSeriesMask excluded, bool forceAlign )
+		internal override ArrayList GetOwnDataSeries()
 		{
-			DataSeriesCollection col = base.GetDataSeries( included, excluded, false );
-			AddIfIncluded( col, m_Angles, included, excluded );
-			if ( forceAlign && !col.IsAligned() )
-				col.Align();
-			return col;
+			ArrayList arr = base.GetOwnDataSeries();
+			arr.Add( m_Angles );
+			return arr;
 		}
 
-		internal override void SetDataSeries( DataSeriesCollection col )
+		internal override void TakeDataSeries( DataSeries ds )
 		{
-			base.SetDataSeries( col );
-			foreach ( DataSeries ds in col )
+			switch ( ds.m_DataSeriesMask )
 			{
-				if ( ds.m_DataSeriesMask == DataSeriesMask.Angles )
+				case DataSeriesMask.Angles:
 					Angles = ds;
+					break;
+				default:
+					base.TakeDataSeries( ds );
+					break;
 			}
 		}
 

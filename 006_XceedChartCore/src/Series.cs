@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -167,15 +168,12 @@ namespace Xceed.Chart.Core
 		{
 			DataSeriesCollection col = base.GetDataSeries( included, excluded, forceAlign );
 
-			AddIfIncluded( col, m_Values, included, excluded );
-			AddIfIncluded( col, m_Labels, included, excluded );
-			AddIfIncluded( col, m_Appearance.m_FillEffects, included, excluded );
-			AddIfIncluded( col, m_Appearance.m_LineProperties, included, excluded );
-			AddIfIncluded( col, m_Interactivity.m_Tooltips, included, excluded );
-			AddIfIncluded( col, m_Interactivity.m_Cursors, included, excluded );
-			AddIfIncluded( col, m_Interactivity.m_URLs, included, excluded );
-			AddIfIncluded( col, m_Interactivity.m_OpenInNewWindow, included, excluded );
-			AddIfIncluded( col, m_Interactivity.m_CustomMapAreaAttributes, included, excluded );
+			// Added without binding them to the collection, so they stay bound to this series.
+			foreach ( DataSeries ds in GetOwnDataSeries() )
+			{
+				if ( IsDataSeriesIncluded( included, excluded, ds.m_DataSeriesMask ) )
+					col.AddNoRebind( ds );
+			}
 
 			if ( forceAlign && !col.IsAligned() )
 				col.Align();
@@ -184,48 +182,55 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
-		/// Adds the data series without binding it to the collection, so it stays bound to this series.
+		/// The data series of the series; each series type adds its own to these.
 		/// </summary>
-		internal static void AddIfIncluded( DataSeriesCollection col, DataSeries ds, DataSeriesMask included, DataSeriesMask excluded )
+		internal virtual ArrayList GetOwnDataSeries()
 		{
-			if ( IsDataSeriesIncluded( included, excluded, ds.m_DataSeriesMask ) )
-				col.AddNoRebind( ds );
+			return new ArrayList( new DataSeries[] { m_Values, m_Labels, m_Appearance.m_FillEffects, m_Appearance.m_LineProperties,
+				m_Interactivity.m_Tooltips, m_Interactivity.m_Cursors, m_Interactivity.m_URLs,
+				m_Interactivity.m_OpenInNewWindow, m_Interactivity.m_CustomMapAreaAttributes } );
 		}
 
 		internal override void SetDataSeries( DataSeriesCollection col )
 		{
 			foreach ( DataSeries ds in col )
+				TakeDataSeries( ds );
+		}
+
+		/// <summary>
+		/// Takes the data series in place of the series' own one of the same mask.
+		/// </summary>
+		internal virtual void TakeDataSeries( DataSeries ds )
+		{
+			switch ( ds.m_DataSeriesMask )
 			{
-				switch ( ds.m_DataSeriesMask )
-				{
-					case DataSeriesMask.Values:
-						Values = ds;
-						break;
-					case DataSeriesMask.Labels:
-						Labels = ds;
-						break;
-					case DataSeriesMask.FillEffects:
-						m_Appearance.FillEffects = ds;
-						break;
-					case DataSeriesMask.LineProperties:
-						m_Appearance.LineProperties = ds;
-						break;
-					case DataSeriesMask.Tooltips:
-						m_Interactivity.Tooltips = ds;
-						break;
-					case DataSeriesMask.Cursors:
-						m_Interactivity.Cursors = ds;
-						break;
-					case DataSeriesMask.URLs:
-						m_Interactivity.URLs = ds;
-						break;
-					case DataSeriesMask.OpenInNewWindow:
-						m_Interactivity.OpenInNewWindow = ds;
-						break;
-					case DataSeriesMask.CustomMapAreaAttributes:
-						m_Interactivity.CustomMapAreaAttributes = ds;
-						break;
-				}
+				case DataSeriesMask.Values:
+					Values = ds;
+					break;
+				case DataSeriesMask.Labels:
+					Labels = ds;
+					break;
+				case DataSeriesMask.FillEffects:
+					m_Appearance.FillEffects = ds;
+					break;
+				case DataSeriesMask.LineProperties:
+					m_Appearance.LineProperties = ds;
+					break;
+				case DataSeriesMask.Tooltips:
+					m_Interactivity.Tooltips = ds;
+					break;
+				case DataSeriesMask.Cursors:
+					m_Interactivity.Cursors = ds;
+					break;
+				case DataSeriesMask.URLs:
+					m_Interactivity.URLs = ds;
+					break;
+				case DataSeriesMask.OpenInNewWindow:
+					m_Interactivity.OpenInNewWindow = ds;
+					break;
+				case DataSeriesMask.CustomMapAreaAttributes:
+					m_Interactivity.CustomMapAreaAttributes = ds;
+					break;
 			}
 		}
 
@@ -267,15 +272,16 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
-		/// Values give the vertical range; without X values the points sit on the categories
-		/// 0 to Count-1 horizontally; in depth the series sits on its slot.
+		/// Vertically the series spans its vertical range; without X values the points sit on
+		/// the categories 0 to Count-1 horizontally; in depth the series sits on its slot.
 		/// </summary>
 		internal override object GetMinValue( DimensionType dimType, int nAxisId )
 		{
 			switch ( dimType )
 			{
 				case DimensionType.YDimension:
-					return m_Values.GetMinValueDbl();
+					double dMin = 0, dMax = 0;
+					return GetVerticalRange( ref dMin, ref dMax ) ? (object)dMin : DBNull.Value;
 				case DimensionType.XDimension:
 					return ( GetCategoriesCount() > 0 ) ? (object)0.0 : DBNull.Value;
 				default:
@@ -288,12 +294,50 @@ namespace Xceed.Chart.Core
 			switch ( dimType )
 			{
 				case DimensionType.YDimension:
-					return m_Values.GetMaxValueDbl();
+					double dMin = 0, dMax = 0;
+					return GetVerticalRange( ref dMin, ref dMax ) ? (object)dMax : DBNull.Value;
 				case DimensionType.XDimension:
 					return ( GetCategoriesCount() > 0 ) ? (object)(double)( GetCategoriesCount() - 1 ) : DBNull.Value;
 				default:
 					return (double)GetSeriesIndex();
 			}
+		}
+
+		/// <summary>
+		/// The range of the values; false when they have none. Series types that span more (end
+		/// values, highs and lows, stacks, the origin) widen it.
+		/// </summary>
+		internal virtual bool GetVerticalRange( ref double dMin, ref double dMax )
+		{
+			return GetRange( m_Values, ref dMin, ref dMax );
+		}
+
+		internal static bool GetRange( DataSeries ds, ref double dMin, ref double dMax )
+		{
+			object oMin = ds.GetMinValueDbl();
+			object oMax = ds.GetMaxValueDbl();
+			if ( oMin == DBNull.Value || oMax == DBNull.Value )
+				return false;
+
+			dMin = CommonFunctions.ToDouble( oMin );
+			dMax = CommonFunctions.ToDouble( oMax );
+			return true;
+		}
+
+		/// <summary>
+		/// The range of the values taken together with the origin the series rises from.
+		/// </summary>
+		internal bool GetRangeWithOrigin( bool bUseOrigin, double dOrigin, ref double dMin, ref double dMax )
+		{
+			if ( !GetRange( m_Values, ref dMin, ref dMax ) )
+				return false;
+
+			if ( bUseOrigin )
+			{
+				dMin = Math.Min( dMin, dOrigin );
+				dMax = Math.Max( dMax, dOrigin );
+			}
+			return true;
 		}
 
 		#endregion

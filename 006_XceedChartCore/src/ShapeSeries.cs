@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -169,38 +170,35 @@ namespace Xceed.Chart.Core
 			return nCount;
 		}
 
-		public override DataSeriesCollection GetDataSeries( DataSeriesMask included, DataSeriesMask excluded, bool forceAlign )
+		internal override ArrayList GetOwnDataSeries()
 		{
-			DataSeriesCollection col = base.GetDataSeries( included, excluded, false );
-			AddIfIncluded( col, m_ZValues, included, excluded );
-			AddIfIncluded( col, m_XSizes, included, excluded );
-			AddIfIncluded( col, m_YSizes, included, excluded );
-			AddIfIncluded( col, m_ZSizes, included, excluded );
-			if ( forceAlign && !col.IsAligned() )
-				col.Align();
-			return col;
+			ArrayList arr = base.GetOwnDataSeries();
+			arr.Add( m_ZValues );
+			arr.Add( m_XSizes );
+			arr.Add( m_YSizes );
+			arr.Add( m_ZSizes );
+			return arr;
 		}
 
-		internal override void SetDataSeries( DataSeriesCollection col )
+		internal override void TakeDataSeries( DataSeries ds )
 		{
-			base.SetDataSeries( col );
-			foreach ( DataSeries ds in col )
+			switch ( ds.m_DataSeriesMask )
 			{
-				switch ( ds.m_DataSeriesMask )
-				{
-					case DataSeriesMask.ZValues:
-						ZValues = ds;
-						break;
-					case DataSeriesMask.XSizes:
-						XSizes = ds;
-						break;
-					case DataSeriesMask.YSizes:
-						YSizes = ds;
-						break;
-					case DataSeriesMask.ZSizes:
-						ZSizes = ds;
-						break;
-				}
+				case DataSeriesMask.ZValues:
+					ZValues = ds;
+					break;
+				case DataSeriesMask.XSizes:
+					XSizes = ds;
+					break;
+				case DataSeriesMask.YSizes:
+					YSizes = ds;
+					break;
+				case DataSeriesMask.ZSizes:
+					ZSizes = ds;
+					break;
+				default:
+					base.TakeDataSeries( ds );
+					break;
 			}
 		}
 

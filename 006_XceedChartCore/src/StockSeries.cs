@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -169,53 +170,41 @@ namespace Xceed.Chart.Core
 			return Math.Min( nCount, Math.Min( m_LowValues.Count, m_CloseValues.Count ) );
 		}
 
-		public override DataSeriesCollection GetDataSeries( DataSeriesMask included, DataSeriesMask excluded, bool forceAlign )
+		internal override ArrayList GetOwnDataSeries()
 		{
-			DataSeriesCollection col = base.GetDataSeries( included, excluded, false );
-			AddIfIncluded( col, m_HighValues, included, excluded );
-			AddIfIncluded( col, m_LowValues, included, excluded );
-			AddIfIncluded( col, m_CloseValues, included, excluded );
-			if ( forceAlign && !col.IsAligned() )
-				col.Align();
-			return col;
+			ArrayList arr = base.GetOwnDataSeries();
+			arr.Add( m_HighValues );
+			arr.Add( m_LowValues );
+			arr.Add( m_CloseValues );
+			return arr;
 		}
 
-		internal override void SetDataSeries( DataSeriesCollection col )
+		internal override void TakeDataSeries( DataSeries ds )
 		{
-			base.SetDataSeries( col );
-			foreach ( DataSeries ds in col )
+			switch ( ds.m_DataSeriesMask )
 			{
-				switch ( ds.m_DataSeriesMask )
-				{
-					case DataSeriesMask.HighValues:
-						HighValues = ds;
-						break;
-					case DataSeriesMask.LowValues:
-						LowValues = ds;
-						break;
-					case DataSeriesMask.CloseValues:
-						CloseValues = ds;
-						break;
-				}
+				case DataSeriesMask.HighValues:
+					HighValues = ds;
+					break;
+				case DataSeriesMask.LowValues:
+					LowValues = ds;
+					break;
+				case DataSeriesMask.CloseValues:
+					CloseValues = ds;
+					break;
+				default:
+					base.TakeDataSeries( ds );
+					break;
 			}
-			RebindDataPoint();
 		}
 
 		/// <summary>
 		/// Vertically the series spans its lows to its highs.
 		/// </summary>
-		internal override object GetMinValue( DimensionType dimType, int nAxisId )
+		internal override bool GetVerticalRange( ref double dMin, ref double dMax )
 		{
-			if ( dimType == DimensionType.YDimension )
-				return m_LowValues.GetMinValueDbl();
-			return base.GetMinValue( dimType, nAxisId );
-		}
-
-		internal override object GetMaxValue( DimensionType dimType, int nAxisId )
-		{
-			if ( dimType == DimensionType.YDimension )
-				return m_HighValues.GetMaxValueDbl();
-			return base.GetMaxValue( dimType, nAxisId );
+			double dUnused = 0;
+			return GetRange( m_LowValues, ref dMin, ref dUnused ) && GetRange( m_HighValues, ref dUnused, ref dMax );
 		}
 
 		#region Rendering

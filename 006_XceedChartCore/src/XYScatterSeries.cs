@@ -56,23 +56,23 @@ namespace Xceed.Chart.Core
 
 		#region Data series
 
-		public override DataSeriesCollection GetDataSeries( DataSeriesMask included, DataSeriesMask excluded, bool forceAlign )
+		internal override ArrayList GetOwnDataSeries()
 		{
-			DataSeriesCollection col = base.GetDataSeries( included, excluded, false );
-			AddIfIncluded( col, m_XValues, included, excluded );
-
-			if ( forceAlign && !col.IsAligned() )
-				col.Align();
-			return col;
+			ArrayList arr = base.GetOwnDataSeries();
+			arr.Add( m_XValues );
+			return arr;
 		}
 
-		internal override void SetDataSeries( DataSeriesCollection col )
+		internal override void TakeDataSeries( DataSeries ds )
 		{
-			base.SetDataSeries( col );
-			foreach ( DataSeries ds in col )
+			switch ( ds.m_DataSeriesMask )
 			{
-				if ( ds.m_DataSeriesMask == DataSeriesMask.XValues )
+				case DataSeriesMask.XValues:
 					XValues = ds;
+					break;
+				default:
+					base.TakeDataSeries( ds );
+					break;
 			}
 		}
 
