@@ -740,6 +740,7 @@ namespace Xceed.Chart.GraphicsCore
 
 		public Preview()
 		{
+			m_Background = new BackgroundBase();
 			SetStyle( ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.DoubleBuffer, true );
 		}
 

@@ -80,8 +80,8 @@ namespace Xceed.Chart.GraphicsCore
 	{
 		SolidColor,
 		Gradient,
-		Pattern,
-		Image = 3, feImage = 3,
+		Image = 2, feImage = 2,
+		Pattern = 3,
 		AdvancedGradient = 4, feAdvancedGradient = 4,
 		feToon = 5
 	}

@@ -29,21 +29,21 @@ namespace Xceed.Chart.GraphicsCore
 
 	public enum AGPointShape
 	{
-		ELLIPTIC, RECTANGULAR
+		ELLIPTIC, RECTANGULAR, LINEAR
 	}
 
 	/// <summary>
 	/// A color with its components as fractions from 0 to 1.
 	/// </summary>
 	[Serializable]
-	public class RGBAColor
+	public struct RGBAColor
 	{
 		public float R;
 		public float G;
 		public float B;
 		public float A;
 
-		public RGBAColor( Color color )
+		public RGBAColor( Color color ) : this()
 		{
 			Color = color;
 		}
