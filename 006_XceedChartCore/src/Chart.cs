@@ -11,6 +11,7 @@ namespace Xceed.Chart.Core
 	using Xceed.Chart.GraphicsGL;
 	using Xceed.Chart.Standard;
 	using Xceed.Chart.Utilities;
+	using View = Xceed.Chart.Standard.View;
 
 	/// <summary>
 	/// The Chart class is the handle on a given chart definition.
