@@ -361,7 +361,11 @@ namespace Xceed.Chart.Core
 				RenderPolygons( scene, rp );
 		}
 
-		internal virtual void Render2D( SceneGDI scene, RenderPass rp )
+		/// <summary>
+		/// The flat chart draws only the back wall (see ChartWallCollection.Render2D); a wall drawn
+		/// on its own leaves the 2D picture to its axis.
+		/// </summary>
+		internal void Render2D( SceneGDI scene, RenderPass rp )
 		{
 		}
 
