@@ -352,6 +352,24 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
+		/// Draws a wall on its own, as the chart does for the radar and polar backgrounds: its
+		/// body in the polygon pass.
+		/// </summary>
+		internal void Render( SceneGL scene, RenderPass rp )
+		{
+			if ( rp == RenderPass.PolygonRendering )
+				RenderPolygons( scene, rp );
+		}
+
+		/// <summary>
+		/// The flat chart draws only the back wall (see ChartWallCollection.Render2D); a wall drawn
+		/// on its own leaves the 2D picture to its axis.
+		/// </summary>
+		internal void Render2D( SceneGDI scene, RenderPass rp )
+		{
+		}
+
+		/// <summary>
 		/// These polygon-offset factor and unit pairs are compile-time constants, so NonSerialized
 		/// has no effect on them. Walls use the largest pair and stripes use smaller ones, keeping
 		/// the layers at distinct depth offsets so they do not z-fight.
