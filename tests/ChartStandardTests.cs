@@ -87,6 +87,25 @@ public class ChartStandardTests
 		}
 	}
 
+	[Fact]
+	public void FillEffectDialogTabsChooseTheirFillType()
+	{
+		FillEffect fillEffect = new FillEffect();
+		using (FillEffectDialog dialog = new FillEffectDialog(ref fillEffect))
+		{
+			dialog.Show();
+			Application.DoEvents();
+			object editor = Get<object>(dialog, "nFillEffectUC1");
+			FillEffectType[] types = { FillEffectType.SolidColor, FillEffectType.Gradient, FillEffectType.Image, FillEffectType.Pattern, FillEffectType.AdvancedGradient };
+			for (int tab = 0; tab < types.Length; tab++)
+			{
+				Get<Xceed.Chart.UIControls.TabControl>(editor, "fillEffectType").SelectedIndex = tab;
+				Call(editor, "UpdateFillEffectProperties");
+				Assert.Equal(types[tab], Get<FillEffect>(editor, "m_FillEffect").Type);
+			}
+		}
+	}
+
 	// The editor the object names opens in the object form on a copy; an edit made in its
 	// property grid reaches the form's result on OK and leaves the object as it was.
 	static object EditInObjectForm(object objectIn, string sProperty, object value)
@@ -132,6 +151,36 @@ public class ChartStandardTests
 		Background backgroundOut = (Background)EditInObjectForm(background, "FrameType", FrameType.ImageFrame);
 		Assert.Equal(FrameType.ImageFrame, backgroundOut.FrameType);
 		Assert.NotEqual(FrameType.ImageFrame, background.FrameType);
+	}
+
+	[Fact]
+	public void FrameEditorWritesTheBevelBack()
+	{
+		StandardFrame frame = new StandardFrame();
+		int width = frame.BevelWidth;
+		StandardFrame frameOut = (StandardFrame)EditInObjectForm(frame, "BevelWidth", width + 3);
+		Assert.Equal(width + 3, frameOut.BevelWidth);
+		Assert.Equal(width, frame.BevelWidth);
+	}
+
+	[Fact]
+	public void WatermarkCollectionEditorAddsAWatermark()
+	{
+		WatermarkCollection watermarks = new WatermarkCollection();
+
+		using (WatermarkCollectionForm form = new WatermarkCollectionForm(true))
+		{
+			form.m_CollectionIn = watermarks;
+			form.Show();
+			Application.DoEvents();
+
+			ToolBar toolBar = Get<ToolBar>(form, "ToolBar");
+			Call(form, "ToolBar_ButtonClick", toolBar, new ToolBarButtonClickEventArgs(Get<ToolBarButton>(form, "AddButton")));
+			Call(form, "ButtonOK_Click", null, EventArgs.Empty);
+
+			Assert.Empty(watermarks);
+			Assert.IsType<Watermark>(Assert.Single(form.m_CollectionOut));
+		}
 	}
 
 	[Fact]
