@@ -435,6 +435,17 @@ namespace Xceed.Chart.Core
 			m_sDeleteButtonTooltip = "Delete Custom Axis";
 		}
 
+		/// <summary>
+		/// The edited axes, once OK is pressed or UpdateOutCollection is called.
+		/// </summary>
+		public new AxisCollection m_CollectionOut
+		{
+			get
+			{
+				return (AxisCollection)base.m_CollectionOut;
+			}
+		}
+
 		protected override Object OnAddButtonClicked()
 		{
 			AddAxisForm form = new AddAxisForm();

@@ -140,6 +140,7 @@ namespace Xceed.Chart.Core
 				w.z1 = m_Chart.m_fOuterEndZ;
 				w.z2 = m_Chart.m_fEndZ;
 				w.z3 = m_Chart.m_fBeginZ;
+				w.SetEdges();
 				foreach ( ChartWall wall in this )
 				{
 					if ( !IsBackground( wall ) )

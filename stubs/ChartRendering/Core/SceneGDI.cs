@@ -10,7 +10,8 @@ namespace Xceed.Chart.Core
 	public class SceneGDI : GraphicsDeviceGDI
 	{
 		/// <summary>
-		/// Background, charts, legends, labels and watermarks, then the frame, in that order.
+		/// Background, charts, legends, labels and watermarks, then the frame and the drag overlays, in
+		/// that order.
 		/// </summary>
 		protected override void RenderScene( Size size )
 		{
@@ -37,6 +38,11 @@ namespace Xceed.Chart.Core
 				control.m_Watermarks.Render( this, true );
 			if ( control.m_Background != null )
 				control.m_Background.RenderFrameForeground( this );
+
+			// the overlay of the running drags (zoom selection) lies on top
+			InteractivityOperationsCollection operations = m_InteractivityOperations as InteractivityOperationsCollection;
+			if ( operations != null )
+				operations.Render( this );
 		}
 	}
 }

@@ -665,11 +665,16 @@ namespace Xceed.Chart.GraphicsCore
 		public float m_fPerspectiveAngle;
 		public float m_fXDepth;
 		public float m_fYDepth;
+		public MarginMode m_nMarginMode;
+		// left, top, width and height of the chart, in percents of the viewport
+		private RectangleF m_MarginsRect;
 
 		public ViewBase()
 		{
 			m_nProjection = ProjectionType.Orthogonal;
 			m_fZoom = 100;
+			m_nMarginMode = MarginMode.MinMax;
+			m_MarginsRect = new RectangleF( 10, 10, 80, 80 );
 			SetPredefinedProjection( PredefinedProjection.Orthogonal );
 		}
 
@@ -712,9 +717,20 @@ namespace Xceed.Chart.GraphicsCore
 			}
 		}
 
-		// the 2D mapping of the camera that last activated this view
+		public RectangleF GetMarginsRect()
+		{
+			return m_MarginsRect;
+		}
+
+		public void SetMarginsRect( RectangleF rect )
+		{
+			m_MarginsRect = rect;
+		}
+
+		// the 2D mapping of the camera that last activated this view: scales, the surface point of
+		// the scene's centre and the scene offset
 		[NonSerialized]
-		internal float m_fScaleX = 1, m_fScaleY = 1, m_fLeft, m_fBottom, m_fOffsetX, m_fOffsetY;
+		internal float m_fScaleX = 1, m_fScaleY = 1, m_fCenterX, m_fCenterY, m_fOffsetX, m_fOffsetY;
 
 		/// <summary>
 		/// The surface position of a model point in the 2D mapping the camera last set up for
@@ -722,7 +738,7 @@ namespace Xceed.Chart.GraphicsCore
 		/// </summary>
 		public PointF Project( float x, float y )
 		{
-			return new PointF( m_fLeft + ( x - m_fOffsetX ) * m_fScaleX, m_fBottom - ( y - m_fOffsetY ) * m_fScaleY );
+			return new PointF( m_fCenterX + ( x + m_fOffsetX ) * m_fScaleX, m_fCenterY - ( y + m_fOffsetY ) * m_fScaleY );
 		}
 	}
 }

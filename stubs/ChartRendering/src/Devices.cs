@@ -143,6 +143,18 @@ namespace Xceed.Chart.GraphicsCore
 	{
 		public Control m_Control;
 		public Size m_Size;
+		// while a tool drags; kept only: this device redraws the whole picture, overlay included, on each paint
+		public bool m_bOverlayDrawing;
+
+		public void SetControlFlagsForOverlayDrawing()
+		{
+			m_bOverlayDrawing = true;
+		}
+
+		public void SetNormalControlFlags()
+		{
+			m_bOverlayDrawing = false;
+		}
 
 		public Size SurfaceDimensions
 		{
@@ -250,6 +262,17 @@ namespace Xceed.Chart.GraphicsCore
 		{
 			m_Device.FillPolygon( points, fillEffect );
 			m_Device.DrawPolygon( points, border );
+		}
+
+		/// <summary>
+		/// The selection through projected points: x and y are surface coordinates.
+		/// </summary>
+		public void Render( FillEffectBase fillEffect, LinePropertiesBase border, Vector[] points )
+		{
+			PointF[] surfacePoints = new PointF[ points.Length ];
+			for ( int i = 0; i < points.Length; i++ )
+				surfacePoints[ i ] = new PointF( points[ i ].x, points[ i ].y );
+			Render( fillEffect, border, surfacePoints );
 		}
 	}
 
@@ -669,8 +692,8 @@ namespace Xceed.Chart.GraphicsCore
 			}
 			if ( view.m_fScaleX == 0 || view.m_fScaleY == 0 )
 				return false;
-			model.SetXYZ( view.m_fOffsetX + ( client.x - view.m_fLeft ) / view.m_fScaleX,
-				view.m_fOffsetY + ( view.m_fBottom - client.y ) / view.m_fScaleY, client.z );
+			model.SetXYZ( ( client.x - view.m_fCenterX ) / view.m_fScaleX - view.m_fOffsetX,
+				( view.m_fCenterY - client.y ) / view.m_fScaleY - view.m_fOffsetY, client.z );
 			return true;
 		}
 

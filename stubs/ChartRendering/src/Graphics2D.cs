@@ -95,7 +95,7 @@ namespace Xceed.Chart.Graphics2D
 		/// </summary>
 		public float ModelScaleX( float x )
 		{
-			return m_Camera.m_fViewportLeft + ( x - m_Camera.m_vecSceneOffset.x ) * m_fModelScaleX;
+			return m_Camera.m_fViewportCenterX + ( x + m_Camera.m_vecSceneOffset.x ) * m_fModelScaleX;
 		}
 
 		/// <summary>
@@ -103,7 +103,7 @@ namespace Xceed.Chart.Graphics2D
 		/// </summary>
 		public float ModelScaleY( float y )
 		{
-			return m_Camera.m_fViewportBottom - ( y - m_Camera.m_vecSceneOffset.y ) * m_fModelScaleY;
+			return m_Camera.m_fViewportCenterY - ( y + m_Camera.m_vecSceneOffset.y ) * m_fModelScaleY;
 		}
 
 		/// <summary>
@@ -131,8 +131,9 @@ namespace Xceed.Chart.Graphics2D
 	}
 
 	/// <summary>
-	/// Maps the chart's model space (m_vecSceneOffset, m_vecSceneDimensions) into the viewport of
-	/// its device.
+	/// Maps the chart's model space into the viewport of its device: the scene, of
+	/// m_vecSceneDimensions, is centred on the model origin once moved by m_vecSceneOffset; the
+	/// camera centres it in the view's margins rectangle (percents of the viewport).
 	/// </summary>
 	public class Camera
 	{
@@ -140,8 +141,8 @@ namespace Xceed.Chart.Graphics2D
 		public Vector m_vecSceneDimensions;
 		public float m_fModelScaleX = 1;
 		public float m_fModelScaleY = 1;
-		internal float m_fViewportLeft;
-		internal float m_fViewportBottom;
+		internal float m_fViewportCenterX;
+		internal float m_fViewportCenterY;
 		private GraphicsDeviceBase m_Device;
 
 		public Camera( GraphicsDeviceBase device )
@@ -155,25 +156,36 @@ namespace Xceed.Chart.Graphics2D
 		}
 
 		/// <summary>
-		/// Computes the scales that fit the scene into the viewport, zoomed by the view.
+		/// Computes the scales that fit the scene into the view's margins, zoomed by the view: in
+		/// MinMax mode both axes take the smaller scale, so the scene keeps its proportions; in
+		/// Stretch mode each axis fills the margins.
 		/// </summary>
 		public void Activate( ViewBase view, bool bFitToViewport, bool b3D )
 		{
 			Size size = m_Device.CameraSurfaceDimensions;
 			RectangleF margin = m_Device.m_CameraViewportMargin;
-			float fWidth = size.Width - margin.Left - margin.Right;
-			float fHeight = size.Height - margin.Top - margin.Bottom;
+			float fViewportWidth = size.Width - margin.Left - margin.Right;
+			float fViewportHeight = size.Height - margin.Top - margin.Bottom;
+			RectangleF rect = new RectangleF( margin.Left, margin.Top, fViewportWidth, fViewportHeight );
+			if ( view != null )
+			{
+				RectangleF percents = view.GetMarginsRect();
+				rect = new RectangleF( margin.Left + fViewportWidth * percents.X / 100, margin.Top + fViewportHeight * percents.Y / 100,
+					fViewportWidth * percents.Width / 100, fViewportHeight * percents.Height / 100 );
+			}
 			float fZoom = view == null || view.m_fZoom == 0 ? 1 : view.m_fZoom / 100f;
-			m_fModelScaleX = m_vecSceneDimensions.x == 0 ? 1 : fWidth / m_vecSceneDimensions.x * fZoom;
-			m_fModelScaleY = m_vecSceneDimensions.y == 0 ? 1 : fHeight / m_vecSceneDimensions.y * fZoom;
-			m_fViewportLeft = margin.Left + ( fWidth - m_vecSceneDimensions.x * m_fModelScaleX ) / 2;
-			m_fViewportBottom = margin.Top + fHeight - ( fHeight - m_vecSceneDimensions.y * m_fModelScaleY ) / 2;
+			m_fModelScaleX = m_vecSceneDimensions.x == 0 ? 1 : rect.Width / m_vecSceneDimensions.x * fZoom;
+			m_fModelScaleY = m_vecSceneDimensions.y == 0 ? 1 : rect.Height / m_vecSceneDimensions.y * fZoom;
+			if ( view != null && view.m_nMarginMode == MarginMode.MinMax )
+				m_fModelScaleX = m_fModelScaleY = Math.Min( m_fModelScaleX, m_fModelScaleY );
+			m_fViewportCenterX = rect.Left + rect.Width / 2;
+			m_fViewportCenterY = rect.Top + rect.Height / 2;
 			if ( view != null )
 			{
 				view.m_fScaleX = m_fModelScaleX;
 				view.m_fScaleY = m_fModelScaleY;
-				view.m_fLeft = m_fViewportLeft;
-				view.m_fBottom = m_fViewportBottom;
+				view.m_fCenterX = m_fViewportCenterX;
+				view.m_fCenterY = m_fViewportCenterY;
 				view.m_fOffsetX = m_vecSceneOffset.x;
 				view.m_fOffsetY = m_vecSceneOffset.y;
 			}
@@ -516,14 +528,17 @@ namespace Xceed.Chart.Core
 
 	/// <summary>
 	/// The wall coordinates of a chart: x1..x4 from the outer left to the outer right, y1..y3
-	/// from the outer bottom to the top, z1..z3 from the outer front to the back. An edge named
-	/// x23y3z2 runs along x from x2 to x3 at y3 and z2.
+	/// from the outer bottom to the top, z1..z3 from the outer back to the front. An edge named
+	/// x23y3z2 runs along x from x2 to x3 at y3 and z2. The walls clear an edge's bMustRender
+	/// once they have drawn it, so that the next wall does not draw it again.
 	/// </summary>
 	public struct WallsRenderInfo
 	{
 		public float x1, x2, x3, x4;
 		public float y1, y2, y3;
 		public float z1, z2, z3;
+
+		public WallEdge x12y1z2, x12y3z2, x14y3z1, x23y1z2, x23y1z3, x23y2z2, x23y2z3, x23y3z2, x23y3z3, x34y1z2, x34y3z2, y12x2z2, y12x2z3, y12x3z2, y12x3z3, y13x1z1, y13x1z2, y13x4z1, y13x4z2, y23x2z2, y23x2z3, y23x3z2, y23x3z3, z12x1y1, z12x1y3, z12x4y1, z12x4y3, z23x2y1, z23x2y2, z23x2y3, z23x3y1, z23x3y2, z23x3y3;
 
 		private WallEdge X( float xa, float xb, float y, float z ) { return Edge( new Vector( xa, y, z ), new Vector( xb, y, z ) ); }
 		private WallEdge Y( float ya, float yb, float x, float z ) { return Edge( new Vector( x, ya, z ), new Vector( x, yb, z ) ); }
@@ -538,39 +553,45 @@ namespace Xceed.Chart.Core
 			return edge;
 		}
 
-		public WallEdge x12y1z2 { get { return X( x1, x2, y1, z2 ); } }
-		public WallEdge x12y3z2 { get { return X( x1, x2, y3, z2 ); } }
-		public WallEdge x14y3z1 { get { return X( x1, x4, y3, z1 ); } }
-		public WallEdge x23y1z2 { get { return X( x2, x3, y1, z2 ); } }
-		public WallEdge x23y1z3 { get { return X( x2, x3, y1, z3 ); } }
-		public WallEdge x23y2z2 { get { return X( x2, x3, y2, z2 ); } }
-		public WallEdge x23y2z3 { get { return X( x2, x3, y2, z3 ); } }
-		public WallEdge x23y3z2 { get { return X( x2, x3, y3, z2 ); } }
-		public WallEdge x23y3z3 { get { return X( x2, x3, y3, z3 ); } }
-		public WallEdge x34y1z2 { get { return X( x3, x4, y1, z2 ); } }
-		public WallEdge x34y3z2 { get { return X( x3, x4, y3, z2 ); } }
-		public WallEdge y12x2z2 { get { return Y( y1, y2, x2, z2 ); } }
-		public WallEdge y12x2z3 { get { return Y( y1, y2, x2, z3 ); } }
-		public WallEdge y12x3z2 { get { return Y( y1, y2, x3, z2 ); } }
-		public WallEdge y12x3z3 { get { return Y( y1, y2, x3, z3 ); } }
-		public WallEdge y13x1z1 { get { return Y( y1, y3, x1, z1 ); } }
-		public WallEdge y13x1z2 { get { return Y( y1, y3, x1, z2 ); } }
-		public WallEdge y13x4z1 { get { return Y( y1, y3, x4, z1 ); } }
-		public WallEdge y13x4z2 { get { return Y( y1, y3, x4, z2 ); } }
-		public WallEdge y23x2z2 { get { return Y( y2, y3, x2, z2 ); } }
-		public WallEdge y23x2z3 { get { return Y( y2, y3, x2, z3 ); } }
-		public WallEdge y23x3z2 { get { return Y( y2, y3, x3, z2 ); } }
-		public WallEdge y23x3z3 { get { return Y( y2, y3, x3, z3 ); } }
-		public WallEdge z12x1y1 { get { return Z( z1, z2, x1, y1 ); } }
-		public WallEdge z12x1y3 { get { return Z( z1, z2, x1, y3 ); } }
-		public WallEdge z12x4y1 { get { return Z( z1, z2, x4, y1 ); } }
-		public WallEdge z12x4y3 { get { return Z( z1, z2, x4, y3 ); } }
-		public WallEdge z23x2y1 { get { return Z( z2, z3, x2, y1 ); } }
-		public WallEdge z23x2y2 { get { return Z( z2, z3, x2, y2 ); } }
-		public WallEdge z23x2y3 { get { return Z( z2, z3, x2, y3 ); } }
-		public WallEdge z23x3y1 { get { return Z( z2, z3, x3, y1 ); } }
-		public WallEdge z23x3y2 { get { return Z( z2, z3, x3, y2 ); } }
-		public WallEdge z23x3y3 { get { return Z( z2, z3, x3, y3 ); } }
+		/// <summary>
+		/// Sets every edge from the coordinates; an edge of no length is not drawn.
+		/// </summary>
+		public void SetEdges()
+		{
+			x12y1z2 = X( x1, x2, y1, z2 );
+			x12y3z2 = X( x1, x2, y3, z2 );
+			x14y3z1 = X( x1, x4, y3, z1 );
+			x23y1z2 = X( x2, x3, y1, z2 );
+			x23y1z3 = X( x2, x3, y1, z3 );
+			x23y2z2 = X( x2, x3, y2, z2 );
+			x23y2z3 = X( x2, x3, y2, z3 );
+			x23y3z2 = X( x2, x3, y3, z2 );
+			x23y3z3 = X( x2, x3, y3, z3 );
+			x34y1z2 = X( x3, x4, y1, z2 );
+			x34y3z2 = X( x3, x4, y3, z2 );
+			y12x2z2 = Y( y1, y2, x2, z2 );
+			y12x2z3 = Y( y1, y2, x2, z3 );
+			y12x3z2 = Y( y1, y2, x3, z2 );
+			y12x3z3 = Y( y1, y2, x3, z3 );
+			y13x1z1 = Y( y1, y3, x1, z1 );
+			y13x1z2 = Y( y1, y3, x1, z2 );
+			y13x4z1 = Y( y1, y3, x4, z1 );
+			y13x4z2 = Y( y1, y3, x4, z2 );
+			y23x2z2 = Y( y2, y3, x2, z2 );
+			y23x2z3 = Y( y2, y3, x2, z3 );
+			y23x3z2 = Y( y2, y3, x3, z2 );
+			y23x3z3 = Y( y2, y3, x3, z3 );
+			z12x1y1 = Z( z1, z2, x1, y1 );
+			z12x1y3 = Z( z1, z2, x1, y3 );
+			z12x4y1 = Z( z1, z2, x4, y1 );
+			z12x4y3 = Z( z1, z2, x4, y3 );
+			z23x2y1 = Z( z2, z3, x2, y1 );
+			z23x2y2 = Z( z2, z3, x2, y2 );
+			z23x2y3 = Z( z2, z3, x2, y3 );
+			z23x3y1 = Z( z2, z3, x3, y1 );
+			z23x3y2 = Z( z2, z3, x3, y2 );
+			z23x3y3 = Z( z2, z3, x3, y3 );
+		}
 	}
 }
 
