@@ -924,7 +924,7 @@ namespace Xceed.Chart
 
         protected void CreateImageList(ImageList list, string resource, bool bLarge)
         {
-            System.Resources.ResourceManager man = new System.Resources.ResourceManager(resource, GetType().Assembly);
+            System.Resources.ResourceManager man = new System.Resources.ResourceManager(resource, typeof(ChartToolbarControl).Assembly);
             string m = bLarge ? "L" : "S";
             // Images are added in the order the public static fields of ChartToolbarButtons are
             // returned, skipping Separator, and each button's ImageIndex assumes that order. A

@@ -405,10 +405,17 @@ namespace Xceed.Chart.GraphicsCore
 				m_RenderSurface.m_Control.Invalidate();
 		}
 
+		/// <summary>
+		/// Redraws the control at once. The control's own Refresh may come back here (the chart
+		/// control's does), so the control is invalidated and updated instead.
+		/// </summary>
 		public virtual void Refresh()
 		{
 			if ( m_RenderSurface != null && m_RenderSurface.m_Control != null )
-				m_RenderSurface.m_Control.Refresh();
+			{
+				m_RenderSurface.m_Control.Invalidate();
+				m_RenderSurface.m_Control.Update();
+			}
 		}
 
 		public void RenderToBitmap( Bitmap bitmap )
