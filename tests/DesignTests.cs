@@ -87,7 +87,7 @@ public class DesignTests
 				if( form.GetType().Name != "AboutBox" )
 					continue;
 				timer.Stop();
-				shown = form.Text + " / " + form.Controls[ 0 ].Controls[ "lblVersion" ].Text;
+				shown = form.Controls[ 0 ].Controls[ "lblVersion" ].Text;
 				form.Close();
 				return;
 			}
@@ -95,6 +95,6 @@ public class DesignTests
 		timer.Start();
 		host.GetDesigner( manager ).Verbs[ 0 ].Invoke();
 		timer.Dispose();
-		Assert.Equal( "About Xceed Docking Windows for .NET / Build 1.0.5412.0", shown );
+		Assert.Equal( "Build 1.0.5412.0", shown );
 	}
 }

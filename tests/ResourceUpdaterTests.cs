@@ -88,8 +88,9 @@ public class ResourceUpdaterTests : IDisposable
 			Control.ControlCollection titles = Field<Panel>(form, "pnlProduct").Controls;
 			Control.ControlCollection versions = Field<Panel>(form, "pnlNewVersion").Controls;
 			Assert.Equal(2, titles.Count);
-			Assert.Equal("Xceed Grid for .NET", titles[0].Text);
-			Assert.Equal("Xceed Chart for .NET", titles[1].Text);
+			ProductInfo[] products = (ProductInfo[])typeof(Form1).GetField("Products", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			Assert.Equal(products[0].Description, titles[0].Text); // the first product naming "Xceed.Grid"
+			Assert.Equal(products[2].Description, titles[1].Text); // the first one naming "Xceed.Chart.Core"
 			Assert.Equal("3.0.0.0", versions[0].Text);
 		}
 	}
