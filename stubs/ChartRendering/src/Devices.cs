@@ -472,16 +472,10 @@ namespace Xceed.Chart.GraphicsCore
 			m_nCurrentID = nID;
 		}
 
-		/// <summary>
-		/// The background lies under everything: its area is recorded only as the first one, so
-		/// setting its sink again for the frame drawn over the chart leaves the chart's objects
-		/// uncovered.
-		/// </summary>
 		public void SetEventSinkBackground( IObjectEventSink sink )
 		{
 			SetEventSink( sink, 0 );
-			if ( m_Areas.Count == 0 )
-				RecordArea( new RectangleF( PointF.Empty, CameraSurfaceDimensions ) );
+			RecordArea( new RectangleF( PointF.Empty, CameraSurfaceDimensions ) );
 		}
 
 		/// <summary>
