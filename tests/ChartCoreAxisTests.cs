@@ -1,0 +1,209 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using Xceed.Chart.Core;
+using Xceed.Chart.GraphicsCore;
+using Xceed.Chart.Utilities;
+using Xunit;
+
+// The axes of a chart as the chart core joins them: the first chart of a chart control, its
+// series and axes, drawn by the control's device into a bitmap, which sets the axes up.
+public class ChartCoreAxisTests
+{
+	const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+	static double[] MajorTicks(Axis axis)
+	{
+		TypedArrayList ticks = (TypedArrayList)typeof(Axis).GetField("m_arrDisplayedMajorTicks", Members).GetValue(axis);
+		double[] values = new double[ticks.Count];
+		for (int i = 0; i < values.Length; i++)
+			values[i] = Math.Round(Convert.ToDouble(ticks[i]), 6);
+		return values;
+	}
+
+	static float Coordinate(Axis axis, double value)
+	{
+		return (float)typeof(Axis).GetMethod("GetValueCoordinate", Members).Invoke(axis, new object[] { value });
+	}
+
+	static Chart NewChart(out ChartControlBase control)
+	{
+		control = new ChartControlBase(null);
+		return control.Charts[0];
+	}
+
+	static Series AddSeries(Chart chart, SeriesType type, params double[] values)
+	{
+		Series series = (Series)chart.Series.Add(type);
+		foreach (double value in values)
+			series.Add(value);
+		return series;
+	}
+
+	static Bitmap Render(ChartControlBase control)
+	{
+		Bitmap bitmap = new Bitmap(400, 300);
+		control.m_ChartControlScene.RenderToBitmap(bitmap);
+		return bitmap;
+	}
+
+	static void FixRange(Axis axis, double min, double max)
+	{
+		axis.NumericScale.AutoMin = false;
+		axis.NumericScale.AutoMax = false;
+		axis.NumericScale.Min = min;
+		axis.NumericScale.Max = max;
+	}
+
+	[Fact]
+	public void NumericAxisTakesItsRangeAndTicksFromTheSeries()
+	{
+		ChartControlBase control;
+		Chart chart = NewChart(out control);
+		AddSeries(chart, SeriesType.Bar, 12, 47, 30);
+
+		Render(control).Dispose();
+
+		// 0..47 in at most 10 steps: step 5, the range rounded out to the last tick
+		Assert.Equal(new double[] { 0, 5, 10, 15, 20, 25, 30, 35, 40, 45, 50 }, MajorTicks(chart.Axis(StandardAxis.PrimaryY)));
+	}
+
+	[Fact]
+	public void LogarithmicAxisPutsItsTicksOnPowersOfTheBase()
+	{
+		ChartControlBase control;
+		Chart chart = NewChart(out control);
+		AddSeries(chart, SeriesType.Line, 3, 70, 900);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		left.ScaleMode = AxisScaleMode.Logarithmic;
+
+		Render(control).Dispose();
+
+		// exponents 0.48..2.95 in steps of 0.5
+		Assert.Equal(new double[] { 1, 3.162278, 10, 31.622777, 100, 316.227766, 1000 }, MajorTicks(left));
+		Assert.Equal(-chart.Height / 2, Coordinate(left, 1), 3);
+		Assert.Equal(chart.Height / 2, Coordinate(left, 1000), 3);
+	}
+
+	[Fact]
+	public void DateTimeAxisTicksTheFirstDayOfEachMonth()
+	{
+		ChartControlBase control;
+		Chart chart = NewChart(out control);
+		AddSeries(chart, SeriesType.Line, new DateTime(2024, 1, 10).ToOADate(), new DateTime(2024, 3, 20).ToOADate());
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		left.ScaleMode = AxisScaleMode.DateTime;
+		left.DateTimeScale.MajorTickMode = MajorTickModeDateTime.Months;
+
+		Render(control).Dispose();
+
+		Assert.Equal(new double[] { new DateTime(2024, 1, 1).ToOADate(), new DateTime(2024, 2, 1).ToOADate(),
+			new DateTime(2024, 3, 1).ToOADate(), new DateTime(2024, 4, 1).ToOADate() }, MajorTicks(left));
+		Assert.Equal(chart.Height / 2, Coordinate(left, new DateTime(2024, 4, 1).ToOADate()), 3);
+	}
+
+	[Fact]
+	public void DimensionAxisFramesEachCategoryWithTicks()
+	{
+		ChartControlBase control;
+		Chart chart = NewChart(out control);
+		AddSeries(chart, SeriesType.Bar, 5, 8, 2, 9);
+
+		Render(control).Dispose();
+
+		Axis bottom = chart.Axis(StandardAxis.PrimaryX);
+		Assert.Equal(new double[] { -0.5, 0.5, 1.5, 2.5, 3.5 }, MajorTicks(bottom));
+		// four equal slots across the chart's width
+		Assert.Equal(-chart.Width / 2 + chart.Width / 8, Coordinate(bottom, 0), 3);
+	}
+
+	[Fact]
+	public void FixedRangeOverridesTheData()
+	{
+		ChartControlBase control;
+		Chart chart = NewChart(out control);
+		AddSeries(chart, SeriesType.Bar, 12, 47, 30);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		FixRange(left, -20, 80);
+
+		Render(control).Dispose();
+
+		Assert.Equal(new double[] { -20, 0, 20, 40, 60, 80 }, MajorTicks(left));
+		Assert.Equal(-20, left.Ruler.CoordinateToValue(-chart.Height / 2), 3);
+		Assert.Equal(80, left.Ruler.CoordinateToValue(chart.Height / 2), 3);
+	}
+
+	[Fact]
+	public void ValueMapsToTheChartAndBack()
+	{
+		ChartControlBase control;
+		Chart chart = NewChart(out control);
+		AddSeries(chart, SeriesType.Bar, 12, 47, 30);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+
+		Render(control).Dispose();
+
+		// 0..50 over the chart's height of 55, centred on 0
+		float coordinate = Coordinate(left, 30);
+		Assert.Equal(5.5f, coordinate, 3);
+		Assert.Equal(30, left.Ruler.CoordinateToValue(coordinate), 3);
+	}
+
+	[Fact]
+	public void PagedRulerShowsTheCurrentPage()
+	{
+		ChartControlBase control;
+		Chart chart = NewChart(out control);
+		AddSeries(chart, SeriesType.Bar, 12, 47, 30);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		FixRange(left, 0, 100);
+		left.Ruler.PagingMode = RulerPagingMode.FixedPageCount;
+		left.Ruler.PageCount = 5;
+		left.Ruler.CurrentPageIndex = 2;
+
+		Render(control).Dispose();
+
+		Assert.Equal(40, left.Ruler.CoordinateToValue(-chart.Height / 2), 3);
+		Assert.Equal(60, left.Ruler.CoordinateToValue(chart.Height / 2), 3);
+	}
+
+	[Fact]
+	public void CustomAxisCarriesTheSecondSeries()
+	{
+		ChartControlBase control;
+		Chart chart = NewChart(out control);
+		AddSeries(chart, SeriesType.Line, 10, 20, 15);
+		Series second = AddSeries(chart, SeriesType.Line, 100, 200, 150);
+		Axis custom = chart.Axes.AddCustomAxis(AxisOrientation.Y, AxisPredefinedPosition.LeftFront);
+		custom.PositionOffset = -10;
+		second.DisplayOnAxis(StandardAxis.PrimaryY, false);
+		second.DisplayOnAxis(custom.AxisId, true);
+
+		Render(control).Dispose();
+
+		Assert.Equal(new double[] { 10, 12, 14, 16, 18, 20 }, MajorTicks(chart.Axis(StandardAxis.PrimaryY)));
+		Assert.Equal(new double[] { 100, 120, 140, 160, 180, 200 }, MajorTicks(chart.Axis(custom.AxisId)));
+	}
+
+	[Fact]
+	public void ConstLineAndStripeAreDrawnAtTheirValues()
+	{
+		ChartControlBase control;
+		Chart chart = NewChart(out control);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		FixRange(left, 0, 100);
+		AxisConstLine line = left.ConstLines.Add();
+		line.Value = 60;
+		line.LineProperties.Color = Color.Red;
+		left.Stripes.Add(20, 40).FillEffect.SetSolidColor(Color.Blue);
+
+		using (Bitmap bitmap = Render(control))
+		{
+			SceneGDI scene = (SceneGDI)control.m_ChartControlScene;
+			int x = (int)scene.ModelScaleX(0);
+			Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(x, (int)scene.ModelScaleY(Coordinate(left, 30))).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(x, (int)Math.Round(scene.ModelScaleY(Coordinate(left, 60)))).ToArgb());
+			Assert.NotEqual(Color.Blue.ToArgb(), bitmap.GetPixel(x, (int)scene.ModelScaleY(Coordinate(left, 50))).ToArgb());
+		}
+	}
+}
