@@ -183,6 +183,12 @@ public class ChartCoreAxisTests
 
 		Assert.Equal(new double[] { 10, 12, 14, 16, 18, 20 }, MajorTicks(chart.Axis(StandardAxis.PrimaryY)));
 		Assert.Equal(new double[] { 100, 120, 140, 160, 180, 200 }, MajorTicks(chart.Axis(custom.AxisId)));
+		// its line stands 10 to the left of the left axis
+		using (Bitmap bitmap = Render(control))
+		{
+			SceneGDI scene = (SceneGDI)control.m_ChartControlScene;
+			Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel((int)Math.Round(scene.ModelScaleX(-chart.Width / 2 - 10)), (int)scene.ModelScaleY(0)).ToArgb());
+		}
 	}
 
 	[Fact]
@@ -205,5 +211,128 @@ public class ChartCoreAxisTests
 			Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(x, (int)Math.Round(scene.ModelScaleY(Coordinate(left, 60)))).ToArgb());
 			Assert.NotEqual(Color.Blue.ToArgb(), bitmap.GetPixel(x, (int)scene.ModelScaleY(Coordinate(left, 50))).ToArgb());
 		}
+	}
+
+	// The rules the jobs rest on
+
+	[Fact]
+	public void RulerInvertsAndKeepsItsPageInsideTheScale()
+	{
+		ChartControlBase control;
+		Chart chart = NewChart(out control);
+		AddSeries(chart, SeriesType.Line, 12, 47, 30);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		left.Ruler.Inverted = true;
+
+		Render(control).Dispose();
+
+		// the scale's minimum, rounded down to 10, stands at the top
+		Assert.Equal(chart.Height / 2, Coordinate(left, 10), 3);
+		Assert.Equal(10, left.Ruler.CoordinateToValue(chart.Height / 2), 3);
+
+		left.Ruler.Inverted = false;
+		FixRange(left, 0, 100);
+		left.Ruler.PagingMode = RulerPagingMode.FixedPageSize;
+		left.Ruler.PageSize = 30;
+		left.Ruler.CurrentPageMode = RulerCurrentPageMode.BeginValue;
+		left.Ruler.CurrentPageBeginValue = 85;
+
+		Render(control).Dispose();
+
+		// a page that would run past the end is the last page
+		Assert.Equal(70, left.Ruler.CoordinateToValue(-chart.Height / 2), 3);
+		Assert.Equal(100, left.Ruler.CoordinateToValue(chart.Height / 2), 3);
+	}
+
+	[Fact]
+	public void ScaleEndsFollowRoundingAndFixedSidesAndLogarithmsNeedPositiveValues()
+	{
+		ChartControlBase control;
+		Chart chart = NewChart(out control);
+		AddSeries(chart, SeriesType.Line, 12, 47, 30);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		left.NumericScale.RoundToTickMin = false;
+		left.NumericScale.RoundToTickMax = false;
+
+		Render(control).Dispose();
+
+		Assert.Equal(new double[] { 15, 20, 25, 30, 35, 40, 45 }, MajorTicks(left));
+		Assert.Equal(12, left.Ruler.CoordinateToValue(-chart.Height / 2), 3);
+		Assert.Equal(47, left.Ruler.CoordinateToValue(chart.Height / 2), 3);
+
+		// a fixed minimum above the data: the scale runs from the data's maximum up to it
+		left.NumericScale.AutoMin = false;
+		left.NumericScale.Min = 60;
+
+		Render(control).Dispose();
+
+		Assert.Equal(47, left.Ruler.CoordinateToValue(-chart.Height / 2), 3);
+		Assert.Equal(60, left.Ruler.CoordinateToValue(chart.Height / 2), 3);
+
+		AddSeries(chart, SeriesType.Line, 0, 5);
+		left.ScaleMode = AxisScaleMode.Logarithmic;
+
+		Render(control).Dispose();
+
+		Assert.Empty(MajorTicks(left));
+	}
+
+	[Fact]
+	public void ConstLinesAndStripesStopAtTheScale()
+	{
+		ChartControlBase control;
+		Chart chart = NewChart(out control);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		FixRange(left, 0, 100);
+		Axis bottom = chart.Axis(StandardAxis.PrimaryX);
+		bottom.ScaleMode = AxisScaleMode.Numeric;
+		FixRange(bottom, 0, 10);
+		left.Stripes.Add(80, 150).FillEffect.SetSolidColor(Color.Blue);
+		AxisConstLine outside = left.ConstLines.Add();
+		outside.Value = 107;
+		outside.LineProperties.Color = Color.Red;
+		AxisConstLine part = left.ConstLines.Add();
+		part.Value = 50;
+		part.LineProperties.Color = Color.Red;
+		part.EnableBeginEnd = true;
+		part.BeginValue = 5;
+		part.EndValue = 10;
+		part.BeginEndAxis = (int)StandardAxis.PrimaryX;
+
+		using (Bitmap bitmap = Render(control))
+		{
+			SceneGDI scene = (SceneGDI)control.m_ChartControlScene;
+			int x = (int)scene.ModelScaleX(Coordinate(bottom, 2.5));
+			Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(x, (int)scene.ModelScaleY(Coordinate(left, 99))).ToArgb());
+			Assert.NotEqual(Color.Blue.ToArgb(), bitmap.GetPixel(x, (int)scene.ModelScaleY(Coordinate(left, 104))).ToArgb());
+			Assert.NotEqual(Color.Red.ToArgb(), bitmap.GetPixel(x, (int)Math.Round(scene.ModelScaleY(Coordinate(left, 107)))).ToArgb());
+			int y = (int)Math.Round(scene.ModelScaleY(Coordinate(left, 50)));
+			Assert.NotEqual(Color.Red.ToArgb(), bitmap.GetPixel(x, y).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel((int)scene.ModelScaleX(Coordinate(bottom, 7.5)), y).ToArgb());
+		}
+	}
+
+	[Fact]
+	public void CustomAxesGetNewIdsAndShareTheRangeOfASharedSeries()
+	{
+		ChartControlBase control;
+		Chart chart = NewChart(out control);
+		Assert.Throws<ArgumentException>(() => chart.Axes.AddCustomAxis(AxisOrientation.Depth, AxisPredefinedPosition.BottomRight));
+		Assert.Throws<ArgumentException>(() => chart.Axes.RemoveCustomAxis((int)StandardAxis.Depth));
+
+		Axis first = chart.Axes.AddCustomAxis(AxisOrientation.Y, AxisPredefinedPosition.FrontRight);
+		chart.Axes.RemoveCustomAxis(first.AxisId);
+		Assert.Null(chart.Axis(first.AxisId));
+		Axis custom = chart.Axes.AddCustomAxis(AxisOrientation.Y, AxisPredefinedPosition.FrontRight);
+		Assert.Equal(first.AxisId + 1, custom.AxisId);
+
+		// the second series shows on both axes, so each axis spans both series
+		AddSeries(chart, SeriesType.Line, 10, 20);
+		AddSeries(chart, SeriesType.Line, 100, 200).DisplayOnAxis(custom.AxisId, true);
+
+		Render(control).Dispose();
+
+		Assert.Equal(MajorTicks(custom), MajorTicks(chart.Axis(StandardAxis.PrimaryY)));
+		Assert.Equal(new double[] { 0, 20, 40, 60, 80, 100, 120, 140, 160, 180, 200 }, MajorTicks(custom));
 	}
 }
