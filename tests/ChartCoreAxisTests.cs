@@ -179,13 +179,11 @@ public class ChartCoreAxisTests
 		second.DisplayOnAxis(StandardAxis.PrimaryY, false);
 		second.DisplayOnAxis(custom.AxisId, true);
 
-		Render(control).Dispose();
-
-		Assert.Equal(new double[] { 10, 12, 14, 16, 18, 20 }, MajorTicks(chart.Axis(StandardAxis.PrimaryY)));
-		Assert.Equal(new double[] { 100, 120, 140, 160, 180, 200 }, MajorTicks(chart.Axis(custom.AxisId)));
-		// its line stands 10 to the left of the left axis
 		using (Bitmap bitmap = Render(control))
 		{
+			Assert.Equal(new double[] { 10, 12, 14, 16, 18, 20 }, MajorTicks(chart.Axis(StandardAxis.PrimaryY)));
+			Assert.Equal(new double[] { 100, 120, 140, 160, 180, 200 }, MajorTicks(chart.Axis(custom.AxisId)));
+			// its line stands 10 to the left of the left axis
 			SceneGDI scene = (SceneGDI)control.m_ChartControlScene;
 			Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel((int)Math.Round(scene.ModelScaleX(-chart.Width / 2 - 10)), (int)scene.ModelScaleY(0)).ToArgb());
 		}
