@@ -26,13 +26,12 @@ public class ChartCoreAxisTests
 		return (float)typeof(Axis).GetMethod("GetValueCoordinate", Members).Invoke(axis, new object[] { value });
 	}
 
-	static Chart NewChart(out ChartControlBase control)
-	{
-		control = new ChartControlBase(null);
-		return control.Charts[0];
-	}
+	// each test has its own control, with the first chart of it
+	readonly ChartControlBase control = new ChartControlBase(null);
+	Chart chart { get { return control.Charts[0]; } }
+	SceneGDI scene { get { return (SceneGDI)control.m_ChartControlScene; } }
 
-	static Series AddSeries(Chart chart, SeriesType type, params double[] values)
+	Series AddSeries(SeriesType type, params double[] values)
 	{
 		Series series = (Series)chart.Series.Add(type);
 		foreach (double value in values)
@@ -40,11 +39,18 @@ public class ChartCoreAxisTests
 		return series;
 	}
 
-	static Bitmap Render(ChartControlBase control)
+	Bitmap Render()
 	{
 		Bitmap bitmap = new Bitmap(400, 300);
 		control.m_ChartControlScene.RenderToBitmap(bitmap);
 		return bitmap;
+	}
+
+	// The values at the bottom and the top of the chart
+	void AssertEnds(Axis axis, double bottom, double top)
+	{
+		Assert.Equal(bottom, axis.Ruler.CoordinateToValue(-chart.Height / 2), 3);
+		Assert.Equal(top, axis.Ruler.CoordinateToValue(chart.Height / 2), 3);
 	}
 
 	static void FixRange(Axis axis, double min, double max)
@@ -58,11 +64,9 @@ public class ChartCoreAxisTests
 	[Fact]
 	public void NumericAxisTakesItsRangeAndTicksFromTheSeries()
 	{
-		ChartControlBase control;
-		Chart chart = NewChart(out control);
-		AddSeries(chart, SeriesType.Bar, 12, 47, 30);
+		AddSeries(SeriesType.Bar, 12, 47, 30);
 
-		Render(control).Dispose();
+		Render().Dispose();
 
 		// 0..47 in at most 10 steps: step 5, the range rounded out to the last tick
 		Assert.Equal(new double[] { 0, 5, 10, 15, 20, 25, 30, 35, 40, 45, 50 }, MajorTicks(chart.Axis(StandardAxis.PrimaryY)));
@@ -71,13 +75,11 @@ public class ChartCoreAxisTests
 	[Fact]
 	public void LogarithmicAxisPutsItsTicksOnPowersOfTheBase()
 	{
-		ChartControlBase control;
-		Chart chart = NewChart(out control);
-		AddSeries(chart, SeriesType.Line, 3, 70, 900);
+		AddSeries(SeriesType.Line, 3, 70, 900);
 		Axis left = chart.Axis(StandardAxis.PrimaryY);
 		left.ScaleMode = AxisScaleMode.Logarithmic;
 
-		Render(control).Dispose();
+		Render().Dispose();
 
 		// exponents 0.48..2.95 in steps of 0.5
 		Assert.Equal(new double[] { 1, 3.162278, 10, 31.622777, 100, 316.227766, 1000 }, MajorTicks(left));
@@ -88,14 +90,12 @@ public class ChartCoreAxisTests
 	[Fact]
 	public void DateTimeAxisTicksTheFirstDayOfEachMonth()
 	{
-		ChartControlBase control;
-		Chart chart = NewChart(out control);
-		AddSeries(chart, SeriesType.Line, new DateTime(2024, 1, 10).ToOADate(), new DateTime(2024, 3, 20).ToOADate());
+		AddSeries(SeriesType.Line, new DateTime(2024, 1, 10).ToOADate(), new DateTime(2024, 3, 20).ToOADate());
 		Axis left = chart.Axis(StandardAxis.PrimaryY);
 		left.ScaleMode = AxisScaleMode.DateTime;
 		left.DateTimeScale.MajorTickMode = MajorTickModeDateTime.Months;
 
-		Render(control).Dispose();
+		Render().Dispose();
 
 		Assert.Equal(new double[] { new DateTime(2024, 1, 1).ToOADate(), new DateTime(2024, 2, 1).ToOADate(),
 			new DateTime(2024, 3, 1).ToOADate(), new DateTime(2024, 4, 1).ToOADate() }, MajorTicks(left));
@@ -105,11 +105,9 @@ public class ChartCoreAxisTests
 	[Fact]
 	public void DimensionAxisFramesEachCategoryWithTicks()
 	{
-		ChartControlBase control;
-		Chart chart = NewChart(out control);
-		AddSeries(chart, SeriesType.Bar, 5, 8, 2, 9);
+		AddSeries(SeriesType.Bar, 5, 8, 2, 9);
 
-		Render(control).Dispose();
+		Render().Dispose();
 
 		Axis bottom = chart.Axis(StandardAxis.PrimaryX);
 		Assert.Equal(new double[] { -0.5, 0.5, 1.5, 2.5, 3.5 }, MajorTicks(bottom));
@@ -120,28 +118,23 @@ public class ChartCoreAxisTests
 	[Fact]
 	public void FixedRangeOverridesTheData()
 	{
-		ChartControlBase control;
-		Chart chart = NewChart(out control);
-		AddSeries(chart, SeriesType.Bar, 12, 47, 30);
+		AddSeries(SeriesType.Bar, 12, 47, 30);
 		Axis left = chart.Axis(StandardAxis.PrimaryY);
 		FixRange(left, -20, 80);
 
-		Render(control).Dispose();
+		Render().Dispose();
 
 		Assert.Equal(new double[] { -20, 0, 20, 40, 60, 80 }, MajorTicks(left));
-		Assert.Equal(-20, left.Ruler.CoordinateToValue(-chart.Height / 2), 3);
-		Assert.Equal(80, left.Ruler.CoordinateToValue(chart.Height / 2), 3);
+		AssertEnds(left, -20, 80);
 	}
 
 	[Fact]
 	public void ValueMapsToTheChartAndBack()
 	{
-		ChartControlBase control;
-		Chart chart = NewChart(out control);
-		AddSeries(chart, SeriesType.Bar, 12, 47, 30);
+		AddSeries(SeriesType.Bar, 12, 47, 30);
 		Axis left = chart.Axis(StandardAxis.PrimaryY);
 
-		Render(control).Dispose();
+		Render().Dispose();
 
 		// 0..50 over the chart's height of 55, centred on 0
 		float coordinate = Coordinate(left, 30);
@@ -152,39 +145,33 @@ public class ChartCoreAxisTests
 	[Fact]
 	public void PagedRulerShowsTheCurrentPage()
 	{
-		ChartControlBase control;
-		Chart chart = NewChart(out control);
-		AddSeries(chart, SeriesType.Bar, 12, 47, 30);
+		AddSeries(SeriesType.Bar, 12, 47, 30);
 		Axis left = chart.Axis(StandardAxis.PrimaryY);
 		FixRange(left, 0, 100);
 		left.Ruler.PagingMode = RulerPagingMode.FixedPageCount;
 		left.Ruler.PageCount = 5;
 		left.Ruler.CurrentPageIndex = 2;
 
-		Render(control).Dispose();
+		Render().Dispose();
 
-		Assert.Equal(40, left.Ruler.CoordinateToValue(-chart.Height / 2), 3);
-		Assert.Equal(60, left.Ruler.CoordinateToValue(chart.Height / 2), 3);
+		AssertEnds(left, 40, 60);
 	}
 
 	[Fact]
 	public void CustomAxisCarriesTheSecondSeries()
 	{
-		ChartControlBase control;
-		Chart chart = NewChart(out control);
-		AddSeries(chart, SeriesType.Line, 10, 20, 15);
-		Series second = AddSeries(chart, SeriesType.Line, 100, 200, 150);
+		AddSeries(SeriesType.Line, 10, 20, 15);
+		Series second = AddSeries(SeriesType.Line, 100, 200, 150);
 		Axis custom = chart.Axes.AddCustomAxis(AxisOrientation.Y, AxisPredefinedPosition.LeftFront);
 		custom.PositionOffset = -10;
 		second.DisplayOnAxis(StandardAxis.PrimaryY, false);
 		second.DisplayOnAxis(custom.AxisId, true);
 
-		using (Bitmap bitmap = Render(control))
+		using (Bitmap bitmap = Render())
 		{
 			Assert.Equal(new double[] { 10, 12, 14, 16, 18, 20 }, MajorTicks(chart.Axis(StandardAxis.PrimaryY)));
 			Assert.Equal(new double[] { 100, 120, 140, 160, 180, 200 }, MajorTicks(chart.Axis(custom.AxisId)));
 			// its line stands 10 to the left of the left axis
-			SceneGDI scene = (SceneGDI)control.m_ChartControlScene;
 			Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel((int)Math.Round(scene.ModelScaleX(-chart.Width / 2 - 10)), (int)scene.ModelScaleY(0)).ToArgb());
 		}
 	}
@@ -192,8 +179,6 @@ public class ChartCoreAxisTests
 	[Fact]
 	public void ConstLineAndStripeAreDrawnAtTheirValues()
 	{
-		ChartControlBase control;
-		Chart chart = NewChart(out control);
 		Axis left = chart.Axis(StandardAxis.PrimaryY);
 		FixRange(left, 0, 100);
 		AxisConstLine line = left.ConstLines.Add();
@@ -201,9 +186,8 @@ public class ChartCoreAxisTests
 		line.LineProperties.Color = Color.Red;
 		left.Stripes.Add(20, 40).FillEffect.SetSolidColor(Color.Blue);
 
-		using (Bitmap bitmap = Render(control))
+		using (Bitmap bitmap = Render())
 		{
-			SceneGDI scene = (SceneGDI)control.m_ChartControlScene;
 			int x = (int)scene.ModelScaleX(0);
 			Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(x, (int)scene.ModelScaleY(Coordinate(left, 30))).ToArgb());
 			Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(x, (int)Math.Round(scene.ModelScaleY(Coordinate(left, 60)))).ToArgb());
@@ -216,13 +200,11 @@ public class ChartCoreAxisTests
 	[Fact]
 	public void RulerInvertsAndKeepsItsPageInsideTheScale()
 	{
-		ChartControlBase control;
-		Chart chart = NewChart(out control);
-		AddSeries(chart, SeriesType.Line, 12, 47, 30);
+		AddSeries(SeriesType.Line, 12, 47, 30);
 		Axis left = chart.Axis(StandardAxis.PrimaryY);
 		left.Ruler.Inverted = true;
 
-		Render(control).Dispose();
+		Render().Dispose();
 
 		// the scale's minimum, rounded down to 10, stands at the top
 		Assert.Equal(chart.Height / 2, Coordinate(left, 10), 3);
@@ -235,42 +217,37 @@ public class ChartCoreAxisTests
 		left.Ruler.CurrentPageMode = RulerCurrentPageMode.BeginValue;
 		left.Ruler.CurrentPageBeginValue = 85;
 
-		Render(control).Dispose();
+		Render().Dispose();
 
 		// a page that would run past the end is the last page
-		Assert.Equal(70, left.Ruler.CoordinateToValue(-chart.Height / 2), 3);
-		Assert.Equal(100, left.Ruler.CoordinateToValue(chart.Height / 2), 3);
+		AssertEnds(left, 70, 100);
 	}
 
 	[Fact]
 	public void ScaleEndsFollowRoundingAndFixedSidesAndLogarithmsNeedPositiveValues()
 	{
-		ChartControlBase control;
-		Chart chart = NewChart(out control);
-		AddSeries(chart, SeriesType.Line, 12, 47, 30);
+		AddSeries(SeriesType.Line, 12, 47, 30);
 		Axis left = chart.Axis(StandardAxis.PrimaryY);
 		left.NumericScale.RoundToTickMin = false;
 		left.NumericScale.RoundToTickMax = false;
 
-		Render(control).Dispose();
+		Render().Dispose();
 
 		Assert.Equal(new double[] { 15, 20, 25, 30, 35, 40, 45 }, MajorTicks(left));
-		Assert.Equal(12, left.Ruler.CoordinateToValue(-chart.Height / 2), 3);
-		Assert.Equal(47, left.Ruler.CoordinateToValue(chart.Height / 2), 3);
+		AssertEnds(left, 12, 47);
 
 		// a fixed minimum above the data: the scale runs from the data's maximum up to it
 		left.NumericScale.AutoMin = false;
 		left.NumericScale.Min = 60;
 
-		Render(control).Dispose();
+		Render().Dispose();
 
-		Assert.Equal(47, left.Ruler.CoordinateToValue(-chart.Height / 2), 3);
-		Assert.Equal(60, left.Ruler.CoordinateToValue(chart.Height / 2), 3);
+		AssertEnds(left, 47, 60);
 
-		AddSeries(chart, SeriesType.Line, 0, 5);
+		AddSeries(SeriesType.Line, 0, 5);
 		left.ScaleMode = AxisScaleMode.Logarithmic;
 
-		Render(control).Dispose();
+		Render().Dispose();
 
 		Assert.Empty(MajorTicks(left));
 	}
@@ -278,8 +255,6 @@ public class ChartCoreAxisTests
 	[Fact]
 	public void ConstLinesAndStripesStopAtTheScale()
 	{
-		ChartControlBase control;
-		Chart chart = NewChart(out control);
 		Axis left = chart.Axis(StandardAxis.PrimaryY);
 		FixRange(left, 0, 100);
 		Axis bottom = chart.Axis(StandardAxis.PrimaryX);
@@ -297,9 +272,8 @@ public class ChartCoreAxisTests
 		part.EndValue = 10;
 		part.BeginEndAxis = (int)StandardAxis.PrimaryX;
 
-		using (Bitmap bitmap = Render(control))
+		using (Bitmap bitmap = Render())
 		{
-			SceneGDI scene = (SceneGDI)control.m_ChartControlScene;
 			int x = (int)scene.ModelScaleX(Coordinate(bottom, 2.5));
 			Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(x, (int)scene.ModelScaleY(Coordinate(left, 99))).ToArgb());
 			Assert.NotEqual(Color.Blue.ToArgb(), bitmap.GetPixel(x, (int)scene.ModelScaleY(Coordinate(left, 104))).ToArgb());
@@ -313,8 +287,6 @@ public class ChartCoreAxisTests
 	[Fact]
 	public void CustomAxesGetNewIdsAndShareTheRangeOfASharedSeries()
 	{
-		ChartControlBase control;
-		Chart chart = NewChart(out control);
 		Assert.Throws<ArgumentException>(() => chart.Axes.AddCustomAxis(AxisOrientation.Depth, AxisPredefinedPosition.BottomRight));
 		Assert.Throws<ArgumentException>(() => chart.Axes.RemoveCustomAxis((int)StandardAxis.Depth));
 
@@ -325,10 +297,10 @@ public class ChartCoreAxisTests
 		Assert.Equal(first.AxisId + 1, custom.AxisId);
 
 		// the second series shows on both axes, so each axis spans both series
-		AddSeries(chart, SeriesType.Line, 10, 20);
-		AddSeries(chart, SeriesType.Line, 100, 200).DisplayOnAxis(custom.AxisId, true);
+		AddSeries(SeriesType.Line, 10, 20);
+		AddSeries(SeriesType.Line, 100, 200).DisplayOnAxis(custom.AxisId, true);
 
-		Render(control).Dispose();
+		Render().Dispose();
 
 		Assert.Equal(MajorTicks(custom), MajorTicks(chart.Axis(StandardAxis.PrimaryY)));
 		Assert.Equal(new double[] { 0, 20, 40, 60, 80, 100, 120, 140, 160, 180, 200 }, MajorTicks(custom));
