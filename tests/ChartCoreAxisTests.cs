@@ -195,6 +195,24 @@ public class ChartCoreAxisTests
 		}
 	}
 
+	[Fact]
+	public void PolarConstLineIsARingAroundTheCentre()
+	{
+		PolarSeries series = (PolarSeries)chart.Series.Add(SeriesType.Polar);
+		series.AddPolar(20, 0);
+		series.AddPolar(100, 90);
+		Axis polar = chart.Axis(StandardAxis.Polar);
+		AxisConstLine line = polar.ConstLines.Add();
+		line.Value = 55;
+		line.LineProperties.Color = Color.Red;
+
+		using (Bitmap bitmap = Render())
+		{
+			Vector radius = (Vector)typeof(PolarAxis).GetMethod("GetValueVector", Members).Invoke(polar, new object[] { 55.0, 0.0 });
+			Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel((int)Math.Round(scene.ModelScaleX(-radius.x)), (int)scene.ModelScaleY(0)).ToArgb());
+		}
+	}
+
 	// The rules the jobs rest on
 
 	[Fact]

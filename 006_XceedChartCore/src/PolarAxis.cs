@@ -333,10 +333,10 @@ namespace Xceed.Chart.Core {
         fx = scene.ModelScaleXNR(fx);
         fy = scene.ModelScaleYNR(fy);
 
-        // The rectangle starts at the top-left corner (-fx, fy). Its height is negated because
-        // device y runs opposite to model y.
-        scene.Ellipse.m_Rect.X = -fx;
-        scene.Ellipse.m_Rect.Y = fy;
+        // The rectangle starts at the corner (-fx, fy) from the centre of the polar on the device.
+        // Its height is negated because device y runs opposite to model y.
+        scene.Ellipse.m_Rect.X = scene.ModelScaleX(0) - fx;
+        scene.Ellipse.m_Rect.Y = scene.ModelScaleY(0) + fy;
         scene.Ellipse.m_Rect.Width = fx * 2;
         scene.Ellipse.m_Rect.Height = -fy * 2;
         scene.Ellipse.Render();
@@ -396,8 +396,8 @@ namespace Xceed.Chart.Core {
         fx = scene.ModelScaleXNR(fx);
         fy = scene.ModelScaleYNR(fy);
 
-        scene.Ellipse.m_Rect.X = -fx;
-        scene.Ellipse.m_Rect.Y = fy;
+        scene.Ellipse.m_Rect.X = scene.ModelScaleX(0) - fx;
+        scene.Ellipse.m_Rect.Y = scene.ModelScaleY(0) + fy;
         scene.Ellipse.m_Rect.Width = fx * 2;
         scene.Ellipse.m_Rect.Height = -fy * 2;
         scene.Ellipse.Render();
