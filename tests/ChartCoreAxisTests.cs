@@ -196,6 +196,31 @@ public class ChartCoreAxisTests
 	}
 
 	[Fact]
+	public void CustomLabelIsDrawnAtItsOffsetWithALineToTheAxis()
+	{
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		FixRange(left, 0, 100);
+		AxisLabel label = left.CustomLabels.Add();
+		label.Value = 30;
+		label.Text = "X";
+		label.Offset = 10;
+		label.TextProps.FillEffect.SetSolidColor(Color.Red);
+
+		using (Bitmap bitmap = Render())
+		{
+			// the label's origin is 10 to the right of the axis at the value 30
+			int x = (int)scene.ModelScaleX(-chart.Width / 2 + 10), y = (int)Math.Round(scene.ModelScaleY(Coordinate(left, 30)));
+			int red = 0;
+			for (int i = 0; i < 15; i++)
+				for (int j = 0; j < 15; j++)
+					if (bitmap.GetPixel(x + i, y + j).R > 150 && bitmap.GetPixel(x + i, y + j).G < 100)
+						red++;
+			Assert.NotEqual(0, red);
+			Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel((int)scene.ModelScaleX(-chart.Width / 2 + 5), y).ToArgb());
+		}
+	}
+
+	[Fact]
 	public void PolarConstLineIsARingAroundTheCentre()
 	{
 		PolarSeries series = (PolarSeries)chart.Series.Add(SeriesType.Polar);

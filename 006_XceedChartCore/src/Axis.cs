@@ -1285,38 +1285,52 @@ namespace Xceed.Chart.Core
 
 		protected virtual void RenderCustomLabels( SceneGL scene )
 		{
-			for ( int i = 0; i < m_AxisCustomLabels.Count; i++ )
-			{
-				AxisLabel label = (AxisLabel)m_AxisCustomLabels[i];
-
-				if ( label.m_sText.Length == 0 || !IsValueInScale( label.m_dValue ) )
-					continue;
-
-				float fPos = GetValueCoordinate( label.m_dValue );
-				if ( IsCoordinateInRuler( fPos ) )
-					label.TextProps.Render( scene, m_Chart.m_View, GetCustomLabelOrigin( label, fPos ), label.m_sText );
-			}
+			RenderCustomLabels( scene, null, false );
 		}
 
 		protected virtual void RenderCustomLabelsLines( SceneGL scene )
+		{
+			RenderCustomLabels( scene, null, true );
+		}
+
+		// Draws the custom labels whose value lies in the scale and the ruler: their texts, or
+		// (bLines) the lines from the axis to them; with the 2D scene when it is given.
+		private void RenderCustomLabels( SceneGL scene, SceneGDI scene2D, bool bLines )
 		{
 			for ( int i = 0; i < m_AxisCustomLabels.Count; i++ )
 			{
 				AxisLabel label = (AxisLabel)m_AxisCustomLabels[i];
 
-				if ( !label.LineProps.CanRender() || label.m_sText.Length == 0 || !IsValueInScale( label.m_dValue ) )
+				if ( ( bLines && !label.LineProps.CanRender() ) || label.m_sText.Length == 0 || !IsValueInScale( label.m_dValue ) )
 					continue;
 
 				float fPos = GetValueCoordinate( label.m_dValue );
 				if ( !IsCoordinateInRuler( fPos ) )
 					continue;
 
+				Vector vLabel = GetCustomLabelOrigin( label, fPos );
+				if ( !bLines )
+				{
+					if ( scene2D != null )
+						label.TextProps.Render2D( scene2D, m_Chart.m_View.Project( vLabel.x, vLabel.y ), label.m_sText );
+					else
+						label.TextProps.Render( scene, m_Chart.m_View, vLabel, label.m_sText );
+					continue;
+				}
+
 				Vector v1 = m_CenterVector;
 				SetAlong( ref v1, fPos );
 
+				if ( scene2D != null )
+				{
+					scene2D.ActivateLineProperties( label.LineProps, 0 );
+					RenderLine2D( scene2D, v1, vLabel );
+					continue;
+				}
+
 				scene.ActivateLineProperties( label.LineProps );
 				scene.Line.v1 = v1;
-				scene.Line.v2 = GetCustomLabelOrigin( label, fPos );
+				scene.Line.v2 = vLabel;
 				scene.Line.RenderBorder();
 			}
 		}
@@ -1346,8 +1360,8 @@ namespace Xceed.Chart.Core
 		#region Rendering (2D)
 
 		/// <summary>
-		/// Draws the axis line, its ticks and const lines, and (in the label pass) its labels and
-		/// title, projected on the chart plane.
+		/// Draws the axis line, its ticks, const lines and custom label lines, and (in the label
+		/// pass) its labels, title and custom labels, projected on the chart plane.
 		/// </summary>
 		internal virtual void Render2D( SceneGDI scene, RenderPass rp )
 		{
@@ -1365,6 +1379,7 @@ namespace Xceed.Chart.Core
 					Vector v = GetTitleOrigin();
 					m_TitleText.Render2D( scene, m_Chart.m_View.Project( v.x, v.y ), m_sTitle );
 				}
+				RenderCustomLabels( null, scene, false );
 				return;
 			}
 
@@ -1398,6 +1413,7 @@ namespace Xceed.Chart.Core
 			}
 
 			RenderConstLines2D( scene );
+			RenderCustomLabels( null, scene, true );
 		}
 
 		private void RenderLine2D( SceneGDI scene, Vector v1, Vector v2 )
