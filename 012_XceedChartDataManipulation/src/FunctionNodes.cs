@@ -148,11 +148,11 @@ namespace Xceed.Chart.DataManipulation
       m_prevValues.Init( nPeriod );
     }
 
-		internal PeriodArray m_prevValues;
+		internal NPeriodArray m_prevValues;
 
 		public FuncWithPeriod()
 		{
-			m_prevValues = new PeriodArray();
+			m_prevValues = new NPeriodArray();
 		}
 	}
 }

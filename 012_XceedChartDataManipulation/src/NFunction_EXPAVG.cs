@@ -36,8 +36,8 @@ namespace Xceed.Chart.DataManipulation
 
 		internal override object GetAt(int index)
 		{
-			// The previous raw input is kept, not the previous result, so each output blends only
-			// two consecutive inputs. For example with a=0.5, inputs 10 and 20 give 15.
+			// The previous result is kept, so each output blends the input with the previous
+			// average. For example with a=0.5, inputs 10, 20 and 30 give 10, 15 and 22.5.
 			object prev = m_prev;
 			object current = GetChild(0).GetAt(index);
 			// Update prev
@@ -57,7 +57,8 @@ namespace Xceed.Chart.DataManipulation
 			{
 				// EWMA(today) = exponential weight (or smoothing constant) * (today’s value) + (1 – exponential weight) * (EWMA - 1)
 				//             = a*c + (1-a)*p
-				return m_dExpWeight * (double)current + (1 - m_dExpWeight) * (double)prev;
+				m_prev = m_dExpWeight * (double)current + (1 - m_dExpWeight) * (double)prev;
+				return m_prev;
 			}
 		}
 

@@ -72,17 +72,17 @@ namespace Xceed.Chart.DataManipulation
 					return DBNull.Value;
 				// Calc
 				toCheck = (double)open - (double)close;
-				// The close itself is summed, not the change, on up bars (close > open) and down
-				// bars; equal bars count for neither.
+				// The change (close - open) / open is summed into U on up bars (close > open) and
+				// its size into D on down bars; equal bars count for neither.
 				if (toCheck < 0)
 				{
 					// Win
-					U += (double)close;
+					U -= toCheck / (double)open;
 				}
 				else if (toCheck > 0)
 				{
 					// Loss
-					D += (double)close;
+					D += toCheck / (double)open;
 				}
 			}
 			// With no down bars the result is 100, which also covers an all-flat window.

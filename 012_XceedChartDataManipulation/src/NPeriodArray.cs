@@ -60,10 +60,9 @@ namespace Xceed.Chart.DataManipulation
 			object val;
 			double sum = 0.0;
 			double weightSum = 0.0;
-			// Weights run from index-N+2 up to index+1. For example index 2 with N=3 gives weights
-			// 1,2,3, and values 4,5,6 give 32/6. Later indexes give larger weights that are still
-			// linear.
-			nIndex += -m_nPeriod + 2;
+			// Weights run from 1 for the oldest value up to N for the newest, whatever the index.
+			// For example with N=3, values 4,5,6 give (4+10+18)/6 = 32/6.
+			nIndex = 1;
 			for (int i = 0; i < m_nPeriod; i++)
 			{
 				val = m_arrValues[i];

@@ -115,11 +115,11 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 			return nRes1;
 		}
 
-		internal PeriodArray m_prevValues;
+		internal NPeriodArray m_prevValues;
 
 		public Function_CCI()
 		{
-			m_prevValues = new PeriodArray();
+			m_prevValues = new NPeriodArray();
 		}
 	}
 }

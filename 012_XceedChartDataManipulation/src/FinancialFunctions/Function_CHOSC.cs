@@ -128,13 +128,13 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 			return nRes1;
 		}
 			
-		internal PeriodArray m_prevValues;
+		internal NPeriodArray m_prevValues;
 		internal int m_nShortPeriod;
 		internal double m_dCumulativeValue;
 
 		public Function_CHOSC()
 		{
-			m_prevValues = new PeriodArray();
+			m_prevValues = new NPeriodArray();
 		}
 	}
 }

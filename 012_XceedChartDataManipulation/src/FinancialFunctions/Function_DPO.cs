@@ -75,11 +75,11 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 		}
 
 		internal int m_nPeriod2;
-		internal PeriodArray m_prevValues;
+		internal NPeriodArray m_prevValues;
 
 		public Function_DPO()
 		{
-			m_prevValues = new PeriodArray();
+			m_prevValues = new NPeriodArray();
 		}
 	}
 }

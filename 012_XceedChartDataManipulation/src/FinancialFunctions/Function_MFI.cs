@@ -151,13 +151,13 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 			return nRes1;
 		}
 
-		internal PeriodArray m_prevValues;
-		internal PeriodArray m_prevVolumes;
+		internal NPeriodArray m_prevValues;
+		internal NPeriodArray m_prevVolumes;
 
 		public Function_MFI()
 		{
-			m_prevValues = new PeriodArray();
-			m_prevVolumes = new PeriodArray();
+			m_prevValues = new NPeriodArray();
+			m_prevVolumes = new NPeriodArray();
 		}
 	}
 }

@@ -16,8 +16,8 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 		/// </summary>
 		public Function_RSI()
 		{
-			m_prevValuesOpen = new PeriodArray();
-			m_prevValuesClose = new PeriodArray();
+			m_prevValuesOpen = new NPeriodArray();
+			m_prevValuesClose = new NPeriodArray();
 		}
 
 		#region BaseNode members
@@ -135,7 +135,7 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 
 		#endregion
 
-		PeriodArray m_prevValuesOpen;
-		PeriodArray m_prevValuesClose;
+		NPeriodArray m_prevValuesOpen;
+		NPeriodArray m_prevValuesClose;
 	}
 }

@@ -16,8 +16,8 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 		/// </summary>
 		public Function_STOCHASTIC()
 		{
-			m_prevValuesHigh = new PeriodArray();
-			m_prevValuesLow = new PeriodArray();
+			m_prevValuesHigh = new NPeriodArray();
+			m_prevValuesLow = new NPeriodArray();
 		}
 
 		#region BaseNode members
@@ -90,7 +90,7 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 
 		#endregion
 
-		PeriodArray m_prevValuesHigh;
-		PeriodArray m_prevValuesLow;
+		NPeriodArray m_prevValuesHigh;
+		NPeriodArray m_prevValuesLow;
 	}
 }

@@ -13,8 +13,8 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 	{
 		public Function_WILLIAMSR()
 		{
-			m_prevValuesHigh = new PeriodArray();
-			m_prevValuesLow = new PeriodArray();
+			m_prevValuesHigh = new NPeriodArray();
+			m_prevValuesLow = new NPeriodArray();
 		}
 
 		#region BaseNode members
@@ -88,7 +88,7 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 
 		#endregion
 
-		PeriodArray m_prevValuesHigh;
-		PeriodArray m_prevValuesLow;
+		NPeriodArray m_prevValuesHigh;
+		NPeriodArray m_prevValuesLow;
 	}
 }

@@ -27,7 +27,7 @@ namespace Xceed.Chart.DataManipulation.StatisticalFunctions
       }
 
       // The weight is clamped to [0, 1]. A weight of 1 returns the input unchanged; a missing
-      // weight becomes 0, which returns the previous raw value.
+      // weight becomes 0, which keeps returning the first value.
       m_dExpWeight = (double)wgt;
       if( m_dExpWeight < 0 ) 
         m_dExpWeight = 0;
@@ -37,8 +37,8 @@ namespace Xceed.Chart.DataManipulation.StatisticalFunctions
 
     internal override object GetAt( int index )
     {
-      // Smooths against the previous raw input, not the previous smoothed output. With weight 0.5,
-      // inputs 10 then 20 give 15. Calls must come in index order.
+      // Smooths against the previous smoothed output. With weight 0.5, inputs 10, 20 and 30 give
+      // 10, 15 and 22.5. Calls must come in index order.
       object prev = m_prev;
 
       object cur = this.GetChild( 0 ).GetAt( index );
@@ -52,7 +52,8 @@ namespace Xceed.Chart.DataManipulation.StatisticalFunctions
       if( prev == System.DBNull.Value )
         return cur;
       
-      return m_dExpWeight * (double)cur + (1 - m_dExpWeight) * (double)prev;
+      m_prev = m_dExpWeight * (double)cur + (1 - m_dExpWeight) * (double)prev;
+      return m_prev;
     }
 
     internal override void ValidateArguments()
