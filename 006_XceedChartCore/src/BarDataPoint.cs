@@ -80,7 +80,7 @@ namespace Xceed.Chart.Core
     /// </summary>
     public override void CalculateXDimCoordinates()
     {
-      m_BarSeries.m_HorizontalAxis.GetCategoryBeginEnd( m_nIndex, ref m_fXBegin, ref m_fXEnd );
+      m_BarSeries.m_HorizontalAxis.GetCategoryBeginEnd( m_nIndex, out m_fXBegin, out m_fXEnd );
       float fExcessX = GetAbsXSize() * (100 - m_BarSeries.m_nWidthPercent)/100;
       m_fXBegin += fExcessX / 2;
       m_fXEnd -= fExcessX / 2;
@@ -153,7 +153,7 @@ namespace Xceed.Chart.Core
 
     public override void DetermineFillAppearance()
     {
-      if( m_BarSeries.m_Appearance.m_FillMode == AppearanceMode.Default )
+      if( m_BarSeries.m_Appearance.m_FillMode == AppearanceFillMode.Series )
         m_FillEffect = m_BarSeries.m_BarFillEffect;
       else
         base.DetermineFillAppearance();
@@ -161,7 +161,7 @@ namespace Xceed.Chart.Core
 
     public override void DetermineLineAppearance()
     {
-      if( m_BarSeries.m_Appearance.m_LineMode == AppearanceMode.Default )
+      if( m_BarSeries.m_Appearance.m_LineMode == AppearanceLineMode.Series )
         m_LineProps = m_BarSeries.m_BarBorder;
       else
         base.DetermineLineAppearance();
