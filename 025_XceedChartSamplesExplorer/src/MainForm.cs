@@ -729,8 +729,9 @@ namespace Xceed.Chart.Samples.Explorer
 
                 // start with something empty
                 nChartControl1.Clear();
-                // Returns the render surface to the enum's zero value, so a setting changed by the
-                // previous example does not carry over.
+                // Returns the render device and surface to the enums' zero values (GDI+, control
+                // surface), so a device set by the previous example does not carry over.
+                nChartControl1.Settings.RenderDevice = default(RenderDevice);
                 nChartControl1.Settings.RenderSurface = default(TargetRenderSurface);
 
 				//
@@ -1224,15 +1225,22 @@ namespace Xceed.Chart.Samples.Explorer
 		private void ClearCurrentExampleUC()
 		{
 			// The foreach casts each child to UserControl, so a child of any other type throws
-			// InvalidCastException.
-			foreach (UserControl userControl in ControlsPanel.Controls)
-			{
-                userControl.Dispose();
+			// InvalidCastException. Each example disconnects while it is still alive; the disposing
+			// runs over a copy, since disposing removes the control from ControlsPanel.Controls.
+			UserControl[] userControls = new UserControl[ControlsPanel.Controls.Count];
+			ControlsPanel.Controls.CopyTo( userControls, 0 );
 
+			foreach (UserControl userControl in userControls)
+			{
                 if (userControl is ExampleBaseUC )
                 {
                     ((ExampleBaseUC)userControl).DisconnectFromControlEvents();
                 }
+            }
+
+			foreach (UserControl userControl in userControls)
+			{
+                userControl.Dispose();
             }
 
 			// Removes whatever is left, so the next InitExampleLayout starts with an empty

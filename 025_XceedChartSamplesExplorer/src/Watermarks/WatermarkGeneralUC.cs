@@ -393,7 +393,7 @@ namespace Xceed.Chart.Samples.Explorer.Watermarks
         // handler. If the items are reordered, each index maps to a different alignment.
         this.HorizontalAlignComboBox.SelectedIndex = ( int )watermark.HorzAlign;
         this.VerticalAlignComboBox.SelectedIndex = ( int )watermark.VertAlign;
-        this.TransparencyScrollBar.Value = ( int )( watermark.FillEffect.Color.A/255.0f );
+        this.TransparencyScrollBar.Value = Xceed.Chart.Utilities.CommonFunctions.AlphaToTransparency( watermark.FillEffect.Color.A );
         this.AlwaysOnTopCheckBox.Checked = watermark.AlwaysOnTop;
 
         this.UseCustomDimensionsCheckBox.Checked = watermark.UseCustomSize;

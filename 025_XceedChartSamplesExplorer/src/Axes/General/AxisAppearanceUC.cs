@@ -245,7 +245,7 @@ namespace Xceed.Chart.Samples.Explorer.Axes.General
 			// assigned above. Index 0 also disables the fill and size controls from the start.
 			AxisStyleCombo.SelectedIndex = 0 ;
 
-			this.AxisSizeScroll.Value = (int) m_Chart.Axis( StandardAxis.Left ).Width ;
+			this.AxisSizeScroll.Value = (int)( m_Chart.Axis( StandardAxis.Left ).Width * 10 ) ;
 		}
 
 

@@ -296,12 +296,11 @@ namespace Xceed.Chart.Samples.Explorer.Axes.General
 			InnerTicksCheck.Checked = true;
 			MinorTicksCheck.Checked = true;
 			
-			// The scroll value is the length cast to int, but the scroll handlers divide by 10.
-			// For example, a length of 5 shows as 5 and, once scrolled, is written back as 0.5.
-			// The cast also drops any fraction.
-			OuterLengthScroll.Value = ( int )m_Chart.Axis( StandardAxis.PrimaryY ).OuterTickLength;
-			InnerLengthScroll.Value = ( int )m_Chart.Axis( StandardAxis.PrimaryY ).InnerTickLength;
-			MinorLengthScroll.Value = ( int )m_Chart.Axis( StandardAxis.PrimaryY ).MinorTickLength;
+			// The scroll value is the length in tenths, the scale the scroll handlers divide by 10.
+			// For example, a length of 5 shows as 50.
+			OuterLengthScroll.Value = ( int )( m_Chart.Axis( StandardAxis.PrimaryY ).OuterTickLength * 10 );
+			InnerLengthScroll.Value = ( int )( m_Chart.Axis( StandardAxis.PrimaryY ).InnerTickLength * 10 );
+			MinorLengthScroll.Value = ( int )( m_Chart.Axis( StandardAxis.PrimaryY ).MinorTickLength * 10 );
 		}
 
 		/// <summary>

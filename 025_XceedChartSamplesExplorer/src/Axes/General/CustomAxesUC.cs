@@ -240,9 +240,9 @@ namespace Xceed.Chart.Samples.Explorer.Axes.General
 			// m_Chart.Width, so they can only be set once the chart exists.
 			OffsetScroll.Minimum = -( int )( m_Chart.Width + 10 );
 			OffsetScroll.Maximum = ( int )( m_Chart.Width + 10 );
-			// The scroll value is the offset cast to int, but the handler divides by 3. The
-			// starting value of -10 becomes about -3.33 on the first scroll.
-			OffsetScroll.Value = ( int )customAxis.PositionOffset;
+			// The scroll value is the offset in thirds, the scale the handler divides by 3: the
+			// starting offset of -10 shows as -30.
+			OffsetScroll.Value = ( int )( customAxis.PositionOffset * 3 );
 		}
 
 		private void OffsetScroll_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)

@@ -331,7 +331,7 @@ Note that the polar axis supports constant lines (the blue line at value 50), bu
     this.m_Polar1.Markers.Width     = 1.5f;
     this.m_Polar1.Markers.Height    = 1.5f;
     // Both series use the same eight angles, so their points line up.
-    this.m_Polar1.AddPolar(18, 6);
+    this.m_Polar1.AddPolar(18, 0);
     this.m_Polar1.AddPolar(26, 45);
     this.m_Polar1.AddPolar(17, 90);
     this.m_Polar1.AddPolar(34, 135);
@@ -351,7 +351,7 @@ Note that the polar axis supports constant lines (the blue line at value 50), bu
     this.m_Polar2.Markers.AutoDepth = true;
     this.m_Polar2.Markers.Width     = 1.5f;
     this.m_Polar2.Markers.Height    = 1.5f;
-    this.m_Polar2.AddPolar(10, 6);
+    this.m_Polar2.AddPolar(10, 0);
     this.m_Polar2.AddPolar(20, 45);
     this.m_Polar2.AddPolar(12, 90);
     this.m_Polar2.AddPolar(24, 135);
@@ -379,8 +379,8 @@ Note that the polar axis supports constant lines (the blue line at value 50), bu
     // handler dereferences them.
     this.MarkerStyleCombo.SelectedIndex = 1;
     // Assigning Value from code does not raise Scroll, so the markers stay at 1.5 until the user
-    // moves the bar. The cast truncates 1.5 to 1.
-    this.MarkerSizeScroll.Value = ( int )this.m_Polar1.Markers.Width;
+    // moves the bar. The bar holds the size on the scroll handler's scale (size * 20, so 30).
+    this.MarkerSizeScroll.Value = ( int )( this.m_Polar1.Markers.Width * 20 );
   }
 
   private void PolarAreaButton_Click(object sender, System.EventArgs e)

@@ -416,8 +416,8 @@ namespace Xceed.Chart.Samples.Explorer.Series.Polar
 			m_Polar.Markers.Height				= 2;
 					
 			// Eight angles are added, and FillRandomRange below must add the same count of values,
-			// so each point gets one angle and one value. The first angle is 6 rather than 0.
-			m_Polar.Angles.Add(6d);
+			// so each point gets one angle and one value.
+			m_Polar.Angles.Add(0d);
 			m_Polar.Angles.Add(45d);
 			m_Polar.Angles.Add(90d);
 			m_Polar.Angles.Add(135d);
