@@ -20,7 +20,7 @@ namespace Xceed.Chart.Samples.Explorer
 	using Xceed.Chart.Samples.Explorer.DataManipulation.Exporting;
 	using Xceed.Chart.Samples.Explorer.DataManipulation.Binding;
 	using ExplorerSamples = Xceed.Chart.Samples.Explorer;
-	using Xceed.Chart.Core.DataManipulation;
+	using Xceed.Chart.DataManipulation;
 	using Xceed.Chart.Samples.Explorer.DataManipulation.EmptyDataPoints;
 	using Xceed.Chart.Samples.Explorer.BackgroundFrame;
 	using Xceed.Chart.Samples.Explorer.VisualEffects;
