@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The examples' members that MainForm calls are internal; the tests drive them as MainForm does.
+[assembly: InternalsVisibleTo( "Tests" )]
