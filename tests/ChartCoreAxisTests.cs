@@ -1,0 +1,351 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using Xceed.Chart.Core;
+using Xceed.Chart.GraphicsCore;
+using Xceed.Chart.Utilities;
+using Xunit;
+
+// The axes of a chart as the chart core joins them: the first chart of a chart control, its
+// series and axes, drawn by the control's device into a bitmap, which sets the axes up.
+public class ChartCoreAxisTests
+{
+	const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+	static double[] MajorTicks(Axis axis)
+	{
+		TypedArrayList ticks = (TypedArrayList)typeof(Axis).GetField("m_arrDisplayedMajorTicks", Members).GetValue(axis);
+		double[] values = new double[ticks.Count];
+		for (int i = 0; i < values.Length; i++)
+			values[i] = Math.Round(Convert.ToDouble(ticks[i]), 6);
+		return values;
+	}
+
+	static float Coordinate(Axis axis, double value)
+	{
+		return (float)typeof(Axis).GetMethod("GetValueCoordinate", Members).Invoke(axis, new object[] { value });
+	}
+
+	// each test has its own control, with the first chart of it
+	readonly ChartControlBase control = new ChartControlBase(null);
+	Chart chart { get { return control.Charts[0]; } }
+	SceneGDI scene { get { return (SceneGDI)control.m_ChartControlScene; } }
+
+	Series AddSeries(SeriesType type, params double[] values)
+	{
+		Series series = (Series)chart.Series.Add(type);
+		foreach (double value in values)
+			series.Add(value);
+		return series;
+	}
+
+	Bitmap Render()
+	{
+		Bitmap bitmap = new Bitmap(400, 300);
+		control.m_ChartControlScene.RenderToBitmap(bitmap);
+		return bitmap;
+	}
+
+	// The values at the bottom and the top of the chart
+	void AssertEnds(Axis axis, double bottom, double top)
+	{
+		Assert.Equal(bottom, axis.Ruler.CoordinateToValue(-chart.Height / 2), 3);
+		Assert.Equal(top, axis.Ruler.CoordinateToValue(chart.Height / 2), 3);
+	}
+
+	static void FixRange(Axis axis, double min, double max)
+	{
+		axis.NumericScale.AutoMin = false;
+		axis.NumericScale.AutoMax = false;
+		axis.NumericScale.Min = min;
+		axis.NumericScale.Max = max;
+	}
+
+	[Fact]
+	public void NumericAxisTakesItsRangeAndTicksFromTheSeries()
+	{
+		AddSeries(SeriesType.Bar, 12, 47, 30);
+
+		Render().Dispose();
+
+		// 0..47 in at most 10 steps: step 5, the range rounded out to the last tick
+		Assert.Equal(new double[] { 0, 5, 10, 15, 20, 25, 30, 35, 40, 45, 50 }, MajorTicks(chart.Axis(StandardAxis.PrimaryY)));
+	}
+
+	[Fact]
+	public void LogarithmicAxisPutsItsTicksOnPowersOfTheBase()
+	{
+		AddSeries(SeriesType.Line, 3, 70, 900);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		left.ScaleMode = AxisScaleMode.Logarithmic;
+
+		Render().Dispose();
+
+		// exponents 0.48..2.95 in steps of 0.5
+		Assert.Equal(new double[] { 1, 3.162278, 10, 31.622777, 100, 316.227766, 1000 }, MajorTicks(left));
+		Assert.Equal(-chart.Height / 2, Coordinate(left, 1), 3);
+		Assert.Equal(chart.Height / 2, Coordinate(left, 1000), 3);
+	}
+
+	[Fact]
+	public void DateTimeAxisTicksTheFirstDayOfEachMonth()
+	{
+		AddSeries(SeriesType.Line, new DateTime(2024, 1, 10).ToOADate(), new DateTime(2024, 3, 20).ToOADate());
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		left.ScaleMode = AxisScaleMode.DateTime;
+		left.DateTimeScale.MajorTickMode = MajorTickModeDateTime.Months;
+
+		Render().Dispose();
+
+		Assert.Equal(new double[] { new DateTime(2024, 1, 1).ToOADate(), new DateTime(2024, 2, 1).ToOADate(),
+			new DateTime(2024, 3, 1).ToOADate(), new DateTime(2024, 4, 1).ToOADate() }, MajorTicks(left));
+		Assert.Equal(chart.Height / 2, Coordinate(left, new DateTime(2024, 4, 1).ToOADate()), 3);
+	}
+
+	[Fact]
+	public void DimensionAxisFramesEachCategoryWithTicks()
+	{
+		AddSeries(SeriesType.Bar, 5, 8, 2, 9);
+
+		Render().Dispose();
+
+		Axis bottom = chart.Axis(StandardAxis.PrimaryX);
+		Assert.Equal(new double[] { -0.5, 0.5, 1.5, 2.5, 3.5 }, MajorTicks(bottom));
+		// four equal slots across the chart's width
+		Assert.Equal(-chart.Width / 2 + chart.Width / 8, Coordinate(bottom, 0), 3);
+	}
+
+	[Fact]
+	public void FixedRangeOverridesTheData()
+	{
+		AddSeries(SeriesType.Bar, 12, 47, 30);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		FixRange(left, -20, 80);
+
+		Render().Dispose();
+
+		Assert.Equal(new double[] { -20, 0, 20, 40, 60, 80 }, MajorTicks(left));
+		AssertEnds(left, -20, 80);
+	}
+
+	[Fact]
+	public void ValueMapsToTheChartAndBack()
+	{
+		AddSeries(SeriesType.Bar, 12, 47, 30);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+
+		Render().Dispose();
+
+		// 0..50 over the chart's height of 55, centred on 0
+		float coordinate = Coordinate(left, 30);
+		Assert.Equal(5.5f, coordinate, 3);
+		Assert.Equal(30, left.Ruler.CoordinateToValue(coordinate), 3);
+	}
+
+	[Fact]
+	public void PagedRulerShowsTheCurrentPage()
+	{
+		AddSeries(SeriesType.Bar, 12, 47, 30);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		FixRange(left, 0, 100);
+		left.Ruler.PagingMode = RulerPagingMode.FixedPageCount;
+		left.Ruler.PageCount = 5;
+		left.Ruler.CurrentPageIndex = 2;
+
+		Render().Dispose();
+
+		AssertEnds(left, 40, 60);
+	}
+
+	[Fact]
+	public void CustomAxisCarriesTheSecondSeries()
+	{
+		AddSeries(SeriesType.Line, 10, 20, 15);
+		Series second = AddSeries(SeriesType.Line, 100, 200, 150);
+		Axis custom = chart.Axes.AddCustomAxis(AxisOrientation.Y, AxisPredefinedPosition.LeftFront);
+		custom.PositionOffset = -10;
+		second.DisplayOnAxis(StandardAxis.PrimaryY, false);
+		second.DisplayOnAxis(custom.AxisId, true);
+
+		using (Bitmap bitmap = Render())
+		{
+			Assert.Equal(new double[] { 10, 12, 14, 16, 18, 20 }, MajorTicks(chart.Axis(StandardAxis.PrimaryY)));
+			Assert.Equal(new double[] { 100, 120, 140, 160, 180, 200 }, MajorTicks(chart.Axis(custom.AxisId)));
+			// its line stands 10 to the left of the left axis
+			Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel((int)Math.Round(scene.ModelScaleX(-chart.Width / 2 - 10)), (int)scene.ModelScaleY(0)).ToArgb());
+		}
+	}
+
+	[Fact]
+	public void ConstLineAndStripeAreDrawnAtTheirValues()
+	{
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		FixRange(left, 0, 100);
+		AxisConstLine line = left.ConstLines.Add();
+		line.Value = 60;
+		line.LineProperties.Color = Color.Red;
+		left.Stripes.Add(20, 40).FillEffect.SetSolidColor(Color.Blue);
+
+		using (Bitmap bitmap = Render())
+		{
+			int x = (int)scene.ModelScaleX(0);
+			Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(x, (int)scene.ModelScaleY(Coordinate(left, 30))).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(x, (int)Math.Round(scene.ModelScaleY(Coordinate(left, 60)))).ToArgb());
+			Assert.NotEqual(Color.Blue.ToArgb(), bitmap.GetPixel(x, (int)scene.ModelScaleY(Coordinate(left, 50))).ToArgb());
+		}
+	}
+
+	[Fact]
+	public void CustomLabelIsDrawnAtItsOffsetWithALineToTheAxis()
+	{
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		FixRange(left, 0, 100);
+		AxisLabel label = left.CustomLabels.Add();
+		label.Value = 30;
+		label.Text = "X";
+		label.Offset = 10;
+		label.TextProps.FillEffect.SetSolidColor(Color.Red);
+
+		using (Bitmap bitmap = Render())
+		{
+			// the label's origin is 10 to the right of the axis at the value 30
+			int x = (int)scene.ModelScaleX(-chart.Width / 2 + 10), y = (int)Math.Round(scene.ModelScaleY(Coordinate(left, 30)));
+			int red = 0;
+			for (int i = 0; i < 15; i++)
+				for (int j = 0; j < 15; j++)
+					if (bitmap.GetPixel(x + i, y + j).R > 150 && bitmap.GetPixel(x + i, y + j).G < 100)
+						red++;
+			Assert.NotEqual(0, red);
+			Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel((int)scene.ModelScaleX(-chart.Width / 2 + 5), y).ToArgb());
+		}
+	}
+
+	[Fact]
+	public void PolarConstLineIsARingAroundTheCentre()
+	{
+		PolarSeries series = (PolarSeries)chart.Series.Add(SeriesType.Polar);
+		series.AddPolar(20, 0);
+		series.AddPolar(100, 90);
+		Axis polar = chart.Axis(StandardAxis.Polar);
+		AxisConstLine line = polar.ConstLines.Add();
+		line.Value = 55;
+		line.LineProperties.Color = Color.Red;
+
+		using (Bitmap bitmap = Render())
+		{
+			Vector radius = (Vector)typeof(PolarAxis).GetMethod("GetValueVector", Members).Invoke(polar, new object[] { 55.0, 0.0 });
+			Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel((int)Math.Round(scene.ModelScaleX(-radius.x)), (int)scene.ModelScaleY(0)).ToArgb());
+		}
+	}
+
+	// The rules the jobs rest on
+
+	[Fact]
+	public void RulerInvertsAndKeepsItsPageInsideTheScale()
+	{
+		AddSeries(SeriesType.Line, 12, 47, 30);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		left.Ruler.Inverted = true;
+
+		Render().Dispose();
+
+		// the scale's minimum, rounded down to 10, stands at the top
+		Assert.Equal(chart.Height / 2, Coordinate(left, 10), 3);
+		Assert.Equal(10, left.Ruler.CoordinateToValue(chart.Height / 2), 3);
+
+		left.Ruler.Inverted = false;
+		FixRange(left, 0, 100);
+		left.Ruler.PagingMode = RulerPagingMode.FixedPageSize;
+		left.Ruler.PageSize = 30;
+		left.Ruler.CurrentPageMode = RulerCurrentPageMode.BeginValue;
+		left.Ruler.CurrentPageBeginValue = 85;
+
+		Render().Dispose();
+
+		// a page that would run past the end is the last page
+		AssertEnds(left, 70, 100);
+	}
+
+	[Fact]
+	public void ScaleEndsFollowRoundingAndFixedSidesAndLogarithmsNeedPositiveValues()
+	{
+		AddSeries(SeriesType.Line, 12, 47, 30);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		left.NumericScale.RoundToTickMin = false;
+		left.NumericScale.RoundToTickMax = false;
+
+		Render().Dispose();
+
+		Assert.Equal(new double[] { 15, 20, 25, 30, 35, 40, 45 }, MajorTicks(left));
+		AssertEnds(left, 12, 47);
+
+		// a fixed minimum above the data: the scale runs from the data's maximum up to it
+		left.NumericScale.AutoMin = false;
+		left.NumericScale.Min = 60;
+
+		Render().Dispose();
+
+		AssertEnds(left, 47, 60);
+
+		AddSeries(SeriesType.Line, 0, 5);
+		left.ScaleMode = AxisScaleMode.Logarithmic;
+
+		Render().Dispose();
+
+		Assert.Empty(MajorTicks(left));
+	}
+
+	[Fact]
+	public void ConstLinesAndStripesStopAtTheScale()
+	{
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		FixRange(left, 0, 100);
+		Axis bottom = chart.Axis(StandardAxis.PrimaryX);
+		bottom.ScaleMode = AxisScaleMode.Numeric;
+		FixRange(bottom, 0, 10);
+		left.Stripes.Add(80, 150).FillEffect.SetSolidColor(Color.Blue);
+		AxisConstLine outside = left.ConstLines.Add();
+		outside.Value = 107;
+		outside.LineProperties.Color = Color.Red;
+		AxisConstLine part = left.ConstLines.Add();
+		part.Value = 50;
+		part.LineProperties.Color = Color.Red;
+		part.EnableBeginEnd = true;
+		part.BeginValue = 5;
+		part.EndValue = 10;
+		part.BeginEndAxis = (int)StandardAxis.PrimaryX;
+
+		using (Bitmap bitmap = Render())
+		{
+			int x = (int)scene.ModelScaleX(Coordinate(bottom, 2.5));
+			Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(x, (int)scene.ModelScaleY(Coordinate(left, 99))).ToArgb());
+			Assert.NotEqual(Color.Blue.ToArgb(), bitmap.GetPixel(x, (int)scene.ModelScaleY(Coordinate(left, 104))).ToArgb());
+			Assert.NotEqual(Color.Red.ToArgb(), bitmap.GetPixel(x, (int)Math.Round(scene.ModelScaleY(Coordinate(left, 107)))).ToArgb());
+			int y = (int)Math.Round(scene.ModelScaleY(Coordinate(left, 50)));
+			Assert.NotEqual(Color.Red.ToArgb(), bitmap.GetPixel(x, y).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel((int)scene.ModelScaleX(Coordinate(bottom, 7.5)), y).ToArgb());
+		}
+	}
+
+	[Fact]
+	public void CustomAxesGetNewIdsAndShareTheRangeOfASharedSeries()
+	{
+		Assert.Throws<ArgumentException>(() => chart.Axes.AddCustomAxis(AxisOrientation.Depth, AxisPredefinedPosition.BottomRight));
+		Assert.Throws<ArgumentException>(() => chart.Axes.RemoveCustomAxis((int)StandardAxis.Depth));
+
+		Axis first = chart.Axes.AddCustomAxis(AxisOrientation.Y, AxisPredefinedPosition.FrontRight);
+		chart.Axes.RemoveCustomAxis(first.AxisId);
+		Assert.Null(chart.Axis(first.AxisId));
+		Axis custom = chart.Axes.AddCustomAxis(AxisOrientation.Y, AxisPredefinedPosition.FrontRight);
+		Assert.Equal(first.AxisId + 1, custom.AxisId);
+
+		// the second series shows on both axes, so each axis spans both series
+		AddSeries(SeriesType.Line, 10, 20);
+		AddSeries(SeriesType.Line, 100, 200).DisplayOnAxis(custom.AxisId, true);
+
+		Render().Dispose();
+
+		Assert.Equal(MajorTicks(custom), MajorTicks(chart.Axis(StandardAxis.PrimaryY)));
+		Assert.Equal(new double[] { 0, 20, 40, 60, 80, 100, 120, 140, 160, 180, 200 }, MajorTicks(custom));
+	}
+}
