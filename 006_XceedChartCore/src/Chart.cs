@@ -11,6 +11,7 @@ namespace Xceed.Chart.Core
 	using Xceed.Chart.GraphicsGL;
 	using Xceed.Chart.Standard;
 	using Xceed.Chart.Utilities;
+	using View = Xceed.Chart.Standard.View;
 
 	/// <summary>
 	/// The Chart class is the handle on a given chart definition.
@@ -430,7 +431,7 @@ namespace Xceed.Chart.Core
 
 			// Cancel leaves the current collection untouched. Only an accepted dialog replaces it,
 			// through the setter so the backpointers are rebound.
-			this.Series = form.m_CollectionOut;
+			this.Series = (SeriesCollection)form.m_CollectionOut;
 			return true;
 		}
 

@@ -29,7 +29,7 @@ internal class PolarDataPoint : DataPoint
 	}
 
 	/// <summary>
-	/// Places the point by its value and angle, using the left axis, which is cast to PolarAxis.
+	/// Places the point by its value and angle, using the polar axis.
 	/// BeginAngle is added so points rotate together with the labels.
 	/// </summary>
 	public override void Calculate()
@@ -37,7 +37,7 @@ internal class PolarDataPoint : DataPoint
 		m_dCurValue = CommonFunctions.ToDouble( m_Values.GetValueForIndex( m_nIndex ) );
 		m_dCurAngle = CommonFunctions.ToDouble( m_Angles.GetValueForIndex( m_nIndex ) );
 
-    PolarAxis HA = (PolarAxis)m_PolarSeries.m_Chart.Axes.GetAxis( AxisID.LeftAxis );
+    PolarAxis HA = (PolarAxis)m_PolarSeries.m_Chart.Axes.GetAxis( (int)StandardAxis.Polar );
 
     Vector v3 = HA.GetValueVector(m_dCurValue,m_dCurAngle + HA.m_fBeginAngle);
 
@@ -67,11 +67,11 @@ internal class PolarDataPoint : DataPoint
 	}
 
 	/// <summary>
-	/// Default line mode uses the series' polar border instead of the base rule.
+	/// Series line mode uses the series' polar border instead of the base rule.
 	/// </summary>
 	public override void DetermineLineAppearance()
 	{
-		if ( m_Series.m_Appearance.m_LineMode == LineMode.Default )
+		if ( m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Series )
 		{
 			m_LineProps = m_PolarSeries.m_PolarBorder;
 			return;
@@ -81,11 +81,11 @@ internal class PolarDataPoint : DataPoint
 	}
 
 	/// <summary>
-	/// Default fill mode uses the series' polar fill effect instead of the base rule.
+	/// Series fill mode uses the series' polar fill effect instead of the base rule.
 	/// </summary>
 	public override void DetermineFillAppearance()
 	{
-		if ( m_Series.m_Appearance.m_FillMode == FillMode.Default )
+		if ( m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Series )
 		{
 			m_FillEffect = m_PolarSeries.m_PolarFillEffect;
 			return;
