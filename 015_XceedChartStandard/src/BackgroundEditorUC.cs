@@ -177,6 +177,15 @@ namespace Xceed.Chart.Standard
     /// </summary>
     [NonSerialized] private Xceed.Chart.Utilities.IRebindableParent m_Parent;
 
+    public Backplane()
+    {
+      // Its parts exist from the start, as in ChartText, so the getters never hand out null.
+      m_StandardFrame = new StandardFrame();
+      m_ImageFrame = new ImageFrame();
+      m_FillEffect = new FillEffect( System.Drawing.Color.White );
+      m_Shadow = new Shadow();
+    }
+
     #region Back-pointer methods
 
 		[EditorBrowsableAttribute(EditorBrowsableState.Never)] 

@@ -33,6 +33,14 @@ namespace Xceed.Chart.Standard
 		const int   defaultLightEffectSize  = 5;
 		const ImageFrameType defaultType = ImageFrameType.iftStandardFrame;
 
+		public ImageFrame()
+		{
+			// Its parts exist from the start, as in StandardFrame, for the getters and the presets.
+			m_FillEffect = new FillEffect( Color.White );
+			m_Border = new LineProperties();
+			m_Shadow = new Shadow();
+		}
+
 		[ EditorBrowsable( EditorBrowsableState.Never ) ]
 		public UserControlBase GetUserControl()
 		{
@@ -353,6 +361,25 @@ namespace Xceed.Chart.Standard
 			return clone;
 		}
 
+
+		/// <summary>
+		/// Sets the frame's shape and sizes to one of the PredefinedImageFrame styles, as
+		/// StandardFrame.SetPredefinedFrameStyle does for the standard frame.
+		/// </summary>
+		public void SetPredefinedFrameStyle( PredefinedImageFrame style )
+		{
+			m_nType = style == PredefinedImageFrame.Embed ? ImageFrameType.iftEmbed :
+				( style == PredefinedImageFrame.Rounded || style == PredefinedImageFrame.RoundedBorder || style == PredefinedImageFrame.OuterRounded ) ? ImageFrameType.iftRounded : ImageFrameType.iftStandardFrame;
+			float fTube = style == PredefinedImageFrame.Thin ? 8f : style == PredefinedImageFrame.Thick ? 30f : defaultLeftTubeSize;
+			m_fLeftTubeSize = style == PredefinedImageFrame.OpenLeft ? 0f : fTube;
+			m_fRightTubeSize = style == PredefinedImageFrame.OpenRight ? 0f : fTube;
+			m_fTopTubeSize = m_fBottomTubeSize = style == PredefinedImageFrame.Thin || style == PredefinedImageFrame.Thick ? fTube : defaultTopTubeSize;
+			float fCorner = style == PredefinedImageFrame.Rectangular ? 0f : defaultTopCornersHeight;
+			m_fTopCornersHeight = m_fBottomCornersHeight = m_fLeftCornersWidth = m_fRightCornersWidth = fCorner;
+			m_fInnerEdgePercent = style == PredefinedImageFrame.OuterRounded ? 0f : defaultInnerEdgePercent;
+			m_nLightEffectSize = style == PredefinedImageFrame.Emboss ? 2 * defaultLightEffectSize : defaultLightEffectSize;
+			m_Border.m_nWidth = style == PredefinedImageFrame.RoundedBorder ? 1 : 0;
+		}
 
 		/// <summary>
 		/// Opens at the default Windows location; the point passed here has no effect with that
