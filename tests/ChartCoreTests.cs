@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xceed.Chart.Core;
 using Xceed.Chart.GraphicsCore;
@@ -123,28 +124,80 @@ public class ChartCoreTests
 		Assert.Equal(Color.Red.ToArgb(), chart.Wall(ChartWallType.Floor).FillEffect.Color.ToArgb());
 	}
 
-	[Fact]
-	public void ChartEditorOpensOnTheChartAndWritesChangesBack()
+	static Host NewHostedControl(Form form)
 	{
-		ChartControlBase control = NewControl();
+		form.ClientSize = new Size(400, 300);
+		Host host = new Host();
+		host.Dock = DockStyle.Fill;
+		form.Controls.Add(host);
+		Series bars = (Series)host.m_Base.Charts[0].Series.Add(SeriesType.Bar);
+		bars.Name = "Apples";
+		for (int i = 0; i < 10; i++)
+			bars.Values.Add(i * 10);
+		host.m_Base.InitDevice(host);
+		form.Show();
+		host.Refresh();
+		return host;
+	}
+
+	static void Drag(Host host, MouseButtons button, int x1, int y1, int x2, int y2, bool escape)
+	{
+		host.OnMouseDownFCC(new MouseEventArgs(button, 1, x1, y1, 0));
+		host.OnMouseMoveFCC(new MouseEventArgs(button, 0, x2, y2, 0));
+		if (escape)
+			host.m_Base.ProcessDialogKey(Keys.Escape);
+		host.OnMouseUpFCC(new MouseEventArgs(button, 1, x2, y2, 0));
+	}
+
+	// Runs edit on the open dialog of the given type once it is up, then presses its button.
+	static void OnDialog(string name, Action<Form> edit, string button)
+	{
 		Timer timer = new Timer();
 		timer.Interval = 200;
 		timer.Tick += delegate
 		{
 			timer.Stop();
-			Form editor = Form.ActiveForm;
-			foreach (Form form in Application.OpenForms)
-				if (form.Name == "ChartControlEditor")
-					editor = form;
-			CollectionForm charts = Get<CollectionForm>(editor, "m_ChartsForm");
-			((Chart)charts.m_Collection[0]).Series[1].Name = "Plums";
-			Get<Button>(editor, "OKbutton").PerformClick();
+			foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+			{
+				if (form.GetType().Name != name || !form.Visible)
+					continue;
+				try
+				{
+					edit(form);
+				}
+				finally
+				{
+					Get<Button>(form, button).PerformClick();
+				}
+			}
 		};
 		timer.Start();
+	}
 
-		Assert.True(control.ShowEditor());
-		Assert.Equal("Plums", control.Charts[0].Series[1].Name);
-		Assert.Equal("Apples", control.Charts[0].Series[0].Name);
+	[Fact]
+	public void ChartEditorOpensOnTheChartAndWritesChangesBack()
+	{
+		using (Form owner = new Form())
+		{
+			ChartControlBase control = NewHostedControl(owner).m_Base;
+			OnDialog("ChartControlEditor", delegate(Form editor)
+			{
+				((Chart)Get<CollectionForm>(editor, "m_ChartsForm").m_Collection[0]).Series[0].Name = "Plums";
+				// the interactivity page and the active chart's walls, as the user opens them
+				Get<TabControl>(editor, "ChartControlTab").SelectedIndex = 6;
+				Application.DoEvents();
+				Get<CollectionForm>(editor, "m_InteractivityForm").m_Collection.Add(new DataPanTool());
+				Get<TabControl>(editor, "PrimaryTabControl").SelectedIndex = 1;
+				foreach (ChartWall wall in Get<CollectionForm>(editor, "m_WallsForm").m_Collection)
+					wall.Width = 9;
+			}, "OKbutton");
+
+			Assert.True(control.ShowEditor());
+			Assert.Equal("Plums", control.Charts[0].Series[0].Name);
+			Assert.IsType<DataPanTool>(control.InteractivityOperations[0]);
+			Assert.Equal(9f, control.Charts[0].Wall(ChartWallType.Back).Width);
+			Assert.IsType<BackWall>(control.Charts[0].Wall(ChartWallType.Back));
+		}
 	}
 
 	[Fact]
@@ -152,24 +205,12 @@ public class ChartCoreTests
 	{
 		using (Form form = new Form())
 		{
-			form.ClientSize = new Size(400, 300);
-			Host host = new Host();
-			host.Dock = DockStyle.Fill;
-			form.Controls.Add(host);
-			ChartControlBase control = host.m_Base;
-			Series bars = (Series)control.Charts[0].Series.Add(SeriesType.Bar);
-			for (int i = 0; i < 10; i++)
-				bars.Values.Add(i * 10);
-			control.InitDevice(host);
-			control.InteractivityOperations.Add(new DataZoomTool());
-			form.Show();
-			host.Refresh();
+			Host host = NewHostedControl(form);
+			host.m_Base.InteractivityOperations.Add(new DataZoomTool());
+			Axis x = host.m_Base.Charts[0].Axis(StandardAxis.PrimaryX);
+			Axis y = host.m_Base.Charts[0].Axis(StandardAxis.PrimaryY);
 
-			Axis x = control.Charts[0].Axis(StandardAxis.PrimaryX);
-			Axis y = control.Charts[0].Axis(StandardAxis.PrimaryY);
-			host.OnMouseDownFCC(new MouseEventArgs(MouseButtons.Left, 1, 100, 80, 0));
-			host.OnMouseMoveFCC(new MouseEventArgs(MouseButtons.Left, 0, 250, 200, 0));
-			host.OnMouseUpFCC(new MouseEventArgs(MouseButtons.Left, 1, 250, 200, 0));
+			Drag(host, MouseButtons.Left, 100, 80, 250, 200, false);
 
 			Assert.Equal(RulerPagingMode.FixedPageSize, x.Ruler.PagingMode);
 			Assert.Equal(RulerPagingMode.FixedPageSize, y.Ruler.PagingMode);
@@ -223,6 +264,151 @@ public class ChartCoreTests
 		Assert.Equal(12.0, chart.Axis(StandardAxis.PrimaryY).Ruler.PageSize);
 		// the loaded charts are bound to the control they were loaded into
 		Paint(loaded);
+		Assert.Equal(new[] { "Apples", "Pears" }, Texts(loaded.Legends[0]));
+	}
+
+	[Fact]
+	public void PanMovesThePageWithinTheScaleAndEscapeRestoresIt()
+	{
+		using (Form form = new Form())
+		{
+			Host host = NewHostedControl(form);
+			Axis x = host.m_Base.Charts[0].Axis(StandardAxis.PrimaryX);
+			x.Ruler.PagingMode = RulerPagingMode.FixedPageSize;
+			x.Ruler.PageSize = 4;
+			x.Ruler.CurrentPageBeginValue = 3;
+			host.m_Base.InteractivityOperations.Add(new DataPanTool());
+			host.Refresh();
+
+			Drag(host, MouseButtons.Right, 200, 150, 300, 150, true);
+			Assert.Equal(3.0, x.Ruler.CurrentPageBeginValue);
+			// the data follows the mouse to the right: the page starts earlier
+			Drag(host, MouseButtons.Right, 200, 150, 300, 150, false);
+			Assert.InRange(x.Ruler.CurrentPageBeginValue, 0.0, 2.9);
+			// a long drag to the left stops with the page at the end of the scale (-0.5 .. 9.5)
+			Drag(host, MouseButtons.Right, 390, 150, 10, 150, false);
+			Drag(host, MouseButtons.Right, 390, 150, 10, 150, false);
+			Assert.Equal(5.5, x.Ruler.CurrentPageBeginValue);
+		}
+	}
+
+	[Fact]
+	public void ZoomDragBackwardsResetsThePagingAndEscapeCancelsAZoom()
+	{
+		using (Form form = new Form())
+		{
+			Host host = NewHostedControl(form);
+			host.m_Base.InteractivityOperations.Add(new DataZoomTool());
+			Axis x = host.m_Base.Charts[0].Axis(StandardAxis.PrimaryX);
+			Drag(host, MouseButtons.Left, 100, 80, 250, 200, false);
+			Assert.Equal(RulerPagingMode.FixedPageSize, x.Ruler.PagingMode);
+
+			Drag(host, MouseButtons.Left, 250, 200, 100, 80, false);
+			Assert.Equal(RulerPagingMode.None, x.Ruler.PagingMode);
+			Drag(host, MouseButtons.Left, 100, 80, 250, 200, true);
+			Assert.Equal(RulerPagingMode.None, x.Ruler.PagingMode);
+		}
+	}
+
+	[Fact]
+	public void LegendGridFollowsItsExpandModeBetweenHeaderAndFooterAtItsMargins()
+	{
+		ChartControlBase control = NewControl();
+		Legend legend = control.Legends[0];
+		legend.Mode = LegendMode.Manual;
+		for (int i = 0; i < 5; i++)
+			legend.Data.Items.AddEx(new LegendDataItem("item" + i, LegendMarkShape.Rectangle, new LineProperties(), new FillEffect()));
+		legend.Data.ExpandMode = LegendExpandMode.RowsFixed;
+		legend.Data.RowCount = 2;
+		legend.Header.Text = "Fruit";
+		legend.Footer.Text = "2024";
+		Paint(control);
+
+		// two rows, filled column by column
+		Assert.Equal(Cell(legend, 0).Left, Cell(legend, 1).Left);
+		Assert.True(Cell(legend, 1).Top > Cell(legend, 0).Top);
+		Assert.True(Cell(legend, 2).Left > Cell(legend, 0).Left);
+		Assert.True(Cell(legend, 4).Left > Cell(legend, 2).Left);
+		Rectangle header = Get<Rectangle>(legend.Header, "m_rcItem");
+		Rectangle footer = Get<Rectangle>(legend.Footer, "m_rcItem");
+		Rectangle all = Get<Rectangle>(legend, "m_rcItem");
+		Assert.True(header.Height > 0 && header.Bottom <= Cell(legend, 0).Top);
+		Assert.True(footer.Height > 0 && footer.Top >= Cell(legend, 1).Bottom);
+		Assert.Equal(all.Width, header.Width);
+		// right aligned at 98% of the width, top at 3% of the height
+		Assert.Equal(399 * 98 / 100, all.Right);
+		Assert.Equal(299 * 3 / 100, all.Top);
+
+		// two columns, filled row by row
+		legend.Data.ExpandMode = LegendExpandMode.ColsFixed;
+		legend.Data.ColCount = 2;
+		Paint(control);
+		Assert.Equal(Cell(legend, 0).Top, Cell(legend, 1).Top);
+		Assert.True(Cell(legend, 2).Top > Cell(legend, 0).Top);
+		Assert.Equal(Cell(legend, 0).Left, Cell(legend, 4).Left);
+	}
+
+	[Fact]
+	public void LegendsEditorAppliesThePickedStyleOnOkOnly()
+	{
+		ChartControlBase control = NewControl();
+		LegendCollection legends = control.Legends;
+		OnDialog("LegendCollectionForm", delegate(Form form) { }, "ButtonCancel");
+		Assert.False(control.ShowLegendsEditor());
+		Assert.Same(legends, control.Legends);
+
+		OnDialog("LegendCollectionForm", delegate(Form form)
+		{
+			ComboBox styles = Get<ComboBox>(Get<object>(form, "m_UserControl"), "StyleComboBox");
+			styles.SelectedItem = PredefinedLegendStyle.Bottom;
+		}, "ButtonOK");
+		Assert.True(control.ShowLegendsEditor());
+		Assert.NotSame(legends, control.Legends);
+		Assert.Equal(VertAlign.Bottom, control.Legends[0].VertAlign);
+		Assert.Equal(LegendExpandMode.ColsOnly, control.Legends[0].Data.ExpandMode);
+	}
+
+	[Fact]
+	public void ImageExportTakesTheFormatFromTheExtensionInAnyCase()
+	{
+		ImageExport export = new ImageExport(NewControl());
+		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+		try
+		{
+			export.SaveToImageFile(file + ".TIFF", new Size(50, 40));
+			using (Image image = Image.FromFile(file + ".TIFF"))
+				Assert.Equal(ImageFormat.Tiff.Guid, image.RawFormat.Guid);
+			Assert.Throws<ArgumentException>(() => export.SaveToImageFile(file + ".xyz", new Size(50, 40)));
+			Assert.False(File.Exists(file + ".xyz"));
+		}
+		finally
+		{
+			File.Delete(file + ".TIFF");
+		}
+	}
+
+	[Fact]
+	public void LoadedLegendsMeasureTheirHeaderAndClonesCopyOnlyManualItems()
+	{
+		ChartControlBase saved = NewControl();
+		saved.Legends[0].Mode = LegendMode.Manual;
+		saved.Legends[0].Data.Items.AddEx(new LegendDataItem("Own", LegendMarkShape.Ellipse, new LineProperties(), new FillEffect()));
+		saved.Legends[0].Header.Text = "Head";
+		MemoryStream stream = new MemoryStream();
+		BinaryFormatter formatter = new BinaryFormatter();
+		formatter.Serialize(stream, saved.Legends);
+		stream.Position = 0;
+
+		ChartControlBase loaded = NewControl();
+		loaded.Legends = (LegendCollection)formatter.Deserialize(stream);
+		Paint(loaded);
+		Assert.Equal(new[] { "Own" }, Texts(loaded.Legends[0]));
+		Assert.NotEqual(0, Get<Rectangle>(loaded.Legends[0].Header, "m_rcItem").Height);
+		Assert.Equal(new[] { "Own" }, Texts((Legend)loaded.Legends[0].Clone()));
+
+		loaded.Legends[0].Mode = LegendMode.Automatic;
+		Paint(loaded);
+		Assert.Empty(Texts((Legend)loaded.Legends[0].Clone()));
 		Assert.Equal(new[] { "Apples", "Pears" }, Texts(loaded.Legends[0]));
 	}
 }
