@@ -411,4 +411,30 @@ public class ChartCoreTests
 		Assert.Empty(Texts((Legend)loaded.Legends[0].Clone()));
 		Assert.Equal(new[] { "Apples", "Pears" }, Texts(loaded.Legends[0]));
 	}
+
+	[Fact]
+	public void ChartsListOnTheLegendTheyDisplayOnWhereTheHitTestFindsIt()
+	{
+		ChartControlBase control = NewControl();
+		control.Legends.Add();
+		Chart second = control.Charts.Add();
+		Series cherries = (Series)second.Series.Add(SeriesType.Pie);
+		cherries.Name = "Cherries";
+		cherries.Values.Add(3);
+		second.DisplayOnLegend = 1;
+		control.Charts[0].Series[1].Visible = false;
+		Paint(control);
+		Assert.Equal(new[] { "Apples" }, Texts(control.Legends[0]));
+		Assert.Equal(new[] { "Cherries" }, Texts(control.Legends[1]));
+		Assert.Equal("<Legend> <parameter value = \"1\"/>  </Legend>", control.Legends[1].GetEventDescription(0));
+		// the text of the first item belongs to its legend, not to the background or frame drawn
+		// around everything
+		Rectangle item = Cell(control.Legends[0], 0);
+		EventSinkDescription hit = control.m_ChartControlScene.GetSelectedObject(item.Right - 12, item.Y + item.Height / 2);
+		Assert.Same(control.Legends[0].Interactivity, hit.ObjectEventSink);
+
+		second.DisplayOnLegend = -1;
+		Paint(control);
+		Assert.Empty(Texts(control.Legends[1]));
+	}
 }

@@ -465,10 +465,15 @@ namespace Xceed.Chart.GraphicsCore
 			m_nCurrentID = nID;
 		}
 
+		/// <summary>
+		/// The background owns the whole surface when it is drawn first; set again later (for the
+		/// frame) it owns only what it draws then.
+		/// </summary>
 		public void SetEventSinkBackground( IObjectEventSink sink )
 		{
 			SetEventSink( sink, 0 );
-			RecordArea( new RectangleF( PointF.Empty, CameraSurfaceDimensions ) );
+			if ( m_Areas.Count == 0 )
+				RecordArea( new RectangleF( PointF.Empty, CameraSurfaceDimensions ) );
 		}
 
 		/// <summary>
@@ -572,10 +577,13 @@ namespace Xceed.Chart.GraphicsCore
 			FillRectangle( new RectangleF( PointF.Empty, CameraSurfaceDimensions ), fillEffect );
 		}
 
+		/// <summary>
+		/// The border's outline; it takes no part of the surface inside it from the hit test.
+		/// </summary>
 		public void DrawSurfaceBorder( LinePropertiesBase border )
 		{
 			Size size = CameraSurfaceDimensions;
-			DrawRectangle( new RectangleF( 0, 0, size.Width - 1, size.Height - 1 ), border );
+			DrawPolygon( new PointF[] { new PointF( 0, 0 ), new PointF( size.Width - 1, 0 ), new PointF( size.Width - 1, size.Height - 1 ), new PointF( 0, size.Height - 1 ) }, border );
 		}
 
 		/// <summary>
