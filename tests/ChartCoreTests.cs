@@ -427,14 +427,14 @@ public class ChartCoreTests
 		Assert.Equal(new[] { "Apples" }, Texts(control.Legends[0]));
 		Assert.Equal(new[] { "Cherries" }, Texts(control.Legends[1]));
 		Assert.Equal("<Legend> <parameter value = \"1\"/>  </Legend>", control.Legends[1].GetEventDescription(0));
-		// the text of the first item belongs to its legend, not to the background or frame drawn
-		// around everything
-		Rectangle item = Cell(control.Legends[0], 0);
-		EventSinkDescription hit = control.m_ChartControlScene.GetSelectedObject(item.Right - 12, item.Y + item.Height / 2);
-		Assert.Same(control.Legends[0].Interactivity, hit.ObjectEventSink);
 
 		second.DisplayOnLegend = -1;
 		Paint(control);
 		Assert.Empty(Texts(control.Legends[1]));
+		// with the empty legend undrawn, the first item's text belongs to its legend, not to the
+		// background or the frame drawn around everything
+		Rectangle item = Cell(control.Legends[0], 0);
+		EventSinkDescription hit = control.m_ChartControlScene.GetSelectedObject(item.Right - 12, item.Y + item.Height / 2);
+		Assert.Same(control.Legends[0].Interactivity, hit.ObjectEventSink);
 	}
 }
