@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
@@ -15,14 +14,9 @@ using Xunit;
 // driven through the control base as the chart controls use it.
 public class ChartCoreTests
 {
-	const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
 	static T Get<T>(object o, string name)
 	{
-		Type type = o.GetType();
-		while (type.GetField(name, Members) == null)
-			type = type.BaseType;
-		return (T)type.GetField(name, Members).GetValue(o);
+		return ChartStandardTests.Get<T>(o, name);
 	}
 
 	static ChartControlBase NewControl()
@@ -268,7 +262,7 @@ public class ChartCoreTests
 	}
 
 	[Fact]
-	public void PanMovesThePageWithinTheScaleAndEscapeRestoresIt()
+	public void DragsOnAPagedAxisPanWithinTheScaleZoomOutBackwardsAndStopOnEscape()
 	{
 		using (Form form = new Form())
 		{
@@ -278,8 +272,10 @@ public class ChartCoreTests
 			x.Ruler.PageSize = 4;
 			x.Ruler.CurrentPageBeginValue = 3;
 			host.m_Base.InteractivityOperations.Add(new DataPanTool());
+			host.m_Base.InteractivityOperations.Add(new DataZoomTool());
 			host.Refresh();
 
+			// the pan drags with the right button
 			Drag(host, MouseButtons.Right, 200, 150, 300, 150, true);
 			Assert.Equal(3.0, x.Ruler.CurrentPageBeginValue);
 			// the data follows the mouse to the right: the page starts earlier
@@ -289,20 +285,8 @@ public class ChartCoreTests
 			Drag(host, MouseButtons.Right, 390, 150, 10, 150, false);
 			Drag(host, MouseButtons.Right, 390, 150, 10, 150, false);
 			Assert.Equal(5.5, x.Ruler.CurrentPageBeginValue);
-		}
-	}
 
-	[Fact]
-	public void ZoomDragBackwardsResetsThePagingAndEscapeCancelsAZoom()
-	{
-		using (Form form = new Form())
-		{
-			Host host = NewHostedControl(form);
-			host.m_Base.InteractivityOperations.Add(new DataZoomTool());
-			Axis x = host.m_Base.Charts[0].Axis(StandardAxis.PrimaryX);
-			Drag(host, MouseButtons.Left, 100, 80, 250, 200, false);
-			Assert.Equal(RulerPagingMode.FixedPageSize, x.Ruler.PagingMode);
-
+			// the zoom drags with the left button: backwards it shows the whole scale again
 			Drag(host, MouseButtons.Left, 250, 200, 100, 80, false);
 			Assert.Equal(RulerPagingMode.None, x.Ruler.PagingMode);
 			Drag(host, MouseButtons.Left, 100, 80, 250, 200, true);

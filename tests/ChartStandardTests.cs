@@ -14,7 +14,7 @@ public class ChartStandardTests
 {
 	const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-	static T Get<T>(object o, string name)
+	internal static T Get<T>(object o, string name)
 	{
 		Type type = o.GetType();
 		while (type.GetField(name, Members) == null)
