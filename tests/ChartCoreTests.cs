@@ -225,6 +225,11 @@ public class ChartCoreTests
 			{
 				Assert.Equal(ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
 				Assert.Equal(new Size(320, 200), image.Size);
+				// the chart is drawn in it: along the middle row lie more than a few colours
+				System.Collections.Generic.HashSet<int> colours = new System.Collections.Generic.HashSet<int>();
+				for (int x = 0; x < 320; x += 4)
+					colours.Add(((Bitmap)image).GetPixel(x, 100).ToArgb());
+				Assert.True(colours.Count > 3);
 			}
 		}
 		finally
