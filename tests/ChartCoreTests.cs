@@ -200,11 +200,22 @@ public class ChartCoreTests
 		using (Form form = new Form())
 		{
 			Host host = NewHostedControl(form);
-			host.m_Base.InteractivityOperations.Add(new DataZoomTool());
+			DataZoomTool zoom = new DataZoomTool();
+			zoom.ZoomInFillEffect.SetSolidColor(Color.Lime);
+			host.m_Base.InteractivityOperations.Add(zoom);
 			Axis x = host.m_Base.Charts[0].Axis(StandardAxis.PrimaryX);
 			Axis y = host.m_Base.Charts[0].Axis(StandardAxis.PrimaryY);
 
-			Drag(host, MouseButtons.Left, 100, 80, 250, 200, false);
+			host.OnMouseDownFCC(new MouseEventArgs(MouseButtons.Left, 1, 100, 80, 0));
+			host.OnMouseMoveFCC(new MouseEventArgs(MouseButtons.Left, 0, 250, 200, 0));
+			// while it drags, the selection lies over the chart
+			using (Bitmap bitmap = new Bitmap(400, 300))
+			{
+				host.m_Base.m_ChartControlScene.RenderToBitmap(bitmap);
+				Assert.Equal(Color.Lime.ToArgb(), bitmap.GetPixel(175, 140).ToArgb());
+				Assert.NotEqual(Color.Lime.ToArgb(), bitmap.GetPixel(60, 140).ToArgb());
+			}
+			host.OnMouseUpFCC(new MouseEventArgs(MouseButtons.Left, 1, 250, 200, 0));
 
 			Assert.Equal(RulerPagingMode.FixedPageSize, x.Ruler.PagingMode);
 			Assert.Equal(RulerPagingMode.FixedPageSize, y.Ruler.PagingMode);
