@@ -468,7 +468,8 @@ namespace Xceed.Chart.GraphicsCore
 		public void SetEventSinkBackground( IObjectEventSink sink )
 		{
 			SetEventSink( sink, 0 );
-			RecordArea( new RectangleF( PointF.Empty, CameraSurfaceDimensions ) );
+			// the background lies under all that is drawn, whenever its sink is set
+			m_Areas.Insert( 0, new object[] { new RectangleF( PointF.Empty, CameraSurfaceDimensions ), sink, 0 } );
 		}
 
 		/// <summary>
@@ -597,7 +598,6 @@ namespace Xceed.Chart.GraphicsCore
 
 		public void DrawRectangle( RectangleF rect, LinePropertiesBase line )
 		{
-			RecordArea( rect );
 			if ( m_Graphics == null || line == null || !line.CanRender() )
 				return;
 			using ( Pen pen = line.CreatePen() )
