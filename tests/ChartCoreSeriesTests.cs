@@ -33,11 +33,11 @@ public class ChartCoreSeriesTests
 		return found;
 	}
 
-	// The columns and rows the colour covers: left, top, right, bottom.
+	// The columns and rows the colour covers left of the legend: left, top, right, bottom.
 	static Rectangle Bounds(Bitmap bitmap, Color color)
 	{
 		int l = int.MaxValue, t = int.MaxValue, r = -1, b = -1;
-		for (int x = 0; x < bitmap.Width; x++)
+		for (int x = 0; x < 360; x++)
 			for (int y = 0; y < bitmap.Height; y++)
 				if (bitmap.GetPixel(x, y).ToArgb() == color.ToArgb())
 				{
@@ -100,5 +100,65 @@ public class ChartCoreSeriesTests
 		Render(control).Dispose();
 
 		Assert.Equal(new object[] { 0, 1, 2, 3 }, DrawnPoints(control, series).ToArray());
+	}
+
+	[Fact]
+	public void RandomValuesFillTheSlicesOfARingPie()
+	{
+		// As the watermark example builds its pie: labelled slices, then random values.
+		ChartControlBase control = new ChartControlBase(null);
+		PieSeries pie = (PieSeries)control.Charts[0].Series.Add(SeriesType.Pie);
+		foreach (string make in new string[] { "Toyota", "Peugeot", "Volkswagen", "Crysler", "Ford" })
+			pie.Add(0, make);
+		pie.Values.FillRandom(5);
+		pie.PieStyle = PieStyle.Ring;
+		pie.LabelMode = PieLabelMode.Spider;
+		pie.Appearance.FillMode = AppearanceFillMode.DataPoints;
+		pie.Legend.Mode = SeriesLegendMode.DataPoints;
+
+		Render(control).Dispose();
+
+		Assert.Equal(5, pie.Values.Count);
+		foreach (double value in pie.Values)
+			Assert.InRange(value, 0, 99);
+		Assert.Equal(new object[] { 0, 1, 2, 3, 4 }, DrawnPoints(control, pie).ToArray());
+		Assert.Equal(5, control.Legends[0].Data.Items.Count);
+	}
+
+	[Fact]
+	public void StackedBarsPileUpClusteredBarsStandSideBySide()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		Chart chart = control.Charts[0];
+		AddBars(chart, Color.Red, 10, -5);
+		BarSeries blue = AddBars(chart, Color.Blue, 20, -10);
+		blue.MultiBarMode = MultiBarMode.Stacked;
+		Rectangle red1, blue1;
+		using (Bitmap bitmap = Render(control))
+		{
+			red1 = Bounds(bitmap, Color.Red);
+			blue1 = Bounds(bitmap, Color.Blue);
+		}
+		// Both piles stand in the same column, the positive blue bar on the red one and the
+		// negative blue bar under the negative red one: twice as high, each from where red ends.
+		Assert.Equal(red1.Left, blue1.Left);
+		Assert.InRange(blue1.Top, 0, red1.Top - 1);
+		Assert.InRange(blue1.Bottom, red1.Bottom + 1, 300);
+
+		blue.MultiBarMode = MultiBarMode.Clustered;
+		using (Bitmap bitmap = Render(control))
+		{
+			Rectangle red2 = Bounds(bitmap, Color.Red), blue2 = Bounds(bitmap, Color.Blue);
+			// Each blue bar stands right of its red one.
+			Assert.InRange(blue2.Left, red2.Left + 10, red2.Right);
+		}
+
+		blue.MultiBarMode = MultiBarMode.StackedPercent;
+		using (Bitmap bitmap = Render(control))
+		{
+			// In percent both categories fill the whole height: 10 and 20 of 30, 5 and 10 of 15.
+			Rectangle red3 = Bounds(bitmap, Color.Red), blue3 = Bounds(bitmap, Color.Blue);
+			Assert.InRange(red3.Height * 3, blue3.Height * 3 / 2 - 6, blue3.Height * 3 / 2 + 6);
+		}
 	}
 }
