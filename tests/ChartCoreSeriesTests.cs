@@ -161,4 +161,29 @@ public class ChartCoreSeriesTests
 			Assert.InRange(red3.Height * 3, blue3.Height * 3 / 2 - 6, blue3.Height * 3 / 2 + 6);
 		}
 	}
+
+	[Fact]
+	public void DataLabelsStandAboveTheirBarsInTheirMode()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		BarSeries bars = AddBars(control.Charts[0], Color.Red, 20, 10);
+		int x, y;
+		using (Bitmap bitmap = Render(control))
+		{
+			// The middle of the first, highest bar, read along its top row.
+			Rectangle red = Bounds(bitmap, Color.Red);
+			int right = red.Left;
+			while (bitmap.GetPixel(right + 1, red.Top + 1).ToArgb() == Color.Red.ToArgb())
+				right++;
+			x = (red.Left + right) / 2;
+			y = red.Top - 3;
+		}
+		EventSinkDescription label = control.m_ChartControlScene.GetSelectedObject(x, y);
+		Assert.Same(bars.Interactivity, label.ObjectEventSink);
+		Assert.Equal(0, label.ID);
+
+		bars.DataLabels.Mode = DataLabelsMode.None;
+		Render(control).Dispose();
+		Assert.Null(control.m_ChartControlScene.GetSelectedObject(x, y).ObjectEventSink as SeriesInteractivity);
+	}
 }

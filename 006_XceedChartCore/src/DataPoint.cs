@@ -301,6 +301,7 @@ namespace Xceed.Chart.Core
 					v.y = GetYCenter();
 					break;
 				case VertAlign.Top:
+				case VertAlign.Outside:
 					// Top and Bottom refer to YEnd and YBegin, which for a plain point are equal.
 					v.y = m_fYEnd;
 					break;
@@ -317,6 +318,7 @@ namespace Xceed.Chart.Core
 			switch( m_Series.m_DataLabels.m_VertAlign )
 			{
 				case VertAlign.Top:
+				case VertAlign.Outside:
 					// The arrow extends away from the bar: upward past the top of an Up point,
 					// downward when displayed Down.
 					if( GetDisplayVertOrientation() == VerticalOrientation.Up )
