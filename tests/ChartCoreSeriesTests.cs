@@ -186,4 +186,106 @@ public class ChartCoreSeriesTests
 		Render(control).Dispose();
 		Assert.Null(control.m_ChartControlScene.GetSelectedObject(x, y).ObjectEventSink as SeriesInteractivity);
 	}
+
+	[Fact]
+	public void EmptyDataPointIsSkippedOrAveragedInItsOwnAppearance()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		BarSeries bars = AddBars(control.Charts[0], Color.Red, 10);
+		bars.Values.Add(DBNull.Value);
+		bars.Values.Add(30.0);
+		Render(control).Dispose();
+		Assert.Equal(new object[] { 0, 2 }, DrawnPoints(control, bars).ToArray());
+
+		// Averaged, the empty bar stands at 20 between its neighbours, in green.
+		bars.Values.EmptyDataPoints.ValueMode = EmptyDataPointsValueMode.Average;
+		bars.EmptyDataPointsAppearance.Mode = EmptyDataPointsAppearanceMode.DifferentAppearance;
+		bars.EmptyDataPointsAppearance.FillEffect = new FillEffect(Color.Lime);
+		using (Bitmap bitmap = Render(control))
+		{
+			Rectangle red = Bounds(bitmap, Color.Red), green = Bounds(bitmap, Color.Lime);
+			Assert.InRange(green.Left, red.Left + 10, red.Right - 10);
+			Assert.Equal(red.Bottom, green.Bottom);
+			Assert.InRange(green.Top, red.Top + (red.Bottom - red.Top) / 3 - 2, red.Top + (red.Bottom - red.Top) / 3 + 2);
+		}
+		Assert.Equal(new object[] { 0, 1, 2 }, DrawnPoints(control, bars).ToArray());
+	}
+
+	[Fact]
+	public void SortFindAndFilterKeepTheDataPointsTogether()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		BarSeries bars = AddBars(control.Charts[0], Color.Red);
+		bars.Add(30, "c");
+		bars.Add(10, "a");
+		bars.Add(20, "b");
+
+		DataSeriesCollection data = bars.GetDataSeries(DataSeriesMask.Values | DataSeriesMask.Labels, DataSeriesMask.None, true);
+		data.Sort(DataSeriesSortOrder.Descending);
+		Assert.Equal(new object[] { 30.0, 20.0, 10.0 }, bars.Values.ToArray());
+		Assert.Equal(new object[] { "c", "b", "a" }, bars.Labels.ToArray());
+		Assert.Equal(1, bars.Values.FindValue(20));
+		Assert.Equal(2, bars.Labels.FindString("a"));
+		Assert.Equal(2, bars.Values.FindMinValue());
+
+		DataSeriesSubset subset = bars.Values.Filter(CompareMethod.Less, 25);
+		Assert.Equal("1-2", subset.ToString());
+		data.ExtractSubset(subset);
+		Assert.Equal(new object[] { "b", "a" }, bars.Labels.ToArray());
+		Render(control).Dispose();
+		Assert.Equal(new object[] { 0, 1 }, DrawnPoints(control, bars).ToArray());
+	}
+
+	[Fact]
+	public void SurfaceGridKeepsElevationsAndPositionsPerCell()
+	{
+		MeshSurfaceData grid = new MeshSurfaceData();
+		grid.SetGridSize(3, 2);
+		grid.SetValueY(2, 1, 7);
+		// A new cell lies at its column and row.
+		Assert.Equal(2.0, grid.GetValueX(2, 1));
+		Assert.Equal(1.0, grid.GetValueZ(2, 1));
+
+		grid.SetGridSize(2, 3);
+		grid.SetValue(1, 1, 4, 1.5, 0.5);
+		Assert.Equal(new object[] { 2, 3 }, new object[] { grid.GridSizeX, grid.GridSizeZ });
+		Assert.Equal(2.0, grid.GetValueZ(0, 2));
+		Assert.Equal(0.0, grid.GetValueY(1, 2));
+		Assert.Equal(0.5, grid.GetValueZ(1, 1));
+
+		MeshSurfaceData copy = (MeshSurfaceData)grid.Clone();
+		copy.SetValueY(1, 1, 9);
+		Assert.Equal(4.0, grid.GetValueY(1, 1));
+		Assert.Throws<ArgumentOutOfRangeException>(() => grid.GetValueY(2, 0));
+	}
+
+	[Fact]
+	public void BoundSeriesTakeTheColumnsOfTheDataTableAndFollowItsRows()
+	{
+		DataSet data = new DataSet();
+		DataTable table = data.Tables.Add("Sales");
+		table.Columns.Add("Month", typeof(string));
+		table.Columns.Add("Amount", typeof(double));
+		table.Rows.Add("Jan", 12.0);
+		table.Rows.Add("Feb", 30.0);
+
+		ChartControlBase control = new ChartControlBase(null);
+		Chart chart = control.Charts[0];
+		BarSeries bars = AddBars(chart, Color.Red, 99);
+		bars.Values.ColumnName = "Amount";
+		bars.Values.IsBind = true;
+		bars.Labels.ColumnName = "Month";
+		bars.Labels.IsBind = true;
+		chart.DataSourceIndex = control.DataBindingManager.AddDataSource(data);
+		control.DataBindingManager.UpdateChartControl();
+
+		Assert.Equal(new object[] { 12.0, 30.0 }, bars.Values.ToArray());
+		Assert.Equal(new object[] { "Jan", "Feb" }, bars.Labels.ToArray());
+
+		// A changed or added row fills the series again.
+		table.Rows[0]["Amount"] = 15.0;
+		table.Rows.Add("Mar", 8.0);
+		Assert.Equal(new object[] { 15.0, 30.0, 8.0 }, bars.Values.ToArray());
+		Assert.Equal(new object[] { "Jan", "Feb", "Mar" }, bars.Labels.ToArray());
+	}
 }
