@@ -70,6 +70,7 @@ public class ChartCoreSeriesTests
 	{
 		ChartControlBase control = new ChartControlBase(null);
 		Series series = (Series)control.Charts[0].Series.Add(type);
+		Assert.Equal(type + "Series", series.GetType().Name);
 		double[] values = { 10, 30, 20, 25 };
 		foreach (double value in values)
 		{
