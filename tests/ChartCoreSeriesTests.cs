@@ -161,6 +161,32 @@ public class ChartCoreSeriesTests
 			Rectangle red3 = Bounds(bitmap, Color.Red), blue3 = Bounds(bitmap, Color.Blue);
 			Assert.InRange(red3.Height * 3, blue3.Height * 3 / 2 - 6, blue3.Height * 3 / 2 + 6);
 		}
+
+		// A stacked area rises from the top of the area before it: 5 on 10 and on 20.
+		control = new ChartControlBase(null);
+		AreaSeries low = (AreaSeries)control.Charts[0].Series.Add(SeriesType.Area);
+		low.AreaBorder = new LineProperties(1, Color.Red);
+		low.Add(10);
+		low.Add(20);
+		AreaSeries high = (AreaSeries)control.Charts[0].Series.Add(SeriesType.Area);
+		high.AreaBorder = new LineProperties(1, Color.Blue);
+		high.MultiAreaMode = MultiAreaMode.Stacked;
+		high.Add(5);
+		high.Add(5);
+		using (Bitmap bitmap = Render(control))
+		{
+			// Its edges span 10 to 25; at the first category they lie 5 apart, a third of that.
+			Rectangle area = Bounds(bitmap, Color.Blue);
+			int top = area.Bottom, bottom = area.Top;
+			for (int y = area.Top; y <= area.Bottom; y++)
+				if (bitmap.GetPixel(area.Left, y).ToArgb() == Color.Blue.ToArgb())
+				{
+					top = Math.Min(top, y);
+					bottom = Math.Max(bottom, y);
+				}
+			Assert.InRange(area.Height, 30, 300);
+			Assert.InRange((bottom - top) * 3, area.Height - 4, area.Height + 4);
+		}
 	}
 
 	[Fact]
