@@ -1,0 +1,318 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Drawing;
+using Xceed.Chart.Core;
+using Xceed.Chart.GraphicsCore;
+using Xceed.Chart.Standard;
+using Xunit;
+
+// The series of a chart, as the chart core joins them: added to the first chart of a chart
+// control through Chart.Series, given data, and drawn by the control's device into a bitmap.
+public class ChartCoreSeriesTests
+{
+	static Bitmap Render(ChartControlBase control)
+	{
+		Bitmap bitmap = new Bitmap(400, 300);
+		control.m_ChartControlScene.RenderToBitmapAndLeaveSurface(bitmap);
+		return bitmap;
+	}
+
+	// The indices of the data points of the series that the device drew somewhere.
+	static ArrayList DrawnPoints(ChartControlBase control, Series series)
+	{
+		ArrayList found = new ArrayList();
+		for (int x = 0; x < 400; x += 2)
+			for (int y = 0; y < 300; y += 2)
+			{
+				EventSinkDescription hit = control.m_ChartControlScene.GetSelectedObject(x, y);
+				if (hit.ObjectEventSink == series.Interactivity && !found.Contains(hit.ID))
+					found.Add(hit.ID);
+			}
+		found.Sort();
+		return found;
+	}
+
+	// The columns and rows the colour covers left of the legend: left, top, right, bottom.
+	static Rectangle Bounds(Bitmap bitmap, Color color)
+	{
+		int l = int.MaxValue, t = int.MaxValue, r = -1, b = -1;
+		for (int x = 0; x < 360; x++)
+			for (int y = 0; y < bitmap.Height; y++)
+				if (bitmap.GetPixel(x, y).ToArgb() == color.ToArgb())
+				{
+					l = Math.Min(l, x); t = Math.Min(t, y); r = Math.Max(r, x); b = Math.Max(b, y);
+				}
+		return r < 0 ? Rectangle.Empty : Rectangle.FromLTRB(l, t, r, b);
+	}
+
+	static BarSeries AddBars(Chart chart, Color color, params double[] values)
+	{
+		BarSeries bars = (BarSeries)chart.Series.Add(SeriesType.Bar);
+		bars.BarFillEffect = new FillEffect(color);
+		foreach (double value in values)
+			bars.Add(value);
+		return bars;
+	}
+
+	[Theory]
+	[InlineData(SeriesType.Bar)]
+	[InlineData(SeriesType.Line)]
+	[InlineData(SeriesType.Area)]
+	[InlineData(SeriesType.Pie)]
+	[InlineData(SeriesType.Point)]
+	[InlineData(SeriesType.Bubble)]
+	[InlineData(SeriesType.Stock)]
+	[InlineData(SeriesType.FloatBar)]
+	[InlineData(SeriesType.Polar)]
+	[InlineData(SeriesType.Shape)]
+	public void SeriesOfEachTypeDrawsEachOfItsDataPoints(SeriesType type)
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		Series series = (Series)control.Charts[0].Series.Add(type);
+		Assert.Equal(type + "Series", series.GetType().Name);
+		double[] values = { 10, 30, 20, 25 };
+		foreach (double value in values)
+		{
+			series.Add(value, "p");
+			if (series is StockSeries)
+			{
+				StockSeries stock = (StockSeries)series;
+				stock.OpenValues.Add(value - 2);
+				stock.CloseValues.Add(value + 2);
+				stock.HighValues.Add(value + 5);
+				stock.LowValues.Add(value - 5);
+			}
+			if (series is FloatBarSeries)
+				((FloatBarSeries)series).EndValues.Add(value + 10);
+			if (series is PolarSeries)
+				((PolarSeries)series).Angles.Add(value * 5);
+			if (series is BubbleSeries)
+				((BubbleSeries)series).Sizes.Add(4.0);
+			if (series is ShapeSeries)
+			{
+				ShapeSeries shape = (ShapeSeries)series;
+				shape.XSizes.Add(1.0);
+				shape.YSizes.Add(4.0);
+				shape.ZSizes.Add(1.0);
+			}
+		}
+
+		Render(control).Dispose();
+
+		Assert.Equal(new object[] { 0, 1, 2, 3 }, DrawnPoints(control, series).ToArray());
+	}
+
+	[Fact]
+	public void RandomValuesFillTheSlicesOfARingPie()
+	{
+		// As the watermark example builds its pie: labelled slices, then random values.
+		ChartControlBase control = new ChartControlBase(null);
+		PieSeries pie = (PieSeries)control.Charts[0].Series.Add(SeriesType.Pie);
+		foreach (string make in new string[] { "Toyota", "Peugeot", "Volkswagen", "Crysler", "Ford" })
+			pie.Add(0, make);
+		pie.Values.FillRandom(5);
+		pie.PieStyle = PieStyle.Ring;
+		pie.LabelMode = PieLabelMode.Spider;
+		pie.Appearance.FillMode = AppearanceFillMode.DataPoints;
+		pie.Legend.Mode = SeriesLegendMode.DataPoints;
+
+		Render(control).Dispose();
+
+		Assert.Equal(5, pie.Values.Count);
+		foreach (double value in pie.Values)
+			Assert.InRange(value, 0, 99);
+		Assert.Equal(new object[] { 0, 1, 2, 3, 4 }, DrawnPoints(control, pie).ToArray());
+		Assert.Equal(5, control.Legends[0].Data.Items.Count);
+	}
+
+	[Fact]
+	public void StackedBarsPileUpClusteredBarsStandSideBySide()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		Chart chart = control.Charts[0];
+		AddBars(chart, Color.Red, 10, -5);
+		BarSeries blue = AddBars(chart, Color.Blue, 20, -10);
+		blue.MultiBarMode = MultiBarMode.Stacked;
+		Rectangle red1, blue1;
+		using (Bitmap bitmap = Render(control))
+		{
+			red1 = Bounds(bitmap, Color.Red);
+			blue1 = Bounds(bitmap, Color.Blue);
+		}
+		// Both piles stand in the same column, the positive blue bar on the red one and the
+		// negative blue bar under the negative red one: twice as high, each from where red ends.
+		Assert.Equal(red1.Left, blue1.Left);
+		Assert.InRange(blue1.Top, 0, red1.Top - 1);
+		Assert.InRange(blue1.Bottom, red1.Bottom + 1, 300);
+
+		blue.MultiBarMode = MultiBarMode.Clustered;
+		using (Bitmap bitmap = Render(control))
+		{
+			Rectangle red2 = Bounds(bitmap, Color.Red), blue2 = Bounds(bitmap, Color.Blue);
+			// Each blue bar stands right of its red one.
+			Assert.InRange(blue2.Left, red2.Left + 10, red2.Right);
+		}
+
+		blue.MultiBarMode = MultiBarMode.StackedPercent;
+		using (Bitmap bitmap = Render(control))
+		{
+			// In percent both categories fill the whole height: 10 and 20 of 30, 5 and 10 of 15.
+			Rectangle red3 = Bounds(bitmap, Color.Red), blue3 = Bounds(bitmap, Color.Blue);
+			Assert.InRange(red3.Height * 3, blue3.Height * 3 / 2 - 6, blue3.Height * 3 / 2 + 6);
+		}
+
+		// A stacked area rises from the top of the area before it: 5 on 10 and on 20.
+		control = new ChartControlBase(null);
+		AreaSeries low = (AreaSeries)control.Charts[0].Series.Add(SeriesType.Area);
+		low.AreaBorder = new LineProperties(1, Color.Red);
+		low.Add(10);
+		low.Add(20);
+		AreaSeries high = (AreaSeries)control.Charts[0].Series.Add(SeriesType.Area);
+		high.AreaBorder = new LineProperties(1, Color.Blue);
+		high.MultiAreaMode = MultiAreaMode.Stacked;
+		high.Add(5);
+		high.Add(5);
+		using (Bitmap bitmap = Render(control))
+		{
+			// Its edges span 10 to 25; at the first category they lie 5 apart, a third of that.
+			Rectangle area = Bounds(bitmap, Color.Blue);
+			int top = area.Bottom, bottom = area.Top;
+			for (int y = area.Top; y <= area.Bottom; y++)
+				if (bitmap.GetPixel(area.Left, y).ToArgb() == Color.Blue.ToArgb())
+				{
+					top = Math.Min(top, y);
+					bottom = Math.Max(bottom, y);
+				}
+			Assert.InRange(area.Height, 30, 300);
+			Assert.InRange((bottom - top) * 3, area.Height - 4, area.Height + 4);
+		}
+	}
+
+	[Fact]
+	public void DataLabelsStandAboveTheirBarsInTheirMode()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		BarSeries bars = AddBars(control.Charts[0], Color.Red, 20, 10);
+		int x, y;
+		using (Bitmap bitmap = Render(control))
+		{
+			// The middle of the first, highest bar, read along its top row.
+			Rectangle red = Bounds(bitmap, Color.Red);
+			int right = red.Left;
+			while (bitmap.GetPixel(right + 1, red.Top + 1).ToArgb() == Color.Red.ToArgb())
+				right++;
+			x = (red.Left + right) / 2;
+			y = red.Top - 3;
+		}
+		EventSinkDescription label = control.m_ChartControlScene.GetSelectedObject(x, y);
+		Assert.Same(bars.Interactivity, label.ObjectEventSink);
+		Assert.Equal(0, label.ID);
+
+		bars.DataLabels.Mode = DataLabelsMode.None;
+		Render(control).Dispose();
+		Assert.Null(control.m_ChartControlScene.GetSelectedObject(x, y).ObjectEventSink as SeriesInteractivity);
+	}
+
+	[Fact]
+	public void EmptyDataPointIsSkippedOrAveragedInItsOwnAppearance()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		BarSeries bars = AddBars(control.Charts[0], Color.Red, 10);
+		bars.Values.Add(DBNull.Value);
+		bars.Values.Add(30.0);
+		Render(control).Dispose();
+		Assert.Equal(new object[] { 0, 2 }, DrawnPoints(control, bars).ToArray());
+
+		// Averaged, the empty bar stands at 20 between its neighbours, in green.
+		bars.Values.EmptyDataPoints.ValueMode = EmptyDataPointsValueMode.Average;
+		bars.EmptyDataPointsAppearance.Mode = EmptyDataPointsAppearanceMode.DifferentAppearance;
+		bars.EmptyDataPointsAppearance.FillEffect = new FillEffect(Color.Lime);
+		using (Bitmap bitmap = Render(control))
+		{
+			Rectangle red = Bounds(bitmap, Color.Red), green = Bounds(bitmap, Color.Lime);
+			Assert.InRange(green.Left, red.Left + 10, red.Right - 10);
+			Assert.Equal(red.Bottom, green.Bottom);
+			Assert.InRange(green.Top, red.Top + (red.Bottom - red.Top) / 3 - 2, red.Top + (red.Bottom - red.Top) / 3 + 2);
+		}
+		Assert.Equal(new object[] { 0, 1, 2 }, DrawnPoints(control, bars).ToArray());
+	}
+
+	[Fact]
+	public void SortFindAndFilterKeepTheDataPointsTogether()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		BarSeries bars = AddBars(control.Charts[0], Color.Red);
+		bars.Add(30, "c");
+		bars.Add(10, "a");
+		bars.Add(20, "b");
+
+		DataSeriesCollection data = bars.GetDataSeries(DataSeriesMask.Values | DataSeriesMask.Labels, DataSeriesMask.None, true);
+		data.Sort(DataSeriesSortOrder.Descending);
+		Assert.Equal(new object[] { 30.0, 20.0, 10.0 }, bars.Values.ToArray());
+		Assert.Equal(new object[] { "c", "b", "a" }, bars.Labels.ToArray());
+		Assert.Equal(1, bars.Values.FindValue(20));
+		Assert.Equal(2, bars.Labels.FindString("a"));
+		Assert.Equal(2, bars.Values.FindMinValue());
+
+		DataSeriesSubset subset = bars.Values.Filter(CompareMethod.Less, 25);
+		Assert.Equal("1-2", subset.ToString());
+		data.ExtractSubset(subset);
+		Assert.Equal(new object[] { "b", "a" }, bars.Labels.ToArray());
+		Render(control).Dispose();
+		Assert.Equal(new object[] { 0, 1 }, DrawnPoints(control, bars).ToArray());
+	}
+
+	[Fact]
+	public void SurfaceGridKeepsElevationsAndPositionsPerCell()
+	{
+		MeshSurfaceData grid = new MeshSurfaceData();
+		grid.SetGridSize(3, 2);
+		grid.SetValueY(2, 1, 7);
+		// A new cell lies at its column and row.
+		Assert.Equal(2.0, grid.GetValueX(2, 1));
+		Assert.Equal(1.0, grid.GetValueZ(2, 1));
+
+		grid.SetGridSize(2, 3);
+		grid.SetValue(1, 1, 4, 1.5, 0.5);
+		Assert.Equal(new object[] { 2, 3 }, new object[] { grid.GridSizeX, grid.GridSizeZ });
+		Assert.Equal(2.0, grid.GetValueZ(0, 2));
+		Assert.Equal(0.0, grid.GetValueY(1, 2));
+		Assert.Equal(0.5, grid.GetValueZ(1, 1));
+
+		MeshSurfaceData copy = (MeshSurfaceData)grid.Clone();
+		copy.SetValueY(1, 1, 9);
+		Assert.Equal(4.0, grid.GetValueY(1, 1));
+		Assert.Throws<ArgumentOutOfRangeException>(() => grid.GetValueY(2, 0));
+	}
+
+	[Fact]
+	public void BoundSeriesTakeTheColumnsOfTheDataTableAndFollowItsRows()
+	{
+		DataSet data = new DataSet();
+		DataTable table = data.Tables.Add("Sales");
+		table.Columns.Add("Month", typeof(string));
+		table.Columns.Add("Amount", typeof(double));
+		table.Rows.Add("Jan", 12.0);
+		table.Rows.Add("Feb", 30.0);
+
+		ChartControlBase control = new ChartControlBase(null);
+		Chart chart = control.Charts[0];
+		BarSeries bars = AddBars(chart, Color.Red, 99);
+		bars.Values.ColumnName = "Amount";
+		bars.Values.IsBind = true;
+		bars.Labels.ColumnName = "Month";
+		bars.Labels.IsBind = true;
+		chart.DataSourceIndex = control.DataBindingManager.AddDataSource(data);
+		control.DataBindingManager.UpdateChartControl();
+
+		Assert.Equal(new object[] { 12.0, 30.0 }, bars.Values.ToArray());
+		Assert.Equal(new object[] { "Jan", "Feb" }, bars.Labels.ToArray());
+
+		// A changed or added row fills the series again.
+		table.Rows[0]["Amount"] = 15.0;
+		table.Rows.Add("Mar", 8.0);
+		Assert.Equal(new object[] { 15.0, 30.0, 8.0 }, bars.Values.ToArray());
+		Assert.Equal(new object[] { "Jan", "Feb", "Mar" }, bars.Labels.ToArray());
+	}
+}
