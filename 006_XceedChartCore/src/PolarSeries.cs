@@ -164,7 +164,7 @@ namespace Xceed.Chart.Core
 			int nOrder = 0;
 			if ( m_SeriesCollection != null )
 			{
-				for ( int i = m_SeriesCollection.GetFirstFromType( SeriesType.Polar ); i != -1; i = m_SeriesCollection.GetNextFromType( SeriesType.Polar, i ) )
+				for ( int i = m_SeriesCollection.GetFirstFromType( GetSeriesType() ); i != -1; i = m_SeriesCollection.GetNextFromType( GetSeriesType(), i ) )
 				{
 					if ( m_SeriesCollection[i] == this )
 						break;

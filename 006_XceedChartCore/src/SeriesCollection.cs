@@ -78,6 +78,18 @@ namespace Xceed.Chart.Core
 				case SeriesType.Shape:
 					series = new ShapeSeries();
 					break;
+				case SeriesType.GridSurface:
+					series = new GridSurfaceSeries();
+					break;
+				case SeriesType.MeshSurface:
+					series = new MeshSurfaceSeries();
+					break;
+				case SeriesType.Radar:
+					series = new RadarSeries();
+					break;
+				case SeriesType.HighLow:
+					series = new HighLowSeries();
+					break;
 				default:
 					throw new ArgumentException( "Series of type " + type.ToString() + " cannot be created", "type" );
 			}

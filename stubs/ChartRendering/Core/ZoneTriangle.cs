@@ -1,5 +1,5 @@
 // Stands in for the chart rendering engine: the surface zone renderer of the OpenGL scenes. There
-// is no OpenGL here: it keeps the palette and isolines it is given and draws nothing.
+// is no OpenGL here: it keeps the palette, triangle and isolines it is given and draws nothing.
 using System;
 
 namespace Xceed.Chart.Core
@@ -10,6 +10,12 @@ namespace Xceed.Chart.Core
 		public float m_fAlpha;
 		private int m_nIsolineFrom;
 		private int m_nIsolineTo;
+		private SurfacePoint[] m_arrVertices;
+
+		public void SetVertices( SurfacePoint p1, SurfacePoint p2, SurfacePoint p3 )
+		{
+			m_arrVertices = new SurfacePoint[] { p1, p2, p3 };
+		}
 
 		public void SetIsolines( int nFrom, int nTo )
 		{

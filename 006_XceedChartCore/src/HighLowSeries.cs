@@ -1,0 +1,254 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Runtime.InteropServices;
+
+using Xceed.Chart.Graphics2D;
+using Xceed.Chart.GraphicsCore;
+using Xceed.Chart.GraphicsGL;
+using Xceed.Chart.Standard;
+using Xceed.Chart.Utilities;
+
+namespace Xceed.Chart.Core
+{
+	/// <summary>
+	/// A high-low series: each point has a high value (Values) and a low value. The band between
+	/// the high and the low line is filled from each point to the next, with the high fill where
+	/// the high value lies above the low one and with the low fill where it lies below.
+	/// </summary>
+	[Serializable]
+	[ClassInterface( ClassInterfaceType.AutoDual )]
+	public class HighLowSeries : XYScatterSeries
+	{
+		internal DataSeries m_LowValues;
+		internal FillEffect m_HighFillEffect;
+		internal FillEffect m_LowFillEffect;
+
+		[EditorBrowsable( EditorBrowsableState.Never )]
+		public HighLowSeries()
+		{
+			m_Values.Name = "High";
+			m_LowValues = new DataSeries( DataSeriesType.Double, "Low", DataSeriesMask.LowValues );
+			m_HighFillEffect = new FillEffect( Color.LightGreen );
+			m_LowFillEffect = new FillEffect( Color.Salmon );
+		}
+
+		internal override DataPoint CreateDataPoint()
+		{
+			return new HighLowDataPoint();
+		}
+
+		#region Properties
+
+		[Category( "Data Series" ), Description( "The high values." )]
+		public DataSeries HighValues
+		{
+			get { return Values; }
+			set { Values = value; }
+		}
+
+		[Category( "Data Series" ), Description( "The low values." )]
+		public DataSeries LowValues
+		{
+			get { return m_LowValues; }
+			set
+			{
+				DataSeries.ReplaceDataSeries( this, ref m_LowValues, value );
+				RebindDataPoint();
+			}
+		}
+
+		[Category( "Series Appearance" ), Description( "The fill where the high value lies above the low value." )]
+		public FillEffect HighFillEffect
+		{
+			get { return m_HighFillEffect; }
+			set { m_HighFillEffect = value; }
+		}
+
+		[Category( "Series Appearance" ), Description( "The fill where the high value lies below the low value." )]
+		public FillEffect LowFillEffect
+		{
+			get { return m_LowFillEffect; }
+			set { m_LowFillEffect = value; }
+		}
+
+		#endregion
+
+		public void AddHighLow( double dHigh, double dLow )
+		{
+			m_Values.Add( dHigh );
+			m_LowValues.Add( dLow );
+		}
+
+		internal override SeriesType GetSeriesType()
+		{
+			return SeriesType.HighLow;
+		}
+
+		internal override string GetSeriesTypeStr()
+		{
+			return "HighLow";
+		}
+
+		internal override FillEffect GetSeriesFillEffect()
+		{
+			return m_HighFillEffect;
+		}
+
+		internal override int GetCategoriesCount()
+		{
+			return Math.Min( base.GetCategoriesCount(), m_LowValues.Count );
+		}
+
+		internal override ArrayList GetOwnDataSeries()
+		{
+			ArrayList arr = base.GetOwnDataSeries();
+			arr.Add( m_LowValues );
+			return arr;
+		}
+
+		internal override void TakeDataSeries( DataSeries ds )
+		{
+			if ( ds.m_DataSeriesMask == DataSeriesMask.LowValues )
+				LowValues = ds;
+			else
+				base.TakeDataSeries( ds );
+		}
+
+		internal override bool GetVerticalRange( ref double dMin, ref double dMax )
+		{
+			double dLowMin = 0, dLowMax = 0;
+			if ( !GetRange( m_Values, ref dMin, ref dMax ) || !GetRange( m_LowValues, ref dLowMin, ref dLowMax ) )
+				return false;
+
+			dMin = Math.Min( dMin, dLowMin );
+			dMax = Math.Max( dMax, dLowMax );
+			return true;
+		}
+
+		internal override string GetFormattedString( int nIndex, string sFormat )
+		{
+			if ( sFormat == null )
+				return "";
+
+			string s = sFormat;
+			ReplaceFormatCommandSeries( "<high>", m_Values, nIndex, ref s );
+			ReplaceFormatCommandSeries( "<low>", m_LowValues, nIndex, ref s );
+			return base.GetFormattedString( nIndex, s );
+		}
+
+		#region Rendering
+
+		/// <summary>
+		/// The bands between consecutive points that have values: the high and low coordinates at
+		/// both ends, with the index and appearance of the first point.
+		/// </summary>
+		private ArrayList GetBands()
+		{
+			ArrayList arrBands = new ArrayList();
+			HighLowDataPoint point = (HighLowDataPoint)m_CurDataPoint;
+			float[] prev = null;
+			for ( int i = 0; i < m_nCategoriesCount; i++ )
+			{
+				if ( !CalculateDataPoint( i ) )
+				{
+					prev = null;
+					continue;
+				}
+
+				float[] cur = new float[] { point.GetXCenter(), point.m_fHighY, point.m_fLowY, point.GetZCenter() };
+				if ( prev != null )
+					arrBands.Add( new object[] { i - 1, prev, cur, prev[4] == 1 ? m_HighFillEffect : m_LowFillEffect, point.m_LineProps } );
+				prev = new float[] { cur[0], cur[1], cur[2], cur[3], point.m_fHighY >= point.m_fLowY ? 1 : 0 };
+			}
+			return arrBands;
+		}
+
+		internal override void Render( SceneGL scene, RenderPass rp )
+		{
+			if ( rp == RenderPass.LabelRendering )
+			{
+				base.Render( scene, rp );
+				return;
+			}
+			if ( !BeforeRender( scene ) )
+				return;
+
+			GLQuad quad = scene.Quad2S;
+			foreach ( object[] band in GetBands() )
+			{
+				float[] p1 = (float[])band[1];
+				float[] p2 = (float[])band[2];
+				scene.SetEventSink( m_Interactivity, (int)band[0] );
+				scene.ActivateFillEffect( (FillEffect)band[3] );
+				scene.ActivateLineProperties( (LineProperties)band[4] );
+				quad.v1.SetXYZ( p1[0], p1[2], p1[3] );
+				quad.v2.SetXYZ( p2[0], p2[2], p2[3] );
+				quad.v3.SetXYZ( p2[0], p2[1], p2[3] );
+				quad.v4.SetXYZ( p1[0], p1[1], p1[3] );
+				if ( rp == RenderPass.LineRendering )
+					quad.RenderBorder();
+				else
+					quad.Render();
+			}
+		}
+
+		internal override void Render2D( SceneGDI scene, RenderPass rp )
+		{
+			if ( rp == RenderPass.LabelRendering )
+			{
+				base.Render2D( scene, rp );
+				return;
+			}
+			if ( !BeforeRender2D( scene ) )
+				return;
+
+			ViewBase view = m_Chart.m_View;
+			foreach ( object[] band in GetBands() )
+			{
+				float[] p1 = (float[])band[1];
+				float[] p2 = (float[])band[2];
+				PointF[] points = new PointF[] { view.Project( p1[0], p1[1] ), view.Project( p2[0], p2[1] ),
+					view.Project( p2[0], p2[2] ), view.Project( p1[0], p1[2] ) };
+				scene.SetEventSink( m_Interactivity, (int)band[0] );
+				scene.FillPolygon( points, (FillEffect)band[3] );
+				scene.DrawPolygon( points, (LineProperties)band[4] );
+			}
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// A point of a high-low series: it spans its low to its high coordinate.
+	/// </summary>
+	[EditorBrowsable( EditorBrowsableState.Never )]
+	internal class HighLowDataPoint : XYScatterDataPoint
+	{
+		internal float m_fHighY;
+		internal float m_fLowY;
+
+		public override void CalculateYDimCoordinates()
+		{
+			HighLowSeries series = (HighLowSeries)m_Series;
+			Axis verticalAxis = m_Series.m_VerticalAxis;
+			m_fHighY = verticalAxis.GetValueCoordinate( CommonFunctions.ToDouble( m_Values.GetValueForIndex( m_nIndex ) ) );
+			m_fLowY = verticalAxis.GetValueCoordinate( CommonFunctions.ToDouble( series.m_LowValues.GetValueForIndex( m_nIndex ) ) );
+			m_fYBegin = Math.Min( m_fHighY, m_fLowY );
+			m_fYEnd = Math.Max( m_fHighY, m_fLowY );
+		}
+
+		internal override bool CanProduceValidValues()
+		{
+			return base.CanProduceValidValues()
+				&& ( (HighLowSeries)m_Series ).m_LowValues.GetValueForIndex( m_nIndex ) != (object)DBNull.Value;
+		}
+
+		internal override void CheckForEmptyDP()
+		{
+			base.CheckForEmptyDP();
+			m_bIsEmptyDP = m_bIsEmptyDP || ( (HighLowSeries)m_Series ).m_LowValues[m_nIndex] == (object)DBNull.Value;
+		}
+	}
+}
