@@ -21,12 +21,17 @@ public class ChartCoreSeriesTests
 	// The indices of the data points of the series that the device drew somewhere.
 	static ArrayList DrawnPoints(ChartControlBase control, Series series)
 	{
+		return DrawnPoints(control, (object)series.Interactivity);
+	}
+
+	static ArrayList DrawnPoints(ChartControlBase control, object sink)
+	{
 		ArrayList found = new ArrayList();
 		for (int x = 0; x < 400; x += 2)
 			for (int y = 0; y < 300; y += 2)
 			{
 				EventSinkDescription hit = control.m_ChartControlScene.GetSelectedObject(x, y);
-				if (hit.ObjectEventSink == series.Interactivity && !found.Contains(hit.ID))
+				if (hit.ObjectEventSink == sink && !found.Contains(hit.ID))
 					found.Add(hit.ID);
 			}
 		found.Sort();
@@ -314,5 +319,96 @@ public class ChartCoreSeriesTests
 		table.Rows.Add("Mar", 8.0);
 		Assert.Equal(new object[] { 15.0, 30.0, 8.0 }, bars.Values.ToArray());
 		Assert.Equal(new object[] { "Jan", "Feb", "Mar" }, bars.Labels.ToArray());
+	}
+
+	[Fact]
+	public void RadarPointsStandClockwiseFromTheTopAroundTheCentre()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		RadarSeries radar = (RadarSeries)control.Charts[0].Series.Add(SeriesType.Radar);
+		radar.PolarBorder = new LineProperties(1, Color.Red);
+		radar.DataLabels.Mode = DataLabelsMode.None;
+		control.Charts[0].Axes.GetAxis((int)StandardAxis.Radar).Visible = false;
+		foreach (double value in new double[] { 40, 30, 20, 10 })
+			radar.Add(value);
+		using (Bitmap bitmap = Render(control))
+		{
+			// The scale runs from 10 at the centre to 40: 40 at the top, 30 right, 20 below.
+			Rectangle red = Bounds(bitmap, Color.Red);
+			int top = red.Left, bottom = red.Left, right = red.Top;
+			while (bitmap.GetPixel(top, red.Top).ToArgb() != Color.Red.ToArgb()) top++;
+			while (bitmap.GetPixel(bottom, red.Bottom).ToArgb() != Color.Red.ToArgb()) bottom++;
+			while (bitmap.GetPixel(red.Right, right).ToArgb() != Color.Red.ToArgb()) right++;
+			// 20 right below 40 on the line through the centre, where 10 lies: nothing left of it.
+			Assert.InRange(bottom, top - 1, top + 1);
+			Assert.InRange(red.Left, top - 1, top + 1);
+			Assert.InRange(right - red.Top, (red.Bottom - right) * 3 - 6, (red.Bottom - right) * 3 + 6);
+		}
+		Assert.Equal(new object[] { 0, 1, 2, 3 }, DrawnPoints(control, radar).ToArray());
+	}
+
+	[Fact]
+	public void HighLowBandTakesTheFillOfTheValueOnTop()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		HighLowSeries highLow = (HighLowSeries)control.Charts[0].Series.Add(SeriesType.HighLow);
+		highLow.HighFillEffect = new FillEffect(Color.Lime);
+		highLow.LowFillEffect = new FillEffect(Color.Red);
+		highLow.AddHighLow(20, 10);
+		highLow.AddHighLow(10, 20);
+		highLow.AddHighLow(10, 20);
+		using (Bitmap bitmap = Render(control))
+		{
+			// The lines cross halfway to the second point: high on top before, low on top after.
+			Rectangle high = Bounds(bitmap, Color.Lime), low = Bounds(bitmap, Color.Red);
+			Assert.InRange(low.Left, high.Right - 1, high.Right + 3);
+			Assert.InRange(low.Width, high.Width * 5 / 2, high.Width * 7 / 2);
+		}
+	}
+
+	static MeshSurfaceData SurfaceOfTwoCells(GridSurfaceSeries surface)
+	{
+		surface.AutomaticPalette = false;
+		surface.Palette = new Palette();
+		surface.Palette.Add(0, Color.Red);
+		surface.Palette.Add(50, Color.Blue);
+		// Elevations 0 0 100 in front, 0 40 100 behind: means of 10 and 60 in the two cells.
+		surface.Data.SetGridSize(3, 2);
+		surface.Data.SetValueY(1, 1, 40.0);
+		for (int z = 0; z < 2; z++)
+			surface.Data.SetValue(2, z, 100.0, 10.0, (double)z);
+		return surface.Data;
+	}
+
+	[Fact]
+	public void GridSurfaceCellsTakeTheZoneOfTheirElevation()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		GridSurfaceSeries surface = (GridSurfaceSeries)control.Charts[0].Series.Add(SeriesType.GridSurface);
+		SurfaceOfTwoCells(surface);
+		using (Bitmap bitmap = Render(control))
+		{
+			Rectangle low = Bounds(bitmap, Color.Red), high = Bounds(bitmap, Color.Blue);
+			// Cells of one width: the low one (mean 0) in the first zone, the high one (mean 50) in the next.
+			Assert.InRange(high.Left, low.Right - 1, low.Right + 2);
+			Assert.InRange(high.Width, low.Width - 4, low.Width + 4);
+		}
+		Assert.Equal(new object[] { 0, 1 }, DrawnPoints(control, surface.Interactivity).ToArray());
+	}
+
+	[Fact]
+	public void MeshSurfaceCellsStandAtTheirXPositions()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		MeshSurfaceSeries surface = (MeshSurfaceSeries)control.Charts[0].Series.Add(SeriesType.MeshSurface);
+		SurfaceOfTwoCells(surface);
+		control.Charts[0].Axes.GetAxis((int)StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
+		using (Bitmap bitmap = Render(control))
+		{
+			// X runs 0, 1, 10: the second cell is nine times as wide as the first.
+			Rectangle low = Bounds(bitmap, Color.Red), high = Bounds(bitmap, Color.Blue);
+			Assert.InRange(high.Width, low.Width * 8, low.Width * 10);
+		}
+		Assert.Equal(new object[] { 0, 1 }, DrawnPoints(control, surface.Interactivity).ToArray());
 	}
 }

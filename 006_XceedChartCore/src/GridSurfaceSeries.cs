@@ -86,6 +86,14 @@ namespace Xceed.Chart.Core
 			}
 		}
 
+		/// <summary>
+		/// On a category axis the columns of the grid are its categories.
+		/// </summary>
+		internal override int GetCategoriesCount()
+		{
+			return m_Data.GridSizeX;
+		}
+
 		internal override bool HasNoSegments()
 		{
 			return m_Data.HasNoSegments();

@@ -14,8 +14,8 @@ namespace Xceed.Chart.Core
 {
 	/// <summary>
 	/// A high-low series: each point has a high value (Values) and a low value. The band between
-	/// the high and the low line is filled from each point to the next, with the high fill where
-	/// the high value lies above the low one and with the low fill where it lies below.
+	/// the high and the low line is filled from each point to the next, in the high fill where
+	/// the high line lies above the low one and in the low fill where it lies below.
 	/// </summary>
 	[Serializable]
 	[ClassInterface( ClassInterfaceType.AutoDual )]
@@ -141,8 +141,9 @@ namespace Xceed.Chart.Core
 		#region Rendering
 
 		/// <summary>
-		/// The bands between consecutive points that have values: the high and low coordinates at
-		/// both ends, with the index and appearance of the first point.
+		/// The bands between consecutive points that have values, as polygons of [x, y, z]
+		/// corners with the index of their first point and their fill. A band where the high and
+		/// the low line cross is split at the crossing, each part in the fill of its own side.
 		/// </summary>
 		private ArrayList GetBands()
 		{
@@ -159,10 +160,28 @@ namespace Xceed.Chart.Core
 
 				float[] cur = new float[] { point.GetXCenter(), point.m_fHighY, point.m_fLowY, point.GetZCenter() };
 				if ( prev != null )
-					arrBands.Add( new object[] { i - 1, prev, cur, prev[4] == 1 ? m_HighFillEffect : m_LowFillEffect, point.m_LineProps } );
-				prev = new float[] { cur[0], cur[1], cur[2], cur[3], point.m_fHighY >= point.m_fLowY ? 1 : 0 };
+					AddBand( arrBands, i - 1, prev, cur, point.m_LineProps );
+				prev = cur;
 			}
 			return arrBands;
+		}
+
+		private void AddBand( ArrayList arrBands, int nIndex, float[] p1, float[] p2, LineProperties line )
+		{
+			float d1 = p1[1] - p1[2], d2 = p2[1] - p2[2];
+			FillEffect fill1 = ( d1 >= 0 ) ? m_HighFillEffect : m_LowFillEffect;
+			if ( ( d1 >= 0 ) == ( d2 >= 0 ) || d1 == 0 )
+			{
+				arrBands.Add( new object[] { nIndex, new float[][] { new float[] { p1[0], p1[1], p1[3] }, new float[] { p2[0], p2[1], p2[3] },
+					new float[] { p2[0], p2[2], p2[3] }, new float[] { p1[0], p1[2], p1[3] } }, fill1, line } );
+				return;
+			}
+
+			float t = d1 / ( d1 - d2 );
+			float[] cross = new float[] { p1[0] + t * ( p2[0] - p1[0] ), p1[1] + t * ( p2[1] - p1[1] ), p1[3] + t * ( p2[3] - p1[3] ) };
+			arrBands.Add( new object[] { nIndex, new float[][] { new float[] { p1[0], p1[1], p1[3] }, cross, new float[] { p1[0], p1[2], p1[3] } }, fill1, line } );
+			arrBands.Add( new object[] { nIndex, new float[][] { cross, new float[] { p2[0], p2[1], p2[3] }, new float[] { p2[0], p2[2], p2[3] } },
+				( d2 >= 0 ) ? m_HighFillEffect : m_LowFillEffect, line } );
 		}
 
 		internal override void Render( SceneGL scene, RenderPass rp )
@@ -178,15 +197,16 @@ namespace Xceed.Chart.Core
 			GLQuad quad = scene.Quad2S;
 			foreach ( object[] band in GetBands() )
 			{
-				float[] p1 = (float[])band[1];
-				float[] p2 = (float[])band[2];
+				float[][] corners = (float[][])band[1];
 				scene.SetEventSink( m_Interactivity, (int)band[0] );
-				scene.ActivateFillEffect( (FillEffect)band[3] );
-				scene.ActivateLineProperties( (LineProperties)band[4] );
-				quad.v1.SetXYZ( p1[0], p1[2], p1[3] );
-				quad.v2.SetXYZ( p2[0], p2[2], p2[3] );
-				quad.v3.SetXYZ( p2[0], p2[1], p2[3] );
-				quad.v4.SetXYZ( p1[0], p1[1], p1[3] );
+				scene.ActivateFillEffect( (FillEffect)band[2] );
+				scene.ActivateLineProperties( (LineProperties)band[3] );
+				// a triangle is a quad with two equal corners
+				quad.v1.SetXYZ( corners[0][0], corners[0][1], corners[0][2] );
+				quad.v2.SetXYZ( corners[1][0], corners[1][1], corners[1][2] );
+				quad.v3.SetXYZ( corners[2][0], corners[2][1], corners[2][2] );
+				float[] last = corners[corners.Length - 1];
+				quad.v4.SetXYZ( last[0], last[1], last[2] );
 				if ( rp == RenderPass.LineRendering )
 					quad.RenderBorder();
 				else
@@ -207,13 +227,13 @@ namespace Xceed.Chart.Core
 			ViewBase view = m_Chart.m_View;
 			foreach ( object[] band in GetBands() )
 			{
-				float[] p1 = (float[])band[1];
-				float[] p2 = (float[])band[2];
-				PointF[] points = new PointF[] { view.Project( p1[0], p1[1] ), view.Project( p2[0], p2[1] ),
-					view.Project( p2[0], p2[2] ), view.Project( p1[0], p1[2] ) };
+				float[][] corners = (float[][])band[1];
+				PointF[] points = new PointF[corners.Length];
+				for ( int n = 0; n < corners.Length; n++ )
+					points[n] = view.Project( corners[n][0], corners[n][1] );
 				scene.SetEventSink( m_Interactivity, (int)band[0] );
-				scene.FillPolygon( points, (FillEffect)band[3] );
-				scene.DrawPolygon( points, (LineProperties)band[4] );
+				scene.FillPolygon( points, (FillEffect)band[2] );
+				scene.DrawPolygon( points, (LineProperties)band[3] );
 			}
 		}
 
