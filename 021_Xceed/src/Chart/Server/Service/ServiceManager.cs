@@ -339,7 +339,7 @@ namespace Xceed.Chart.Server.Service
       {
          m_bServiceRunning    = false;
          m_arrChartRenderers  = new ArrayList( );
-         m_sPathToRenderer     = GetAppPath() +  "\\Xceed.Chart.Renderer.exe";
+         m_sPathToRenderer     = Path.Combine( GetAppPath(), "Xceed.Chart.Renderer.exe" );
 
          InitDefaults( );
 
@@ -459,7 +459,7 @@ namespace Xceed.Chart.Server.Service
             InitDefaults( );
             try
             {
-               string sPath = GetAppPath() + "\\Xceed.Chart.Renderer.Service.Config.xml";
+               string sPath = Path.Combine( GetAppPath(), "Xceed.Chart.Renderer.Service.Config.xml" );
                XmlDocument xDoc = new XmlDocument();
 
                XmlTextReader reader=new XmlTextReader(sPath);
@@ -659,7 +659,7 @@ namespace Xceed.Chart.Server.Service
             XmlDocument aDoc   = new XmlDocument( );
 
             if( sPassword != m_sPassword )
-               return(BinarySerializer.Serialize( aDoc ) );
+               return(BinarySerializer.Serialize( aDoc.OuterXml ) );
 
             XmlNode aRootNode  = aDoc.CreateElement( "ServiceState" );
             aDoc.AppendChild( aRootNode );
@@ -689,7 +689,7 @@ namespace Xceed.Chart.Server.Service
                }
             }
 
-            return(BinarySerializer.Serialize( aDoc ));
+            return(BinarySerializer.Serialize( aDoc.OuterXml ));
          } // lock
       }
 
@@ -824,13 +824,11 @@ namespace Xceed.Chart.Server.Service
          return(nNextTest);
       }
 
+      // The folder this assembly ships in beside the service: under mono-service the executable is
+      // mono-service itself.
       private static string GetAppPath()
       {
-         string myPath = Application.ExecutablePath;
-
-         int myIdx = myPath.LastIndexOf("\\");
-
-         return myPath.Substring(0, myIdx);
+         return Path.GetDirectoryName( typeof( ChartRendererServiceManager ).Assembly.Location );
       }
 
       protected ArrayList m_arrChartRenderers;
