@@ -40,16 +40,24 @@ public class ChartRendererServiceTests
             Port = FreePorts(workers + 1);
             RendererPort = Port + 1;
             Directory.CreateDirectory(Folder);
-            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(typeof(RunningService).Assembly.Location)))
                 if (Path.GetFileName(file).StartsWith("Xceed.") || Path.GetFileName(file).StartsWith("System."))
                     File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
             File.WriteAllText(Path.Combine(Folder, "Xceed.Chart.Renderer.Service.Config.xml"),
                 "<configuration MachineName=\"localhost\" Password=\"" + Password + "\" ServiceManagerPort=\"" + Port +
                 "\" RendererStartPort=\"" + RendererPort + "\" RenderProcessCount=\"" + workers +
                 "\" KillTimeout=\"100\" MonitorTimeSpan=\"200\" " + limits + "/>");
-            Run("mono-service", "-d:" + Folder + " -l:" + LockFile + " Xceed.Chart.Renderer.Service.exe");
-            for (int port = Port; port <= Port + workers; port++)
-                Assert.True(WaitFor(() => Listens(port)), "nothing listens on port " + port);
+            try
+            {
+                Run("mono-service", "-d:" + Folder + " -l:" + LockFile + " Xceed.Chart.Renderer.Service.exe");
+                for (int port = Port; port <= Port + workers; port++)
+                    Assert.True(WaitFor(() => Listens(port)), "nothing listens on port " + port);
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         public string LockFile { get { return Path.Combine(Folder, "lock"); } }
@@ -273,7 +281,9 @@ public class ChartRendererServiceTests
         Func<string[], ChartRendererServiceInstaller> install = options =>
         {
             ChartRendererServiceInstaller installer = new ChartRendererServiceInstaller();
-            installer.Context = new InstallContext(null, options);
+            installer.Context = new InstallContext();
+            foreach (string option in options)
+                installer.Context.Parameters[option.Split('=')[0]] = option.Split('=')[1];
             typeof(ChartRendererServiceInstaller).GetMethod("OnBeforeInstall", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(installer, new object[] { new Hashtable() });
             return installer;
         };
@@ -284,13 +294,13 @@ public class ChartRendererServiceTests
         Assert.Equal(ServiceAccount.LocalSystem, process(plain).Account);
         Assert.Equal(ServiceStartMode.Manual, service(plain).StartType);
 
-        ChartRendererServiceInstaller user = install(new[] { "/username=chart", "/password=pw", "/startuptype=Automatic" });
+        ChartRendererServiceInstaller user = install(new[] { "username=chart", "password=pw", "startuptype=Automatic" });
         Assert.Equal(ServiceAccount.User, process(user).Account);
         Assert.Equal("chart", process(user).Username);
         Assert.Equal("pw", process(user).Password);
         Assert.Equal(ServiceStartMode.Automatic, service(user).StartType);
 
-        ChartRendererServiceInstaller network = install(new[] { "/account=NetworkService", "/username=chart", "/startuptype=disabled" });
+        ChartRendererServiceInstaller network = install(new[] { "account=NetworkService", "username=chart", "startuptype=disabled" });
         Assert.Equal(ServiceAccount.NetworkService, process(network).Account);
         Assert.True(string.IsNullOrEmpty(process(network).Username));
         Assert.Equal(ServiceStartMode.Disabled, service(network).StartType);
