@@ -7,15 +7,13 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Http;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.ServiceProcess;
 using System.Text.RegularExpressions;
 using System.Threading;
-using System.Web;
-using System.Web.Hosting;
-using System.Web.UI;
 using System.Xml;
 using Xceed.Chart.Renderer.Service;
 using Xceed.Chart.Server;
@@ -188,29 +186,21 @@ public class ChartRendererServiceTests
     public void PageRendersOutOfProcessThroughAWorker()
     {
         using (RunningService service = new RunningService(1))
+        using (ChartServerSite site = new ChartServerSite())
         {
-            Directory.CreateDirectory(Path.Combine(service.Folder, "XceedTemp"));
-            HttpContext.Current = new HttpContext(new SimpleWorkerRequest("/", service.Folder, "Default.aspx", "", new StringWriter()));
-            try
-            {
-                ChartServerControl chart = new ChartServerControl(typeof(ChartRendererServiceTests));
-                GeneralSettings settings = chart.ServerConfiguration.GeneralSettings;
-                settings.UseOutOfProcessRendering = true;
-                settings.ServiceManagerURL = "http://127.0.0.1:" + service.Port;
-                settings.ServiceManagerPassword = Password;
-                StringWriter html = new StringWriter();
-                chart.RenderControl(new HtmlTextWriter(html));
+            File.Copy(Path.Combine(SourceFolder(), "ChartRendererService", "Remote.aspx"), Path.Combine(site.Root, "Remote.aspx"));
+            string html = site.Get("/Remote.aspx?port=" + service.Port + "&password=" + Password);
 
-                Match image = Regex.Match(html.ToString(), "src=\"/XceedTemp/(Xceed_\\w+\\.png)\"");
-                Assert.True(image.Success, html.ToString());
-                using (System.Drawing.Image png = System.Drawing.Image.FromFile(Path.Combine(service.Folder, "XceedTemp", image.Groups[1].Value)))
-                    Assert.Equal(new System.Drawing.Size(300, 200), png.Size);
-            }
-            finally
-            {
-                HttpContext.Current = null;
-            }
+            Match image = Regex.Match(html, "<img src=\"/XceedTemp/(Xceed_[0-9a-f]{32}\\.png)\"");
+            Assert.True(image.Success, html);
+            using (System.Drawing.Image png = System.Drawing.Image.FromFile(Path.Combine(site.Temp, image.Groups[1].Value)))
+                Assert.Equal(new System.Drawing.Size(300, 200), png.Size);
         }
+    }
+
+    static string SourceFolder([CallerFilePath] string path = "")
+    {
+        return Path.GetDirectoryName(path);
     }
 
     [Fact]
