@@ -74,6 +74,11 @@ public class ChartRendererServiceTests
             return state.SelectNodes("/ServiceState/ChartRenderer");
         }
 
+        public int[] WorkerIds()
+        {
+            return Workers().Cast<XmlElement>().Select(w => int.Parse(w.GetAttribute("ProcessID"))).ToArray();
+        }
+
         public void Stop()
         {
             if (File.Exists(LockFile))
@@ -83,7 +88,14 @@ public class ChartRendererServiceTests
 
         public void Dispose()
         {
-            int[] workers = File.Exists(LockFile) ? Workers().Cast<XmlElement>().Select(w => int.Parse(w.GetAttribute("ProcessID"))).ToArray() : new int[0];
+            int[] workers = new int[0];
+            try
+            {
+                workers = WorkerIds();
+            }
+            catch (Exception)
+            {
+            }
             try { Stop(); }
             finally
             {
@@ -224,7 +236,7 @@ public class ChartRendererServiceTests
     {
         using (RunningService service = new RunningService(1, "EnableMaxRenderCount=\"true\" MaxRenderCount=\"1\" "))
         {
-            int first = int.Parse(((XmlElement)service.Workers()[0]).GetAttribute("ProcessID"));
+            int first = service.WorkerIds().Single();
             Assert.True(AskForRenderer(service, Password).Valid);
             service.Manager.FreeConnectionToChartRenderer(Password, service.RendererPort);
             Assert.True(AskForRenderer(service, Password).Valid);
@@ -256,7 +268,7 @@ public class ChartRendererServiceTests
     {
         using (RunningService service = new RunningService(2))
         {
-            int[] workers = service.Workers().Cast<XmlElement>().Select(w => int.Parse(w.GetAttribute("ProcessID"))).ToArray();
+            int[] workers = service.WorkerIds();
             Assert.Equal(2, workers.Length);
 
             service.Stop();
