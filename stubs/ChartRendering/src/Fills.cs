@@ -24,7 +24,7 @@ namespace Xceed.Chart.GraphicsCore
 
 	public enum TextType
 	{
-		Simple
+		Simple, XMLFormatted
 	}
 
 	public enum AGPointShape
