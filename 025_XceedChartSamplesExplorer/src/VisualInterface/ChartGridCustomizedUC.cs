@@ -27,7 +27,7 @@ namespace Xceed.Chart.Samples.Explorer.VisualInterface
 
 		internal override string GetDescription()
 		{
-			return "This example demonstrates a customized chart data grid: its toolbar shows only the series selection, appearance and update buttons, the grid lists only the values, labels and fill effects of the series, and it has its own colours.";
+			return "This example demonstrates a customized chart data grid: its toolbar shows only the series selection, appearance and update buttons, the grid lists only the values and labels of the series, and it has its own colours.";
 		}
 
 		internal override ExampleLayout GetLayout()
@@ -44,13 +44,12 @@ namespace Xceed.Chart.Samples.Explorer.VisualInterface
 			BarSeries bar = (BarSeries)chart.Series.Add(SeriesType.Bar);
 			bar.Name = "Fruits";
 			bar.DataLabels.Mode = DataLabelsMode.None;
-			bar.Appearance.FillMode = AppearanceFillMode.DataPoints;
-			bar.Add(10, "Apples", new FillEffect(Color.Red));
-			bar.Add(20, "Oranges", new FillEffect(Color.Orange));
-			bar.Add(30, "Bananas", new FillEffect(Color.Yellow));
+			bar.Add(10, "Apples");
+			bar.Add(20, "Oranges");
+			bar.Add(30, "Bananas");
 
 			DataSeriesGrid grid = m_Grid.DataSeriesGrid;
-			grid.IncludedSeries = DataSeriesMask.Values | DataSeriesMask.Labels | DataSeriesMask.FillEffects;
+			grid.IncludedSeries = DataSeriesMask.Values | DataSeriesMask.Labels;
 			grid.CaptionVisible = false;
 			grid.AlternatingBackColor = Color.Lavender;
 			grid.HeaderBackColor = Color.LightSteelBlue;
