@@ -18,7 +18,7 @@ namespace Xceed.Chart.Samples.Explorer.Chart
 
 		internal override string GetDescription()
 		{
-			return "This example demonstrates the fit margin mode: the chart is scaled to fit inside its margin rectangle (10% from each edge of the control) while keeping its width, height and depth proportions, so it does not fill the rectangle when the control's shape differs.";
+			return "This example demonstrates the fit margin mode: the chart is scaled to fit inside its margin rectangle (15% from the top and 5% from the other edges of the control) while keeping its width, height and depth proportions, so it does not fill the rectangle when the control's shape differs.";
 		}
 
 		private void FitMarginModeUC_Load(object sender, EventArgs e)
@@ -27,7 +27,7 @@ namespace Xceed.Chart.Samples.Explorer.Chart
 
 			Xceed.Chart.Core.Chart chart = m_ChartControl.Charts[0];
 			chart.MarginMode = MarginMode.MinMax;
-			chart.Margins = new RectangleF(10, 10, 80, 80);
+			chart.Margins = new RectangleF(5, 15, 90, 80);
 
 			BarSeries bar = (BarSeries)chart.Series.Add(SeriesType.Bar);
 			bar.DataLabels.Mode = DataLabelsMode.None;
