@@ -75,7 +75,8 @@ namespace Xceed.Chart.Core
 		Name = 0x1000000,
 		IsUserMoveable = 0x2000000,
 		Detachments = 0x4000000,
-		All = 0x7FFFFFFF
+		// The data series only: DataSeriesGrid adds the Appearance and Interactivity ones to these itself.
+		All = 0x7FFFFFFF & ~( Appearance | Interactivity )
 	}
 
 	public enum DataSeriesSortOrder
