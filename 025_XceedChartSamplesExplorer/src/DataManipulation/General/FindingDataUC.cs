@@ -29,6 +29,7 @@ namespace Xceed.Chart.Samples.Explorer.DataManipulation.General
 			ValueUpDown = new NumericUpDown();
 			ValueUpDown.Location = new Point(8, 36);
 			ValueUpDown.Maximum = 100;
+			ValueUpDown.Value = 45;
 			ValueUpDown.ValueChanged += new EventHandler(Find_Changed);
 			ResultLabel = new Label();
 			ResultLabel.Location = new Point(8, 64);
