@@ -35,6 +35,13 @@ namespace Xceed.Chart.Samples.Explorer.RealTimeCharts
 			m_Timer.Stop();
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				m_Timer.Dispose();
+			base.Dispose(disposing);
+		}
+
 		private void RealTimeConstLineUC_Load(object sender, EventArgs e)
 		{
 			m_ChartControl.Labels.AddHeader("Real Time Chart");

@@ -33,6 +33,13 @@ namespace Xceed.Chart.Samples.Explorer.RealTimeCharts
 			m_Timer.Stop();
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				m_Timer.Dispose();
+			base.Dispose(disposing);
+		}
+
 		private void WavesUC_Load(object sender, EventArgs e)
 		{
 			m_ChartControl.Labels.AddHeader("Waves");

@@ -28,6 +28,11 @@ namespace Xceed.Chart.Samples.Explorer.DataManipulation.Binding
 			return "This example binds a bar series to a data source: the bars follow the \"Sales\" column and the labels the \"Product\" column.\r\n- Grid: edit or add rows; the chart is updated with each row change.";
 		}
 
+		internal override void DisconnectFromControlEvents()
+		{
+			m_ChartControl.DataBindingManager.ClearDataSourcesCollection();
+		}
+
 		private void BindingToDataAdapterUC_Load(object sender, EventArgs e)
 		{
 			m_ChartControl.Labels.AddHeader("Binding to a Data Source");
