@@ -1,0 +1,49 @@
+using System;
+using Xceed.Chart.Core;
+using Xceed.Chart.GraphicsCore;
+
+namespace Xceed.Chart.Samples.Explorer.Series.Stock
+{
+	/// <summary>
+	/// A stock series of 20 days drawn with the Bar candle style.
+	/// </summary>
+	public class StockCandleUC : ExampleBaseUC
+	{
+		private StockSeries m_Stock;
+
+		public StockCandleUC()
+		{
+			this.Load += new EventHandler( StockCandleUC_Load );
+		}
+
+		internal override string GetDescription()
+		{
+			return "This example demonstrates a candle chart: each candle is a box from the open to the close value, white when the price rose and black when it fell, with a line from the low to the high value.";
+		}
+
+		private void StockCandleUC_Load( object sender, EventArgs e )
+		{
+			m_ChartControl.Labels.AddHeader( "Candle" );
+
+			Xceed.Chart.Core.Chart chart = m_ChartControl.Charts[0];
+			chart.View.SetPredefinedProjection( PredefinedProjection.Orthogonal );
+
+			m_Stock = (StockSeries)chart.Series.Add( SeriesType.Stock );
+			m_Stock.Name = "Stock";
+			m_Stock.CandleStyle = CandleStyle.Bar;
+
+			// A random walk: each day opens at the previous close.
+			Random random = new Random();
+			double close = 100;
+			for ( int i = 0; i < 20; i++ )
+			{
+				double open = close;
+				close = open + random.Next( -10, 11 );
+				m_Stock.OpenValues.Add( open );
+				m_Stock.CloseValues.Add( close );
+				m_Stock.HighValues.Add( Math.Max( open, close ) + random.Next( 1, 6 ) );
+				m_Stock.LowValues.Add( Math.Min( open, close ) - random.Next( 1, 6 ) );
+			}
+		}
+	}
+}

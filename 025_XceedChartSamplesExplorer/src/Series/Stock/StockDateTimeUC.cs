@@ -1,0 +1,54 @@
+using System;
+using Xceed.Chart.Core;
+using Xceed.Chart.GraphicsCore;
+
+namespace Xceed.Chart.Samples.Explorer.Series.Stock
+{
+	/// <summary>
+	/// A stock series whose days are dates on a date/time X axis, weekends left out.
+	/// </summary>
+	public class StockDateTimeUC : ExampleBaseUC
+	{
+		private StockSeries m_Stock;
+
+		public StockDateTimeUC()
+		{
+			this.Load += new EventHandler( StockDateTimeUC_Load );
+		}
+
+		internal override string GetDescription()
+		{
+			return "This example demonstrates a stock chart on a date/time axis: each candle has its trading day as X value, so the gaps of the weekends show on the date scale.";
+		}
+
+		private void StockDateTimeUC_Load( object sender, EventArgs e )
+		{
+			m_ChartControl.Labels.AddHeader( "DateTime Stock" );
+
+			Xceed.Chart.Core.Chart chart = m_ChartControl.Charts[0];
+			chart.View.SetPredefinedProjection( PredefinedProjection.Orthogonal );
+			chart.Axis( StandardAxis.PrimaryX ).ScaleMode = AxisScaleMode.DateTime;
+
+			m_Stock = (StockSeries)chart.Series.Add( SeriesType.Stock );
+			m_Stock.Name = "Stock";
+			m_Stock.UseXValues = true;
+
+			// A random walk over the trading days of four weeks; X values are OLE Automation dates.
+			Random random = new Random();
+			DateTime day = DateTime.Today.AddDays( -28 );
+			double close = 100;
+			for ( int i = 0; i < 28; i++, day = day.AddDays( 1 ) )
+			{
+				if ( day.DayOfWeek == DayOfWeek.Saturday || day.DayOfWeek == DayOfWeek.Sunday )
+					continue;
+				double open = close;
+				close = open + random.Next( -10, 11 );
+				m_Stock.XValues.Add( day.ToOADate() );
+				m_Stock.OpenValues.Add( open );
+				m_Stock.CloseValues.Add( close );
+				m_Stock.HighValues.Add( Math.Max( open, close ) + random.Next( 1, 6 ) );
+				m_Stock.LowValues.Add( Math.Min( open, close ) - random.Next( 1, 6 ) );
+			}
+		}
+	}
+}
