@@ -1,0 +1,59 @@
+using System;
+using System.Drawing;
+using Xceed.Chart.Core;
+using Xceed.Chart.GraphicsCore;
+
+namespace Xceed.Chart.Samples.Explorer.Series.ComboCharts
+{
+	/// <summary>
+	/// A financial chart: price candles on the left axis and the traded volume as bars on the right
+	/// axis, both over the same trading days.
+	/// </summary>
+	public class FinancialChartUC : ExampleBaseUC
+	{
+		private StockSeries m_Stock;
+		private BarSeries m_Volume;
+
+		public FinancialChartUC()
+		{
+			this.Load += new EventHandler( FinancialChartUC_Load );
+		}
+
+		internal override string GetDescription()
+		{
+			return "This example combines series in a financial chart: the stock series shows each day's open, high, low and close prices (left axis), the bar series the day's volume (right axis).";
+		}
+
+		private void FinancialChartUC_Load( object sender, EventArgs e )
+		{
+			m_ChartControl.Labels.AddHeader( "Financial Chart" );
+
+			Xceed.Chart.Core.Chart chart = m_ChartControl.Charts[0];
+			chart.View.SetPredefinedProjection( PredefinedProjection.Orthogonal );
+			chart.Axis( StandardAxis.Right ).Visible = true;
+
+			m_Volume = (BarSeries)chart.Series.Add( SeriesType.Bar );
+			m_Volume.Name = "Volume";
+			m_Volume.DisplayOnAxis( StandardAxis.PrimaryY, false );
+			m_Volume.DisplayOnAxis( StandardAxis.Right, true );
+			m_Volume.BarFillEffect.Color = Color.LightSteelBlue;
+
+			m_Stock = (StockSeries)chart.Series.Add( SeriesType.Stock );
+			m_Stock.Name = "Price";
+
+			// A random walk: each day opens at the previous close.
+			Random random = new Random();
+			double close = 100;
+			for ( int i = 0; i < 20; i++ )
+			{
+				double open = close;
+				close = open + random.Next( -10, 11 );
+				m_Stock.OpenValues.Add( open );
+				m_Stock.CloseValues.Add( close );
+				m_Stock.HighValues.Add( Math.Max( open, close ) + random.Next( 1, 6 ) );
+				m_Stock.LowValues.Add( Math.Min( open, close ) - random.Next( 1, 6 ) );
+				m_Volume.Values.Add( (double)random.Next( 1000, 5000 ) );
+			}
+		}
+	}
+}
