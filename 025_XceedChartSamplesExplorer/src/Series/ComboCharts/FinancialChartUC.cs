@@ -37,9 +37,11 @@ namespace Xceed.Chart.Samples.Explorer.Series.ComboCharts
 			m_Volume.DisplayOnAxis( StandardAxis.PrimaryY, false );
 			m_Volume.DisplayOnAxis( StandardAxis.Right, true );
 			m_Volume.BarFillEffect.Color = Color.LightSteelBlue;
+			m_Volume.DataLabels.Mode = DataLabelsMode.None;
 
 			m_Stock = (StockSeries)chart.Series.Add( SeriesType.Stock );
 			m_Stock.Name = "Price";
+			m_Stock.DataLabels.Mode = DataLabelsMode.None;
 
 			// A random walk: each day opens at the previous close.
 			Random random = new Random();

@@ -47,6 +47,7 @@ namespace Xceed.Chart.Samples.Explorer.Series.ComboCharts
 			m_Line.DisplayOnAxis( StandardAxis.Right, true );
 			m_Line.LineFillEffect.Color = Color.Crimson;
 			m_Line.Markers.Visible = true;
+			m_Line.DataLabels.Mode = DataLabelsMode.None;
 
 			double total = 0;
 			for ( int i = 0; i < m_Bar.Values.Count; i++ )

@@ -31,6 +31,21 @@ namespace Xceed.Chart.Samples.Explorer.Series.Shape
 			chart.Axis( StandardAxis.PrimaryX ).ScaleMode = AxisScaleMode.Numeric;
 			chart.Axis( StandardAxis.PrimaryZ ).ScaleMode = AxisScaleMode.Numeric;
 
+			// The parts are sized in axis units; the axes range over the centres only, so each
+			// is set to hold the whole house.
+			chart.Axis( StandardAxis.PrimaryX ).NumericScale.AutoMin = false;
+			chart.Axis( StandardAxis.PrimaryX ).NumericScale.Min = 0;
+			chart.Axis( StandardAxis.PrimaryX ).NumericScale.AutoMax = false;
+			chart.Axis( StandardAxis.PrimaryX ).NumericScale.Max = 100;
+			chart.Axis( StandardAxis.PrimaryY ).NumericScale.AutoMin = false;
+			chart.Axis( StandardAxis.PrimaryY ).NumericScale.Min = 0;
+			chart.Axis( StandardAxis.PrimaryY ).NumericScale.AutoMax = false;
+			chart.Axis( StandardAxis.PrimaryY ).NumericScale.Max = 80;
+			chart.Axis( StandardAxis.PrimaryZ ).NumericScale.AutoMin = false;
+			chart.Axis( StandardAxis.PrimaryZ ).NumericScale.Min = 0;
+			chart.Axis( StandardAxis.PrimaryZ ).NumericScale.AutoMax = false;
+			chart.Axis( StandardAxis.PrimaryZ ).NumericScale.Max = 100;
+
 			// Each row: centre X, Y, Z and sizes X, Y, Z.
 			AddParts( chart, "Walls", PointStyle.Bar, Color.Wheat, new double[,] { { 50, 20, 50, 60, 40, 60 } } );
 			AddParts( chart, "Roof", PointStyle.Pyramid, Color.Firebrick, new double[,] { { 50, 55, 50, 70, 30, 70 } } );
@@ -45,6 +60,10 @@ namespace Xceed.Chart.Samples.Explorer.Series.Shape
 			shape.UseXValues = true;
 			shape.UseZValues = true;
 			shape.Style = style;
+			shape.XSizesUnits = MeasurementUnits.Scale;
+			shape.YSizesUnits = MeasurementUnits.Scale;
+			shape.ZSizesUnits = MeasurementUnits.Scale;
+			shape.DataLabels.Mode = DataLabelsMode.None;
 			shape.ShapeFillEffect.Color = color;
 			for ( int i = 0; i < parts.GetLength( 0 ); i++ )
 			{

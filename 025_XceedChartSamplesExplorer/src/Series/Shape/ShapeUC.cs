@@ -33,6 +33,15 @@ namespace Xceed.Chart.Samples.Explorer.Series.Shape
 			m_Shape.Name = "Shape";
 			m_Shape.Style = PointStyle.Cylinder;
 			m_Shape.ShapeFillEffect.Color = Color.SteelBlue;
+			// The sizes are in axis units; the axes range over the values only, so the ranges
+			// are set to hold the whole shapes.
+			m_Shape.XSizesUnits = MeasurementUnits.Scale;
+			m_Shape.YSizesUnits = MeasurementUnits.Scale;
+			m_Shape.ZSizesUnits = MeasurementUnits.Scale;
+			chart.Axis( StandardAxis.PrimaryY ).NumericScale.AutoMin = false;
+			chart.Axis( StandardAxis.PrimaryY ).NumericScale.Min = 0;
+			chart.Axis( StandardAxis.PrimaryY ).NumericScale.AutoMax = false;
+			chart.Axis( StandardAxis.PrimaryY ).NumericScale.Max = 110;
 			m_Shape.Values.FillRandomRange( 8, 20, 100 );
 			for ( int i = 0; i < m_Shape.Values.Count; i++ )
 			{

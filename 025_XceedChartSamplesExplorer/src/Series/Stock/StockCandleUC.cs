@@ -30,6 +30,7 @@ namespace Xceed.Chart.Samples.Explorer.Series.Stock
 
 			m_Stock = (StockSeries)chart.Series.Add( SeriesType.Stock );
 			m_Stock.Name = "Stock";
+			m_Stock.DataLabels.Mode = DataLabelsMode.None;
 			m_Stock.CandleStyle = CandleStyle.Bar;
 
 			// A random walk: each day opens at the previous close.

@@ -1,6 +1,7 @@
 using System;
 using Xceed.Chart.Core;
 using Xceed.Chart.GraphicsCore;
+using Xceed.Chart.Utilities;
 
 namespace Xceed.Chart.Samples.Explorer.Series.Stock
 {
@@ -28,10 +29,12 @@ namespace Xceed.Chart.Samples.Explorer.Series.Stock
 			Xceed.Chart.Core.Chart chart = m_ChartControl.Charts[0];
 			chart.View.SetPredefinedProjection( PredefinedProjection.Orthogonal );
 			chart.Axis( StandardAxis.PrimaryX ).ScaleMode = AxisScaleMode.DateTime;
+			chart.Axis( StandardAxis.PrimaryX ).ValueFormatting.Format = ValueFormat.Date;
 
 			m_Stock = (StockSeries)chart.Series.Add( SeriesType.Stock );
 			m_Stock.Name = "Stock";
 			m_Stock.UseXValues = true;
+			m_Stock.DataLabels.Mode = DataLabelsMode.None;
 
 			// A random walk over the trading days of four weeks; X values are OLE Automation dates.
 			Random random = new Random();
