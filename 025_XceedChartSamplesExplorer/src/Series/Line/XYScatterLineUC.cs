@@ -40,8 +40,8 @@ namespace Xceed.Chart.Samples.Explorer.Series.Line
 			for ( int i = 0; i < 20; i++ )
 			{
 				double angle = i * Math.PI / 5;
-				m_Line.Values.Add( 50 + i * 2 * Math.Sin( angle ) );
-				m_Line.XValues.Add( 50 + i * 2 * Math.Cos( angle ) );
+				m_Line.Values.Add( Math.Round( 50 + i * 2 * Math.Sin( angle ), 1 ) );
+				m_Line.XValues.Add( Math.Round( 50 + i * 2 * Math.Cos( angle ), 1 ) );
 			}
 		}
 	}
