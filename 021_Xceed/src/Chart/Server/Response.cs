@@ -30,7 +30,7 @@ namespace Xceed.Chart.Server
 	[XmlInclude(typeof(HTMLImageMapResponse))]
 	[XmlInclude(typeof(SVGResponse))]
 
-	public class Response : ICloneable
+	public class Response : XmlSupport, ICloneable
 	{
 		public Response()
 		{
@@ -48,6 +48,13 @@ namespace Xceed.Chart.Server
 			Xceed.Chart.Utilities.ReflectorReplicator reflectorRepli = new Xceed.Chart.Utilities.ReflectorReplicator();
 	
 			return reflectorRepli.Replicate( this ); 
+		}
+
+		// For private use, do not include this method in documentation
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public static string StringFromResponseType( NResponseType nResponseType )
+		{
+			return nResponseType.ToString();
 		}
 
 		public virtual String GetResponseDescription()
@@ -146,9 +153,10 @@ namespace Xceed.Chart.Server
 		string sFileName, string sPhysicalTempDirectory, 
 		System.Drawing.Size szDimensions, ImageDescription imageDescription )
 		{
-			// The physical name is directory + "\\" + name + extension; for example "C:\\T",
-			// "Xceed_1" and ".png" give "C:\\T\\Xceed_1.png".
-			string sFilePhysicalName = sPhysicalTempDirectory + "\\" + sFileName + 
+			// The physical name is directory + separator + name + extension; for example "C:\\T",
+			// "Xceed_1" and ".png" give "C:\\T\\Xceed_1.png". The image codec opens the file
+			// itself, outside the runtime's path mapping, so the separator is the platform's.
+			string sFilePhysicalName = sPhysicalTempDirectory + System.IO.Path.DirectorySeparatorChar + sFileName + 
 					imageDescription.GetExtension();
 
 			// With an empty size no file is written, but the path is still returned.

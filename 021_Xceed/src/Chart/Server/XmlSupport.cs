@@ -7,6 +7,7 @@ namespace Xceed.Chart.Server
 	/// Writes and reads typed XML attributes. Readers return the default on any failure, including
 	/// a missing attribute.
 	/// </summary>
+	[Serializable]
 	public class XmlSupport
 	{
 		public XmlSupport()
@@ -30,7 +31,7 @@ namespace Xceed.Chart.Server
 			xmlAttributes.Append( xmlAttrib );
 		}
 
-		public void SetStringAttribute(string sName, string sValue, XmlAttributeCollection xmlAttributes, XmlDocument document)
+		public static void SetStringAttribute(string sName, string sValue, XmlAttributeCollection xmlAttributes, XmlDocument document)
 		{
 			
 			XmlAttribute xmlAttrib = (XmlAttribute)document.CreateNode(System.Xml.XmlNodeType.Attribute ,sName,string.Empty );
