@@ -1,0 +1,43 @@
+using System;
+using System.Drawing;
+using Xceed.Chart.Core;
+using Xceed.Chart.GraphicsCore;
+
+namespace Xceed.Chart.Samples.Explorer.Series.HighLow
+{
+	/// <summary>
+	/// A high-low series drawn flat, by the 2D (GDI+) device.
+	/// </summary>
+	public class StandardHighLow2DUC : ExampleBaseUC
+	{
+		private HighLowSeries m_HighLow;
+
+		public StandardHighLow2DUC()
+		{
+			this.Load += new EventHandler( StandardHighLow2DUC_Load );
+		}
+
+		internal override string GetDescription()
+		{
+			return "This example demonstrates a 2D high-low chart: the band between the high and low values of each category, green where the high value is on top and red where the curves have crossed, drawn flat by the GDI+ device.";
+		}
+
+		private void StandardHighLow2DUC_Load( object sender, EventArgs e )
+		{
+			m_ChartControl.Settings.RenderDevice = RenderDevice.GDIPlus;
+			m_ChartControl.Labels.AddHeader( "Standard 2D High Low" );
+
+			Xceed.Chart.Core.Chart chart = m_ChartControl.Charts[0];
+			chart.View.SetPredefinedProjection( PredefinedProjection.Orthogonal );
+			chart.Depth = 0;
+
+			m_HighLow = (HighLowSeries)chart.Series.Add( SeriesType.HighLow );
+			m_HighLow.Name = "High Low";
+			m_HighLow.DataLabels.Mode = DataLabelsMode.None;
+
+			// Two waves that cross now and then.
+			for ( int i = 0; i < 20; i++ )
+				m_HighLow.AddHighLow( 50 + 30 * Math.Sin( i / 3.0 ), 50 + 20 * Math.Cos( i / 4.0 ) );
+		}
+	}
+}
