@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using Xceed.Chart.Core;
 using Xceed.Chart.GraphicsCore;
+using Xceed.Chart.Samples.Explorer.Series.Stock;
 
 namespace Xceed.Chart.Samples.Explorer.Series.ComboCharts
 {
@@ -43,17 +44,12 @@ namespace Xceed.Chart.Samples.Explorer.Series.ComboCharts
 			m_Stock.Name = "Price";
 			m_Stock.DataLabels.Mode = DataLabelsMode.None;
 
-			// A random walk: each day opens at the previous close.
+			// A random walk of prices, and the volume of each day.
 			Random random = new Random();
 			double close = 100;
 			for ( int i = 0; i < 20; i++ )
 			{
-				double open = close;
-				close = open + random.Next( -10, 11 );
-				m_Stock.OpenValues.Add( open );
-				m_Stock.CloseValues.Add( close );
-				m_Stock.HighValues.Add( Math.Max( open, close ) + random.Next( 1, 6 ) );
-				m_Stock.LowValues.Add( Math.Min( open, close ) - random.Next( 1, 6 ) );
+				close = StockCandleUC.AddDay( m_Stock, random, close );
 				m_Volume.Values.Add( (double)random.Next( 1000, 5000 ) );
 			}
 		}

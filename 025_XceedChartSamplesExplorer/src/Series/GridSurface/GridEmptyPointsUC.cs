@@ -35,17 +35,12 @@ namespace Xceed.Chart.Samples.Explorer.Series.GridSurface
 			m_Surface.FillStyle = SurfaceFillStyle.Zone;
 			m_Surface.FrameStyle = SurfaceFrameStyle.Contour;
 
-			// Elevations of a wave over a 20 by 20 grid: column X, row Z.
-			m_Surface.Data.SetGridSize( 20, 20 );
-			for ( int x = 0; x < 20; x++ )
+			// A 5 by 5 square of empty elevations in the middle of the wave.
+			GridSurfaceUC.FillWave( m_Surface );
+			for ( int x = 8; x < 13; x++ )
 			{
-				for ( int z = 0; z < 20; z++ )
-				{
-					if ( x >= 8 && x < 13 && z >= 8 && z < 13 )
-						m_Surface.Data.SetValueY( x, z, DBNull.Value );
-					else
-						m_Surface.Data.SetValueY( x, z, 50 + 40 * Math.Sin( x / 3.0 ) * Math.Cos( z / 3.0 ) );
-				}
+				for ( int z = 8; z < 13; z++ )
+					m_Surface.Data.SetValueY( x, z, DBNull.Value );
 			}
 		}
 	}

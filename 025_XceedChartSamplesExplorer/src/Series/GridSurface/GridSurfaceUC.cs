@@ -35,12 +35,19 @@ namespace Xceed.Chart.Samples.Explorer.Series.GridSurface
 			m_Surface.FillStyle = SurfaceFillStyle.Zone;
 			m_Surface.FrameStyle = SurfaceFrameStyle.Contour;
 
-			// Elevations of a wave over a 20 by 20 grid: column X, row Z.
-			m_Surface.Data.SetGridSize( 20, 20 );
+			FillWave( m_Surface );
+		}
+
+		/// <summary>
+		/// Gives the surface the elevations of a wave over a 20 by 20 grid: column X, row Z.
+		/// </summary>
+		internal static void FillWave( GridSurfaceSeries surface )
+		{
+			surface.Data.SetGridSize( 20, 20 );
 			for ( int x = 0; x < 20; x++ )
 			{
 				for ( int z = 0; z < 20; z++ )
-					m_Surface.Data.SetValueY( x, z, 50 + 40 * Math.Sin( x / 3.0 ) * Math.Cos( z / 3.0 ) );
+					surface.Data.SetValueY( x, z, 50 + 40 * Math.Sin( x / 3.0 ) * Math.Cos( z / 3.0 ) );
 			}
 		}
 	}

@@ -30,33 +30,10 @@ namespace Xceed.Chart.Samples.Explorer.Series.MeshSurface
 			chart.Axis( StandardAxis.PrimaryX ).ScaleMode = AxisScaleMode.Numeric;
 			chart.Axis( StandardAxis.PrimaryZ ).ScaleMode = AxisScaleMode.Numeric;
 
-			MeshSurfaceSeries mesh = AddMesh( chart, "Surface", delegate( double x, double z ) { return 50 + 30 * Math.Sin( x / 3 ) * Math.Cos( z / 3 ); } );
+			MeshSurfaceSeries mesh = MeshSurfaceUC.AddMesh( chart, "Surface", MeshSurfaceUC.Wave );
 			mesh.FillStyle = SurfaceFillStyle.Uniform;
 			mesh.FillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant1, Color.Gold, Color.SeaGreen );
 			mesh.FrameStyle = SurfaceFrameStyle.None;
-		}
-
-		/// <summary>
-		/// Adds a mesh surface over a 15 by 15 grid bent into a fan: the cell in column X and row Z
-		/// stands at its own X and Z position, at the elevation the function gives there.
-		/// </summary>
-		private static MeshSurfaceSeries AddMesh( Xceed.Chart.Core.Chart chart, string name, Func<double, double, double> elevation )
-		{
-			MeshSurfaceSeries mesh = (MeshSurfaceSeries)chart.Series.Add( SeriesType.MeshSurface );
-			mesh.Name = name;
-			mesh.Data.SetGridSize( 15, 15 );
-			for ( int x = 0; x < 15; x++ )
-			{
-				for ( int z = 0; z < 15; z++ )
-				{
-					double angle = ( x - 7 ) * Math.PI / 28;
-					double radius = 2 + z;
-					double posX = radius * Math.Sin( angle );
-					double posZ = radius * Math.Cos( angle );
-					mesh.Data.SetValue( x, z, elevation( posX, posZ ), posX, posZ );
-				}
-			}
-			return mesh;
 		}
 	}
 }

@@ -30,16 +30,24 @@ namespace Xceed.Chart.Samples.Explorer.Series.MeshSurface
 			chart.Axis( StandardAxis.PrimaryX ).ScaleMode = AxisScaleMode.Numeric;
 			chart.Axis( StandardAxis.PrimaryZ ).ScaleMode = AxisScaleMode.Numeric;
 
-			MeshSurfaceSeries mesh = AddMesh( chart, "Surface", delegate( double x, double z ) { return 50 + 30 * Math.Sin( x / 3 ) * Math.Cos( z / 3 ); } );
+			MeshSurfaceSeries mesh = AddMesh( chart, "Surface", Wave );
 			mesh.FillStyle = SurfaceFillStyle.Zone;
 			mesh.FrameStyle = SurfaceFrameStyle.Contour;
+		}
+
+		/// <summary>
+		/// The elevation of the wave the mesh examples show, at an X and Z position.
+		/// </summary>
+		internal static double Wave( double x, double z )
+		{
+			return 50 + 30 * Math.Sin( x / 3 ) * Math.Cos( z / 3 );
 		}
 
 		/// <summary>
 		/// Adds a mesh surface over a 15 by 15 grid bent into a fan: the cell in column X and row Z
 		/// stands at its own X and Z position, at the elevation the function gives there.
 		/// </summary>
-		private static MeshSurfaceSeries AddMesh( Xceed.Chart.Core.Chart chart, string name, Func<double, double, double> elevation )
+		internal static MeshSurfaceSeries AddMesh( Xceed.Chart.Core.Chart chart, string name, Func<double, double, double> elevation )
 		{
 			MeshSurfaceSeries mesh = (MeshSurfaceSeries)chart.Series.Add( SeriesType.MeshSurface );
 			mesh.Name = name;

@@ -28,21 +28,7 @@ namespace Xceed.Chart.Samples.Explorer.Series.Radar
 			chart.View.SetPredefinedProjection( PredefinedProjection.Planar );
 			chart.Depth = 0;
 
-			string[] categories = { "Speed", "Comfort", "Safety", "Economy", "Style" };
-			Color[] colors = { Color.FromArgb( 128, Color.SteelBlue ), Color.FromArgb( 128, Color.Crimson ) };
-			Random random = new Random();
-			for ( int i = 0; i < colors.Length; i++ )
-			{
-				RadarSeries radar = (RadarSeries)chart.Series.Add( SeriesType.Radar );
-				radar.Name = "Car " + ( i + 1 );
-				radar.Style = PolarStyle.Fill;
-				radar.PolarFillEffect.Color = colors[i];
-				radar.PolarBorder.Color = Color.FromArgb( 255, colors[i] );
-				radar.PolarBorder.Width = 2;
-				radar.DataLabels.Mode = DataLabelsMode.None;
-				foreach ( string category in categories )
-					radar.Add( random.Next( 20, 100 ), category );
-			}
+			StandardRadarUC.AddRadars( chart, PolarStyle.Fill );
 		}
 	}
 }

@@ -28,6 +28,15 @@ namespace Xceed.Chart.Samples.Explorer.Series.Radar
 			chart.View.SetPredefinedProjection( PredefinedProjection.Planar );
 			chart.Depth = 0;
 
+			AddRadars( chart, PolarStyle.Line );
+		}
+
+		/// <summary>
+		/// Adds two radar series of the given style that rate five categories, in half transparent
+		/// colours with opaque borders.
+		/// </summary>
+		internal static void AddRadars( Xceed.Chart.Core.Chart chart, PolarStyle style )
+		{
 			string[] categories = { "Speed", "Comfort", "Safety", "Economy", "Style" };
 			Color[] colors = { Color.FromArgb( 128, Color.SteelBlue ), Color.FromArgb( 128, Color.Crimson ) };
 			Random random = new Random();
@@ -35,7 +44,7 @@ namespace Xceed.Chart.Samples.Explorer.Series.Radar
 			{
 				RadarSeries radar = (RadarSeries)chart.Series.Add( SeriesType.Radar );
 				radar.Name = "Car " + ( i + 1 );
-				radar.Style = PolarStyle.Line;
+				radar.Style = style;
 				radar.PolarFillEffect.Color = colors[i];
 				radar.PolarBorder.Color = Color.FromArgb( 255, colors[i] );
 				radar.PolarBorder.Width = 2;

@@ -33,18 +33,25 @@ namespace Xceed.Chart.Samples.Explorer.Series.Stock
 			m_Stock.DataLabels.Mode = DataLabelsMode.None;
 			m_Stock.CandleStyle = CandleStyle.Bar;
 
-			// A random walk: each day opens at the previous close.
 			Random random = new Random();
 			double close = 100;
 			for ( int i = 0; i < 20; i++ )
-			{
-				double open = close;
-				close = open + random.Next( -10, 11 );
-				m_Stock.OpenValues.Add( open );
-				m_Stock.CloseValues.Add( close );
-				m_Stock.HighValues.Add( Math.Max( open, close ) + random.Next( 1, 6 ) );
-				m_Stock.LowValues.Add( Math.Min( open, close ) - random.Next( 1, 6 ) );
-			}
+				close = AddDay( m_Stock, random, close );
+		}
+
+		/// <summary>
+		/// Adds a day of a random walk to the stock series: it opens at the previous close, and its
+		/// high and low stand a little outside its open and close. Returns the day's close.
+		/// </summary>
+		internal static double AddDay( StockSeries stock, Random random, double close )
+		{
+			double open = close;
+			close = open + random.Next( -10, 11 );
+			stock.OpenValues.Add( open );
+			stock.CloseValues.Add( close );
+			stock.HighValues.Add( Math.Max( open, close ) + random.Next( 1, 6 ) );
+			stock.LowValues.Add( Math.Min( open, close ) - random.Next( 1, 6 ) );
+			return close;
 		}
 	}
 }

@@ -44,13 +44,8 @@ namespace Xceed.Chart.Samples.Explorer.Series.Stock
 			{
 				if ( day.DayOfWeek == DayOfWeek.Saturday || day.DayOfWeek == DayOfWeek.Sunday )
 					continue;
-				double open = close;
-				close = open + random.Next( -10, 11 );
 				m_Stock.XValues.Add( day.ToOADate() );
-				m_Stock.OpenValues.Add( open );
-				m_Stock.CloseValues.Add( close );
-				m_Stock.HighValues.Add( Math.Max( open, close ) + random.Next( 1, 6 ) );
-				m_Stock.LowValues.Add( Math.Min( open, close ) - random.Next( 1, 6 ) );
+				close = StockCandleUC.AddDay( m_Stock, random, close );
 			}
 		}
 	}

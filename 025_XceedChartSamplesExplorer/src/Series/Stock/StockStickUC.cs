@@ -33,18 +33,10 @@ namespace Xceed.Chart.Samples.Explorer.Series.Stock
 			m_Stock.DataLabels.Mode = DataLabelsMode.None;
 			m_Stock.CandleStyle = CandleStyle.Stick;
 
-			// A random walk: each day opens at the previous close.
 			Random random = new Random();
 			double close = 100;
 			for ( int i = 0; i < 20; i++ )
-			{
-				double open = close;
-				close = open + random.Next( -10, 11 );
-				m_Stock.OpenValues.Add( open );
-				m_Stock.CloseValues.Add( close );
-				m_Stock.HighValues.Add( Math.Max( open, close ) + random.Next( 1, 6 ) );
-				m_Stock.LowValues.Add( Math.Min( open, close ) - random.Next( 1, 6 ) );
-			}
+				close = StockCandleUC.AddDay( m_Stock, random, close );
 		}
 	}
 }
