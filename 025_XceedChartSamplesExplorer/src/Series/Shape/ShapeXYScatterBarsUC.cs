@@ -36,17 +36,7 @@ namespace Xceed.Chart.Samples.Explorer.Series.Shape
 			m_Shape.Style = PointStyle.Bar;
 			m_Shape.ShapeFillEffect.Color = Color.SteelBlue;
 
-			// The sizes are in axis units; the axes range over the values only, so the ranges
-			// are set to hold the whole shapes.
-			m_Shape.XSizesUnits = MeasurementUnits.Scale;
-			m_Shape.YSizesUnits = MeasurementUnits.Scale;
-			m_Shape.ZSizesUnits = MeasurementUnits.Scale;
-			// A label would show the centre, half the bar's value.
-			m_Shape.DataLabels.Mode = DataLabelsMode.None;
-			chart.Axis( StandardAxis.PrimaryY ).NumericScale.AutoMin = false;
-			chart.Axis( StandardAxis.PrimaryY ).NumericScale.Min = 0;
-			chart.Axis( StandardAxis.PrimaryY ).NumericScale.AutoMax = false;
-			chart.Axis( StandardAxis.PrimaryY ).NumericScale.Max = 100;
+			ShapeBarsWithDifferentSizeUC.SizeAsBars( chart, m_Shape );
 
 			// A shape is centred on its value: a bar of height v is centred at v / 2.
 			Random random = new Random();
