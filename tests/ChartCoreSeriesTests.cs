@@ -195,6 +195,39 @@ public class ChartCoreSeriesTests
 	}
 
 	[Fact]
+	public void StackedLinesPileUpOnTheLineBefore()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		Chart chart = control.Charts[0];
+		LineSeries low = (LineSeries)chart.Series.Add(SeriesType.Line);
+		low.LineBorder = new LineProperties(1, Color.Red);
+		low.Add(10);
+		low.Add(20);
+		LineSeries high = (LineSeries)chart.Series.Add(SeriesType.Line);
+		high.LineBorder = new LineProperties(1, Color.Blue);
+		high.MultiLineMode = MultiLineMode.Stacked;
+		high.Add(5);
+		high.Add(5);
+		using (Bitmap bitmap = Render(control))
+		{
+			// Drawn at the sums, 15 to 25, the second line runs above the first (10 to 20) and
+			// rises as much; alone, at 5, it would lie flat below it.
+			Rectangle red = Bounds(bitmap, Color.Red), blue = Bounds(bitmap, Color.Blue);
+			Assert.InRange(blue.Bottom, red.Top, red.Bottom - 10);
+			Assert.InRange(blue.Height, red.Height - 4, red.Height + 4);
+		}
+
+		high.MultiLineMode = MultiLineMode.StackedPercent;
+		using (Bitmap bitmap = Render(control))
+		{
+			// In percent the second line tops each pile at 100%: flat, above the slanted first.
+			Rectangle red = Bounds(bitmap, Color.Red), blue = Bounds(bitmap, Color.Blue);
+			Assert.InRange(blue.Height, 0, 3);
+			Assert.InRange(blue.Bottom, 0, red.Top - 1);
+		}
+	}
+
+	[Fact]
 	public void DataLabelsStandAboveTheirBarsInTheirMode()
 	{
 		ChartControlBase control = new ChartControlBase(null);

@@ -10,8 +10,8 @@ using Xceed.Chart.Core;
 namespace Xceed.Chart.Core
 {
 	/// <summary>
-	/// Collects the area series that share a stack with a given series; the stack mode ends as that
-	/// of the last area added.
+	/// Collects the area (or line) series that share a stack with a given series; the stack mode
+	/// ends as that of the last one added.
 	/// </summary>
 	[EditorBrowsable(EditorBrowsableState.Never), ClassInterface(ClassInterfaceType.AutoDual)]
 	internal class AreaGroup : ICloneable
@@ -45,11 +45,11 @@ namespace Xceed.Chart.Core
 			
 			RemoveAll();
 
-			int iArea = arrSeries.GetFirstFromType(SeriesType.Area);
+			int iArea = arrSeries.GetFirstFromType(series.GetSeriesType());
 			while (iArea != -1)
 			{
-				AreaSeries currArea = (AreaSeries)(arrSeries[iArea]);
-				switch (currArea.MultiAreaMode)
+				Series currArea = (Series)(arrSeries[iArea]);
+				switch (GetMultiAreaMode(currArea))
 				{
 					case MultiAreaMode.Series:
 					{
@@ -90,8 +90,28 @@ namespace Xceed.Chart.Core
 					}
 				}
 
-				iArea = arrSeries.GetNextFromType(SeriesType.Area, iArea);
+				iArea = arrSeries.GetNextFromType(series.GetSeriesType(), iArea);
 				bCheckNewAreaGroupCriteria = false;
+			}
+		}
+
+		/// <summary>
+		/// A line stacks as an area does; an overlapped line stands alone, in the slot before.
+		/// </summary>
+		private static MultiAreaMode GetMultiAreaMode(Series series)
+		{
+			LineSeries line = series as LineSeries;
+			if (line == null)
+				return ((AreaSeries)series).MultiAreaMode;
+
+			switch (line.MultiLineMode)
+			{
+				case MultiLineMode.Stacked:
+					return MultiAreaMode.Stacked;
+				case MultiLineMode.StackedPercent:
+					return MultiAreaMode.StackedPercent;
+				default:
+					return MultiAreaMode.Series;
 			}
 		}
 

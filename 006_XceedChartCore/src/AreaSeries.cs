@@ -150,18 +150,7 @@ namespace Xceed.Chart.Core
 			if ( group == null || group.m_StackMode == StackMode.None || group.m_arrSeries.Count == 0 )
 				return GetRangeWithOrigin( m_bUseOrigin, m_dOrigin, ref dMin, ref dMax );
 
-			dMin = 0;
-			dMax = 0;
-			if ( group.m_StackMode == StackMode.StackPercent )
-			{
-				dMax = 1;
-				return true;
-			}
-
-			int nCount = group.GetCategoriesCount();
-			for ( int i = 0; i < nCount; i++ )
-				dMax = Math.Max( dMax, group.GetAbsSumForCategory( i ) );
-			return true;
+			return group.GetAbsStackRange( ref dMin, ref dMax );
 		}
 
 		#region Rendering

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -14,7 +15,7 @@ namespace Xceed.Chart.Core
 	/// <summary>
 	/// A line series: consecutive points are joined by segments (or steps). A point without a
 	/// value breaks the line; an empty point filled in by the empty point rules takes the empty
-	/// point appearance.
+	/// point appearance. Lines overlap or stack (as areas do) according to their MultiLineMode.
 	/// </summary>
 	[Serializable]
 	[ClassInterface( ClassInterfaceType.AutoDual )]
@@ -24,6 +25,14 @@ namespace Xceed.Chart.Core
 		internal int m_nDepthPercent;
 		internal FillEffect m_LineFillEffect;
 		internal LineProperties m_LineBorder;
+		internal MultiLineMode m_MultiLineMode;
+		internal bool m_bUseZValues;
+		internal DataSeries m_ZValues;
+
+		[NonSerialized]
+		internal AreaGroup m_LineGroup;
+		[NonSerialized]
+		internal int m_nLineIndexInGroup;
 
 		[NonSerialized]
 		internal DataPoint m_PrevDataPoint;
@@ -37,6 +46,8 @@ namespace Xceed.Chart.Core
 			m_nDepthPercent = 50;
 			m_LineFillEffect = new FillEffect( Color.SteelBlue );
 			m_LineBorder = new LineProperties();
+			m_MultiLineMode = MultiLineMode.Series;
+			m_ZValues = new DataSeries( DataSeriesType.Double, "Z Values", DataSeriesMask.ZValues );
 		}
 
 		[EditorBrowsable( EditorBrowsableState.Never )]
@@ -47,11 +58,13 @@ namespace Xceed.Chart.Core
 				m_PrevDataPoint = CreateDataPoint();
 			if ( m_Segment == null )
 				m_Segment = new Segment();
+			if ( m_LineGroup == null )
+				m_LineGroup = new AreaGroup();
 		}
 
 		internal override DataPoint CreateDataPoint()
 		{
-			return new XYScatterDataPoint();
+			return new LineDataPoint();
 		}
 
 		#region Properties
@@ -68,6 +81,32 @@ namespace Xceed.Chart.Core
 		{
 			get { return m_nDepthPercent; }
 			set { m_nDepthPercent = value; }
+		}
+
+		[Category( "Options" ), DefaultValue( MultiLineMode.Series ),
+		Description( "Whether the line stands in its own row, overlaps the line before or stacks on it." )]
+		public MultiLineMode MultiLineMode
+		{
+			get { return m_MultiLineMode; }
+			set { m_MultiLineMode = value; }
+		}
+
+		[Category( "Options" ), DefaultValue( false ), Description( "Specifies whether the Z values give the depth positions of the points." )]
+		public bool UseZValues
+		{
+			get { return m_bUseZValues; }
+			set { m_bUseZValues = value; }
+		}
+
+		[Category( "Data Series" ), Description( "The Z values of the data points." )]
+		public DataSeries ZValues
+		{
+			get { return m_ZValues; }
+			set
+			{
+				DataSeries.ReplaceDataSeries( this, ref m_ZValues, value );
+				RebindDataPoint();
+			}
 		}
 
 		[Category( "Series Appearance" ), Description( "The fill of the line." )]
@@ -96,6 +135,62 @@ namespace Xceed.Chart.Core
 			return "Line";
 		}
 
+		internal override bool SharesPreviousSlot()
+		{
+			return m_MultiLineMode != MultiLineMode.Series;
+		}
+
+		internal override ArrayList GetOwnDataSeries()
+		{
+			ArrayList arr = base.GetOwnDataSeries();
+			arr.Add( m_ZValues );
+			return arr;
+		}
+
+		internal override void TakeDataSeries( DataSeries ds )
+		{
+			if ( ds.m_DataSeriesMask == DataSeriesMask.ZValues )
+				ZValues = ds;
+			else
+				base.TakeDataSeries( ds );
+		}
+
+		/// <summary>
+		/// With Z values in use, only as many points are drawn as the Z values can supply.
+		/// </summary>
+		internal override int GetCategoriesCount()
+		{
+			int nCount = base.GetCategoriesCount();
+			if ( m_bUseZValues )
+				nCount = Math.Min( nCount, m_ZValues.Count );
+			return nCount;
+		}
+
+		internal override object GetMinValue( DimensionType dimType, int nAxisId )
+		{
+			if ( dimType == DimensionType.ZDimension && m_bUseZValues )
+				return m_ZValues.GetMinValueDbl();
+			return base.GetMinValue( dimType, nAxisId );
+		}
+
+		internal override object GetMaxValue( DimensionType dimType, int nAxisId )
+		{
+			if ( dimType == DimensionType.ZDimension && m_bUseZValues )
+				return m_ZValues.GetMaxValueDbl();
+			return base.GetMaxValue( dimType, nAxisId );
+		}
+
+		/// <summary>
+		/// Stacked lines span their piles, as stacked areas do.
+		/// </summary>
+		internal override bool GetVerticalRange( ref double dMin, ref double dMax )
+		{
+			StackGroup group = ( m_LineGroup != null ) ? m_LineGroup.m_StackGroup : null;
+			if ( group == null || group.m_StackMode == StackMode.None || group.m_arrSeries.Count == 0 )
+				return base.GetVerticalRange( ref dMin, ref dMax );
+			return group.GetAbsStackRange( ref dMin, ref dMax );
+		}
+
 		internal override FillEffect GetSeriesFillEffect()
 		{
 			return m_LineFillEffect;
@@ -111,6 +206,8 @@ namespace Xceed.Chart.Core
 			base.PrepareForRender();
 			m_PrevDataPoint.UpdateBackpointers( this );
 			m_Segment.UpdateBackpointers( this );
+			if ( m_SeriesCollection != null )
+				m_LineGroup.Rebuild( this, m_SeriesCollection, ref m_nLineIndexInGroup );
 		}
 
 		/// <summary>

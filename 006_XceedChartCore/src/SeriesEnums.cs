@@ -149,6 +149,14 @@ namespace Xceed.Chart.Core
 		StackedPercent
 	}
 
+	public enum MultiLineMode
+	{
+		Series,
+		Overlapped,
+		Stacked,
+		StackedPercent
+	}
+
 	public enum LineSeriesStyle
 	{
 		Line,

@@ -62,6 +62,37 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
+		/// The top of the series at the position in the group for the category, where absolute
+		/// values pile up: the sum up to and with it, in percent mode its share of the total.
+		/// </summary>
+		internal double GetAbsStackTop( int nCategory, int nIndexInGroup )
+		{
+			double dTop = GetAbsSumForCategoryUptoIndex( nCategory, nIndexInGroup + 1 );
+			if ( m_StackMode == StackMode.StackPercent )
+				dTop /= GetAbsSumForCategory( nCategory );
+			return dTop;
+		}
+
+		/// <summary>
+		/// A pile of absolute values spans 0 to its highest pile (0 to 1 in percent mode).
+		/// </summary>
+		internal bool GetAbsStackRange( ref double dMin, ref double dMax )
+		{
+			dMin = 0;
+			dMax = 0;
+			if ( m_StackMode == StackMode.StackPercent )
+			{
+				dMax = 1;
+				return true;
+			}
+
+			int nCount = GetCategoriesCount();
+			for ( int i = 0; i < nCount; i++ )
+				dMax = Math.Max( dMax, GetAbsSumForCategory( i ) );
+			return true;
+		}
+
+		/// <summary>
 		/// Sums the positive and the negative values of the series before the position in the group.
 		/// </summary>
 		internal void GetPosNegSumForCategoryUptoIndex( int nCategory, int nUptoIndex, ref double dPosSum, ref double dNegSum )
