@@ -13,24 +13,32 @@ namespace Xceed.Chart.Samples.Explorer.Series.Bar
 	public class StackedBarUC : ExampleBaseUC
 	{
 		private Xceed.Chart.Core.Chart m_Chart;
-		private System.Windows.Forms.Label StackModeLabel;
 		private System.Windows.Forms.ComboBox StackModeCombo;
 
 		public StackedBarUC()
 		{
-			StackModeLabel = new System.Windows.Forms.Label();
-			StackModeLabel.Location = new System.Drawing.Point( 9, 9 );
-			StackModeLabel.Size = new System.Drawing.Size( 162, 16 );
-			StackModeLabel.Text = "Stack Mode:";
-			StackModeCombo = new System.Windows.Forms.ComboBox();
-			StackModeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-			StackModeCombo.Location = new System.Drawing.Point( 9, 27 );
-			StackModeCombo.Size = new System.Drawing.Size( 162, 21 );
-			StackModeCombo.Items.AddRange( new object[] { "Stacked", "Stacked %" } );
-			StackModeCombo.SelectedIndexChanged += new EventHandler( StackModeCombo_SelectedIndexChanged );
-			Controls.Add( StackModeLabel );
-			Controls.Add( StackModeCombo );
+			StackModeCombo = AddStackModeCombo( this, new EventHandler( StackModeCombo_SelectedIndexChanged ) );
 			this.Load += new EventHandler( StackedBarUC_Load );
+		}
+
+		/// <summary>
+		/// Adds the "Stack Mode" label and combo box (Stacked, Stacked %) of a stacked example.
+		/// </summary>
+		internal static ComboBox AddStackModeCombo( Control owner, EventHandler onChange )
+		{
+			System.Windows.Forms.Label label = new System.Windows.Forms.Label();
+			label.Location = new System.Drawing.Point( 9, 9 );
+			label.Size = new System.Drawing.Size( 162, 16 );
+			label.Text = "Stack Mode:";
+			ComboBox combo = new ComboBox();
+			combo.DropDownStyle = ComboBoxStyle.DropDownList;
+			combo.Location = new System.Drawing.Point( 9, 27 );
+			combo.Size = new System.Drawing.Size( 162, 21 );
+			combo.Items.AddRange( new object[] { "Stacked", "Stacked %" } );
+			combo.SelectedIndexChanged += onChange;
+			owner.Controls.Add( label );
+			owner.Controls.Add( combo );
+			return combo;
 		}
 
 		internal override string GetDescription()

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Xceed.Chart.Core;
 using Xceed.Chart.GraphicsCore;
+using Xceed.Chart.Samples.Explorer.Series.Bar;
 
 namespace Xceed.Chart.Samples.Explorer.Series.Line
 {
@@ -13,23 +14,11 @@ namespace Xceed.Chart.Samples.Explorer.Series.Line
 	public class StackedLineUC : ExampleBaseUC
 	{
 		private Xceed.Chart.Core.Chart m_Chart;
-		private System.Windows.Forms.Label StackModeLabel;
 		private System.Windows.Forms.ComboBox StackModeCombo;
 
 		public StackedLineUC()
 		{
-			StackModeLabel = new System.Windows.Forms.Label();
-			StackModeLabel.Location = new System.Drawing.Point( 9, 9 );
-			StackModeLabel.Size = new System.Drawing.Size( 162, 16 );
-			StackModeLabel.Text = "Stack Mode:";
-			StackModeCombo = new System.Windows.Forms.ComboBox();
-			StackModeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-			StackModeCombo.Location = new System.Drawing.Point( 9, 27 );
-			StackModeCombo.Size = new System.Drawing.Size( 162, 21 );
-			StackModeCombo.Items.AddRange( new object[] { "Stacked", "Stacked %" } );
-			StackModeCombo.SelectedIndexChanged += new EventHandler( StackModeCombo_SelectedIndexChanged );
-			Controls.Add( StackModeLabel );
-			Controls.Add( StackModeCombo );
+			StackModeCombo = StackedBarUC.AddStackModeCombo( this, new EventHandler( StackModeCombo_SelectedIndexChanged ) );
 			this.Load += new EventHandler( StackedLineUC_Load );
 		}
 
