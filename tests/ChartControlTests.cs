@@ -68,9 +68,17 @@ public class ChartControlTests
 	[Fact]
 	public void LicenceCheckRefusesTheSampleKey()
 	{
-		Assert.Throws<LicenseException>(() => new ChartControl());
-		Assert.ThrowsAny<ApplicationException>(() => Licenser.LicenseKey = "SAMPLE-APPLICATION-KEY");
-		Assert.Equal("", Licenser.LicenseKey);
+		object given = ExplorerLicence.Take();
+		try
+		{
+			Assert.Throws<LicenseException>(() => new ChartControl());
+			Assert.ThrowsAny<ApplicationException>(() => Licenser.LicenseKey = "SAMPLE-APPLICATION-KEY");
+			Assert.Equal("", Licenser.LicenseKey);
+		}
+		finally
+		{
+			ExplorerLicence.Restore(given);
+		}
 	}
 
 	[Fact]

@@ -27,9 +27,7 @@ public class ExplorerDataTests
 {
 	static ExplorerDataTests()
 	{
-		Type licenseType = typeof(Licenser).Assembly.GetType("Xceed.Chart.ChartLicense");
-		typeof(Licenser).GetField("_license", BindingFlags.NonPublic | BindingFlags.Static)
-			.SetValue(null, FormatterServices.GetUninitializedObject(licenseType));
+		ExplorerLicence.Give();
 	}
 
 	// As NavigationTreeView_AfterSelect: the example made from its type, handed the chart

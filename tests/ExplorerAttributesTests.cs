@@ -31,9 +31,7 @@ public class ExplorerAttributesTests
 {
 	static ExplorerAttributesTests()
 	{
-		Type licenseType = typeof(Licenser).Assembly.GetType("Xceed.Chart.ChartLicense");
-		typeof(Licenser).GetField("_license", BindingFlags.NonPublic | BindingFlags.Static)
-			.SetValue(null, FormatterServices.GetUninitializedObject(licenseType));
+		ExplorerLicence.Give();
 	}
 
 	static Axis Y(ChartControl c) { return c.Charts[0].Axis(StandardAxis.PrimaryY); }

@@ -29,9 +29,7 @@ public class ExplorerChartTypesTests
 {
 	static ExplorerChartTypesTests()
 	{
-		Type licenseType = typeof(Licenser).Assembly.GetType("Xceed.Chart.ChartLicense");
-		typeof(Licenser).GetField("_license", BindingFlags.NonPublic | BindingFlags.Static)
-			.SetValue(null, FormatterServices.GetUninitializedObject(licenseType));
+		ExplorerLicence.Give();
 	}
 
 	// The series of the chart, of type T and each with data.

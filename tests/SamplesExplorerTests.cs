@@ -1,0 +1,291 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Xceed.Chart;
+using Xceed.Chart.Core;
+using Xceed.Chart.Samples.Explorer;
+using Xceed.Chart.Samples.Explorer.Axes.General;
+using Xceed.Chart.Samples.Explorer.Axes.Ruler;
+using Xceed.Chart.Samples.Explorer.Series.Polar;
+using Xunit;
+
+// The chart samples explorer (025), the jobs that run without MainForm: its examples on a chart
+// control, as MainForm hands them one, and the C# Code tab's preview. The key that Main sets is
+// refused, so the tests begin behind the licence check: the Licenser is given a licence object
+// made without its constructor.
+public class SamplesExplorerTests
+{
+	static SamplesExplorerTests()
+	{
+		ExplorerLicence.Give();
+	}
+
+	static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+	}
+
+	static void Scroll(HScrollBar bar, int value)
+	{
+		bar.Value = value;
+		typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance)
+			.Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, value) });
+	}
+
+	// Shows the example beside its chart; showing it raises Load, where each example sets up
+	// m_ChartControl.Charts[0].
+	static Form Show(ExampleBaseUC uc)
+	{
+		Application.ThreadException += Rethrow;
+		Form form = new Form();
+		ChartControl chart = new ChartControl();
+		uc.m_ChartControl = chart;
+		form.Controls.Add(chart);
+		form.Controls.Add(uc);
+		try
+		{
+			form.Show();
+			Application.DoEvents();
+		}
+		finally
+		{
+			Application.ThreadException -= Rethrow;
+		}
+		return form;
+	}
+
+	// Mono reports an exception thrown in a Load handler to ThreadException and goes on.
+	static void Rethrow(object sender, System.Threading.ThreadExceptionEventArgs e)
+	{
+		throw new Exception(e.Exception.Message, e.Exception);
+	}
+
+	[Fact]
+	public void EveryExampleLoadsItsChart()
+	{
+		foreach (Type type in typeof(ExampleBaseUC).Assembly.GetTypes())
+		{
+			if (!type.IsSubclassOf(typeof(ExampleBaseUC)))
+				continue;
+			ExampleBaseUC uc = (ExampleBaseUC)Activator.CreateInstance(type);
+			using (Form form = Show(uc))
+			{
+				Assert.NotEqual("", uc.GetDescription());
+				uc.GetToolbarConfig(new ToolbarConfig());
+				form.Controls[0].Refresh();
+			}
+		}
+	}
+
+	[Fact]
+	public void PolarExamplesStartAtZeroDegreesAndTakeTheBeginAngle()
+	{
+		StandardPolarUC uc = new StandardPolarUC();
+		using (Show(uc))
+		{
+			PolarSeries polar = Field<PolarSeries>(uc, "m_Polar");
+			Assert.Equal(0.0, (double)polar.Angles[0]);
+			Scroll(Field<HScrollBar>(uc, "BeginAngleScroll"), 90);
+			Assert.Equal(90f, ((PolarAxis)uc.m_ChartControl.Charts[0].Axis(StandardAxis.Value)).BeginAngle);
+		}
+	}
+
+	// Each bar starts from its setting on the scale its handler reads back, so a scroll of one
+	// step changes the setting by one step.
+	[Fact]
+	public void ScrollBarsStartOnTheirHandlersScale()
+	{
+		FilledAreaPolarUC polar = new FilledAreaPolarUC();
+		using (Show(polar))
+			Assert.Equal(30, Field<HScrollBar>(polar, "MarkerSizeScroll").Value);
+
+		AxisTicksUC ticks = new AxisTicksUC();
+		using (Show(ticks))
+		{
+			Axis axis = ticks.m_ChartControl.Charts[0].Axis(StandardAxis.PrimaryY);
+			HScrollBar outer = Field<HScrollBar>(ticks, "OuterLengthScroll");
+			Assert.Equal((int)(axis.OuterTickLength * 10), outer.Value);
+			Scroll(outer, outer.Value + 1);
+			Assert.Equal(outer.Value / 10f, axis.OuterTickLength);
+		}
+
+		AxisAppearanceUC appearance = new AxisAppearanceUC();
+		using (Show(appearance))
+			Assert.Equal(10, Field<HScrollBar>(appearance, "AxisSizeScroll").Value);
+
+		CustomAxesUC custom = new CustomAxesUC();
+		using (Show(custom))
+			Assert.Equal(-30, Field<HScrollBar>(custom, "OffsetScroll").Value);
+	}
+
+	[Fact]
+	public void PagingExampleShowsTheChosenPage()
+	{
+		AxisPagingUC uc = new AxisPagingUC();
+		using (Show(uc))
+		{
+			Field<ComboBox>(uc, "LPageMode").SelectedIndex = 1;
+			Scroll(Field<HScrollBar>(uc, "LCurPageIndex"), 1);
+			Assert.Equal(1, uc.m_ChartControl.Charts[0].Axis(StandardAxis.PrimaryY).Ruler.CurrentPageIndex);
+		}
+	}
+
+	[Fact]
+	public void CodeTabShowsTheExampleSourceFoldedAndColoured()
+	{
+		using (Form form = new Form())
+		{
+			RichTextBox edit = new RichTextBox();
+			form.Controls.Add(edit);
+			form.Show();
+			CSharpCodePreview preview = new CSharpCodePreview();
+			ExampleTreeNode node = new ExampleTreeNode("Standard", typeof(StandardPolarUC));
+
+			preview.UpdateSourceEditFromExample(edit, node);
+			Assert.Contains("public class StandardPolarUC", edit.Text);
+			Assert.Contains("private void InitializeComponent", edit.Text);
+
+			preview.CollapseDesignerCode = true;
+			preview.HighlightCode = true;
+			preview.UpdateSourceEditFromExample(edit, node);
+			Assert.Contains("#region Component Designer generated code", edit.Text);
+			Assert.DoesNotContain("private void InitializeComponent", edit.Text);
+			edit.Select(edit.Text.IndexOf("namespace"), 9);
+			Assert.Equal(Color.FromArgb(0, 0, 255), edit.SelectionColor);
+			edit.Select(edit.Text.IndexOf("// "), 2);
+			Assert.Equal(Color.FromArgb(0, 128, 0), edit.SelectionColor);
+		}
+	}
+
+	// MainForm, as Main opens it behind the licence check.
+	static T Private<T>(MainForm form, string name)
+	{
+		return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+	}
+
+	static TreeNode Node(TreeNodeCollection nodes, string text)
+	{
+		foreach (TreeNode node in nodes)
+		{
+			if (node.Text == text)
+				return node;
+			TreeNode found = Node(node.Nodes, text);
+			if (found != null)
+				return found;
+		}
+		return null;
+	}
+
+	[Fact]
+	public void MainWindowShowsEachExampleAndFoldersShowTheSplash()
+	{
+		using (MainForm form = new MainForm())
+		{
+			Application.ThreadException += Rethrow;
+			try
+			{
+				form.Show();
+				Application.DoEvents();
+				TreeView tree = Private<TreeView>(form, "NavTree");
+				Panel splash = Private<Panel>(form, "SplashPanel");
+				Panel controls = Private<Panel>(form, "ControlsPanel");
+				Assert.Equal(1, tree.Nodes[0].ImageIndex);
+
+				foreach (TreeNode node in AllNodes(tree.Nodes))
+				{
+					ExampleTreeNode example = node as ExampleTreeNode;
+					if (example == null)
+						continue;
+					tree.SelectedNode = example;
+					Application.DoEvents();
+					Assert.False(splash.Visible);
+					Assert.Equal(1, controls.Controls.Count);
+					Assert.IsType(example.m_UserControlType, controls.Controls[0]);
+					Assert.Equal(((ExampleBaseUC)controls.Controls[0]).GetDescription(), form.ExampleDescription.Text);
+				}
+
+				// the last example set its own device; the next one starts from GDI+
+				tree.SelectedNode = Node(tree.Nodes, "Lights");
+				Application.DoEvents();
+				tree.SelectedNode = Node(tree.Nodes, "Paging");
+				Assert.Equal(Xceed.Chart.GraphicsCore.RenderDevice.GDIPlus, form.nChartControl1.Settings.RenderDevice);
+
+				TreeNode folder = tree.Nodes[0].Nodes[0];
+				tree.SelectedNode = folder;
+				Assert.True(splash.Visible);
+				folder.Expand();
+				Assert.Equal(1, folder.ImageIndex);
+				folder.Collapse();
+				Assert.Equal(0, folder.ImageIndex);
+			}
+			finally
+			{
+				Application.ThreadException -= Rethrow;
+			}
+		}
+	}
+
+	static System.Collections.Generic.IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
+	{
+		foreach (TreeNode node in nodes)
+		{
+			yield return node;
+			foreach (TreeNode child in AllNodes(node.Nodes))
+				yield return child;
+		}
+	}
+
+	[Fact]
+	public void CodeAndWebTabs()
+	{
+		using (MainForm form = new MainForm())
+		{
+			form.Show();
+			Application.DoEvents();
+			TreeView tree = Private<TreeView>(form, "NavTree");
+			Xceed.Chart.UIControls.TabControl tabs = Private<Xceed.Chart.UIControls.TabControl>(form, "TabControl");
+			RichTextBox source = Private<RichTextBox>(form, "SourceEdit");
+			tree.SelectedNode = Node(tree.Nodes, "Standard Polar");
+			tabs.SelectedTab = Private<Xceed.Chart.UIControls.TabPage>(form, "CodeTabPage");
+			Assert.Contains("public class StandardPolarUC", source.Text);
+			Assert.DoesNotContain("private void InitializeComponent", source.Text);
+			Private<CheckBox>(form, "CollapseDesignerCode").Checked = false;
+			Assert.Contains("private void InitializeComponent", source.Text);
+
+			AxSHDocVw.AxWebBrowser browser = Private<AxSHDocVw.AxWebBrowser>(form, "WebBrowser");
+			tabs.SelectedTab = Private<Xceed.Chart.UIControls.TabPage>(form, "WebTabPage");
+			Assert.Equal("http://www.vendor.example", browser.Text);
+		}
+	}
+
+	[Fact]
+	public void BannerDoubleClickOpensTheChartEditor()
+	{
+		using (MainForm form = new MainForm())
+		{
+			form.Show();
+			Application.DoEvents();
+			Form editor = null;
+			Timer timer = new Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (Form open in Application.OpenForms)
+					if (open != form && open.Modal)
+						editor = open;
+				if (editor != null)
+				{
+					timer.Stop();
+					editor.Close();
+				}
+			};
+			timer.Start();
+			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(Private<PictureBox>(form, "BannerPictureBox"), new object[] { EventArgs.Empty });
+			timer.Dispose();
+			Assert.NotNull(editor);
+		}
+	}
+}
