@@ -68,7 +68,7 @@ public class ChartControlTests
 	[Fact]
 	public void LicenceCheckRefusesTheSampleKey()
 	{
-		object given = ExplorerLicence.Take();
+		object given = ExplorerHost.Take();
 		try
 		{
 			Assert.Throws<LicenseException>(() => new ChartControl());
@@ -77,7 +77,7 @@ public class ChartControlTests
 		}
 		finally
 		{
-			ExplorerLicence.Restore(given);
+			ExplorerHost.Restore(given);
 		}
 	}
 

@@ -31,7 +31,7 @@ public class ExplorerAttributesTests
 {
 	static ExplorerAttributesTests()
 	{
-		ExplorerLicence.Give();
+		ExplorerHost.Give();
 	}
 
 	static Axis Y(ChartControl c) { return c.Charts[0].Axis(StandardAxis.PrimaryY); }
@@ -99,11 +99,6 @@ public class ExplorerAttributesTests
 			} },
 	};
 
-	// Mono reports an exception thrown in a Load handler to ThreadException and goes on.
-	static void Rethrow(object sender, System.Threading.ThreadExceptionEventArgs e)
-	{
-		throw new Exception(e.Exception.Message, e.Exception);
-	}
 
 	[Fact]
 	public void EachAttributeExampleSetsTheAttributeItNames()
@@ -113,22 +108,9 @@ public class ExplorerAttributesTests
 			// As MainForm does: the example made from its type, given the control, then shown,
 			// which raises its Load.
 			ExampleBaseUC uc = (ExampleBaseUC)Activator.CreateInstance(example.Key);
-			ChartControl chart = new ChartControl();
-			uc.m_ChartControl = chart;
-			using (Form form = new Form())
+			using (Form form = ExplorerHost.Show(uc))
 			{
-				form.Controls.Add(chart);
-				form.Controls.Add(uc);
-				Application.ThreadException += Rethrow;
-				try
-				{
-					form.Show();
-					Application.DoEvents();
-				}
-				finally
-				{
-					Application.ThreadException -= Rethrow;
-				}
+				ChartControl chart = uc.m_ChartControl;
 				try
 				{
 					example.Value(uc, chart);

@@ -29,7 +29,7 @@ public class ExplorerChartTypesTests
 {
 	static ExplorerChartTypesTests()
 	{
-		ExplorerLicence.Give();
+		ExplorerHost.Give();
 	}
 
 	// The series of the chart, of type T and each with data.
@@ -264,7 +264,7 @@ public class ExplorerChartTypesTests
 		{
 			form.Controls.Add(control);
 			form.Show();
-			Application.ThreadException += Rethrow;
+			Application.ThreadException += ExplorerHost.Rethrow;
 			try
 			{
 				foreach (var example in family)
@@ -283,14 +283,9 @@ public class ExplorerChartTypesTests
 			}
 			finally
 			{
-				Application.ThreadException -= Rethrow;
+				Application.ThreadException -= ExplorerHost.Rethrow;
 			}
 		}
 	}
 
-	// Mono reports an exception thrown in a Load handler to ThreadException and goes on.
-	static void Rethrow(object sender, System.Threading.ThreadExceptionEventArgs e)
-	{
-		throw new Exception(e.Exception.Message, e.Exception);
-	}
 }

@@ -27,7 +27,7 @@ public class ExplorerDataTests
 {
 	static ExplorerDataTests()
 	{
-		ExplorerLicence.Give();
+		ExplorerHost.Give();
 	}
 
 	// As NavigationTreeView_AfterSelect: the example made from its type, handed the chart

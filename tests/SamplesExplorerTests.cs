@@ -19,7 +19,7 @@ public class SamplesExplorerTests
 {
 	static SamplesExplorerTests()
 	{
-		ExplorerLicence.Give();
+		ExplorerHost.Give();
 	}
 
 	static T Field<T>(object owner, string name)
@@ -34,33 +34,6 @@ public class SamplesExplorerTests
 			.Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, value) });
 	}
 
-	// Shows the example beside its chart; showing it raises Load, where each example sets up
-	// m_ChartControl.Charts[0].
-	static Form Show(ExampleBaseUC uc)
-	{
-		Application.ThreadException += Rethrow;
-		Form form = new Form();
-		ChartControl chart = new ChartControl();
-		uc.m_ChartControl = chart;
-		form.Controls.Add(chart);
-		form.Controls.Add(uc);
-		try
-		{
-			form.Show();
-			Application.DoEvents();
-		}
-		finally
-		{
-			Application.ThreadException -= Rethrow;
-		}
-		return form;
-	}
-
-	// Mono reports an exception thrown in a Load handler to ThreadException and goes on.
-	static void Rethrow(object sender, System.Threading.ThreadExceptionEventArgs e)
-	{
-		throw new Exception(e.Exception.Message, e.Exception);
-	}
 
 	[Fact]
 	public void EveryExampleLoadsItsChart()
@@ -70,7 +43,7 @@ public class SamplesExplorerTests
 			if (!type.IsSubclassOf(typeof(ExampleBaseUC)))
 				continue;
 			ExampleBaseUC uc = (ExampleBaseUC)Activator.CreateInstance(type);
-			using (Form form = Show(uc))
+			using (Form form = ExplorerHost.Show(uc))
 			{
 				Assert.NotEqual("", uc.GetDescription());
 				uc.GetToolbarConfig(new ToolbarConfig());
@@ -83,7 +56,7 @@ public class SamplesExplorerTests
 	public void PolarExamplesStartAtZeroDegreesAndTakeTheBeginAngle()
 	{
 		StandardPolarUC uc = new StandardPolarUC();
-		using (Show(uc))
+		using (ExplorerHost.Show(uc))
 		{
 			PolarSeries polar = Field<PolarSeries>(uc, "m_Polar");
 			Assert.Equal(0.0, (double)polar.Angles[0]);
@@ -98,11 +71,11 @@ public class SamplesExplorerTests
 	public void ScrollBarsStartOnTheirHandlersScale()
 	{
 		FilledAreaPolarUC polar = new FilledAreaPolarUC();
-		using (Show(polar))
+		using (ExplorerHost.Show(polar))
 			Assert.Equal(30, Field<HScrollBar>(polar, "MarkerSizeScroll").Value);
 
 		AxisTicksUC ticks = new AxisTicksUC();
-		using (Show(ticks))
+		using (ExplorerHost.Show(ticks))
 		{
 			Axis axis = ticks.m_ChartControl.Charts[0].Axis(StandardAxis.PrimaryY);
 			HScrollBar outer = Field<HScrollBar>(ticks, "OuterLengthScroll");
@@ -112,11 +85,11 @@ public class SamplesExplorerTests
 		}
 
 		AxisAppearanceUC appearance = new AxisAppearanceUC();
-		using (Show(appearance))
+		using (ExplorerHost.Show(appearance))
 			Assert.Equal(10, Field<HScrollBar>(appearance, "AxisSizeScroll").Value);
 
 		CustomAxesUC custom = new CustomAxesUC();
-		using (Show(custom))
+		using (ExplorerHost.Show(custom))
 			Assert.Equal(-30, Field<HScrollBar>(custom, "OffsetScroll").Value);
 	}
 
@@ -124,7 +97,7 @@ public class SamplesExplorerTests
 	public void PagingExampleShowsTheChosenPage()
 	{
 		AxisPagingUC uc = new AxisPagingUC();
-		using (Show(uc))
+		using (ExplorerHost.Show(uc))
 		{
 			Field<ComboBox>(uc, "LPageMode").SelectedIndex = 1;
 			Scroll(Field<HScrollBar>(uc, "LCurPageIndex"), 1);
@@ -183,7 +156,7 @@ public class SamplesExplorerTests
 	{
 		using (MainForm form = new MainForm())
 		{
-			Application.ThreadException += Rethrow;
+			Application.ThreadException += ExplorerHost.Rethrow;
 			try
 			{
 				form.Show();
@@ -222,7 +195,7 @@ public class SamplesExplorerTests
 			}
 			finally
 			{
-				Application.ThreadException -= Rethrow;
+				Application.ThreadException -= ExplorerHost.Rethrow;
 			}
 		}
 	}
