@@ -18,7 +18,7 @@ public class ChartCoreSeriesTests
 		return bitmap;
 	}
 
-	// The indices of the data points of the series that the device drew somewhere.
+	// The indices of the data points of the series that the device drew somewhere in its last picture.
 	static ArrayList DrawnPoints(ChartControlBase control, Series series)
 	{
 		return DrawnPoints(control, (object)series.Interactivity);
@@ -27,8 +27,9 @@ public class ChartCoreSeriesTests
 	static ArrayList DrawnPoints(ChartControlBase control, object sink)
 	{
 		ArrayList found = new ArrayList();
-		for (int x = 0; x < 400; x += 2)
-			for (int y = 0; y < 300; y += 2)
+		Size size = control.m_ChartControlScene.CameraSurfaceDimensions;
+		for (int x = 0; x < size.Width; x += 2)
+			for (int y = 0; y < size.Height; y += 2)
 			{
 				EventSinkDescription hit = control.m_ChartControlScene.GetSelectedObject(x, y);
 				if (hit.ObjectEventSink == sink && !found.Contains(hit.ID))
@@ -122,12 +123,20 @@ public class ChartCoreSeriesTests
 		pie.Appearance.FillMode = AppearanceFillMode.DataPoints;
 		pie.Legend.Mode = SeriesLegendMode.DataPoints;
 
-		Render(control).Dispose();
+		// Large enough that the legend, of the machine's font, leaves the ring uncovered.
+		using (Bitmap bitmap = new Bitmap(800, 600))
+			control.m_ChartControlScene.RenderToBitmapAndLeaveSurface(bitmap);
 
+		// Each slice is drawn but one of a zero value, which has no angle.
+		ArrayList slices = new ArrayList();
+		for (int i = 0; i < pie.Values.Count; i++)
+		{
+			Assert.InRange((double)pie.Values[i], 0, 99);
+			if ((double)pie.Values[i] > 0)
+				slices.Add(i);
+		}
 		Assert.Equal(5, pie.Values.Count);
-		foreach (double value in pie.Values)
-			Assert.InRange(value, 0, 99);
-		Assert.Equal(new object[] { 0, 1, 2, 3, 4 }, DrawnPoints(control, pie).ToArray());
+		Assert.Equal(slices.ToArray(), DrawnPoints(control, pie).ToArray());
 		Assert.Equal(5, control.Legends[0].Data.Items.Count);
 	}
 
@@ -171,11 +180,13 @@ public class ChartCoreSeriesTests
 		control = new ChartControlBase(null);
 		AreaSeries low = (AreaSeries)control.Charts[0].Series.Add(SeriesType.Area);
 		low.AreaBorder = new LineProperties(1, Color.Red);
+		low.DataLabels.Mode = DataLabelsMode.None;
 		low.Add(10);
 		low.Add(20);
 		AreaSeries high = (AreaSeries)control.Charts[0].Series.Add(SeriesType.Area);
 		high.AreaBorder = new LineProperties(1, Color.Blue);
 		high.MultiAreaMode = MultiAreaMode.Stacked;
+		high.DataLabels.Mode = DataLabelsMode.None;
 		high.Add(5);
 		high.Add(5);
 		using (Bitmap bitmap = Render(control))
@@ -201,11 +212,13 @@ public class ChartCoreSeriesTests
 		Chart chart = control.Charts[0];
 		LineSeries low = (LineSeries)chart.Series.Add(SeriesType.Line);
 		low.LineBorder = new LineProperties(1, Color.Red);
+		low.DataLabels.Mode = DataLabelsMode.None;
 		low.Add(10);
 		low.Add(20);
 		LineSeries high = (LineSeries)chart.Series.Add(SeriesType.Line);
 		high.LineBorder = new LineProperties(1, Color.Blue);
 		high.MultiLineMode = MultiLineMode.Stacked;
+		high.DataLabels.Mode = DataLabelsMode.None;
 		high.Add(5);
 		high.Add(5);
 		using (Bitmap bitmap = Render(control))
@@ -227,29 +240,41 @@ public class ChartCoreSeriesTests
 		}
 	}
 
+	// The highest row of the column at x that hit-tests as the first data point of the bars.
+	static int TopOfFirstPoint(ChartControlBase control, BarSeries bars, int x)
+	{
+		for (int y = 0; y < 300; y++)
+		{
+			EventSinkDescription hit = control.m_ChartControlScene.GetSelectedObject(x, y);
+			if (hit.ObjectEventSink == bars.Interactivity && hit.ID == 0)
+				return y;
+		}
+		return -1;
+	}
+
 	[Fact]
 	public void DataLabelsStandAboveTheirBarsInTheirMode()
 	{
 		ChartControlBase control = new ChartControlBase(null);
 		BarSeries bars = AddBars(control.Charts[0], Color.Red, 20, 10);
-		int x, y;
+		int x;
 		using (Bitmap bitmap = Render(control))
 		{
-			// The middle of the first, highest bar, read along its top row.
+			// The middle of the first, highest bar, read along its bottom row, which no label covers.
 			Rectangle red = Bounds(bitmap, Color.Red);
 			int right = red.Left;
-			while (bitmap.GetPixel(right + 1, red.Top + 1).ToArgb() == Color.Red.ToArgb())
+			while (bitmap.GetPixel(right + 1, red.Bottom).ToArgb() == Color.Red.ToArgb())
 				right++;
 			x = (red.Left + right) / 2;
-			y = red.Top - 3;
 		}
-		EventSinkDescription label = control.m_ChartControlScene.GetSelectedObject(x, y);
-		Assert.Same(bars.Interactivity, label.ObjectEventSink);
-		Assert.Equal(0, label.ID);
+		int labelTop = TopOfFirstPoint(control, bars, x);
 
+		// Without labels the data point ends lower, at its bar's top; nothing of the series is above.
 		bars.DataLabels.Mode = DataLabelsMode.None;
 		Render(control).Dispose();
-		Assert.Null(control.m_ChartControlScene.GetSelectedObject(x, y).ObjectEventSink as SeriesInteractivity);
+		int barTop = TopOfFirstPoint(control, bars, x);
+		Assert.InRange(labelTop, 0, barTop - 5);
+		Assert.Null(control.m_ChartControlScene.GetSelectedObject(x, labelTop).ObjectEventSink as SeriesInteractivity);
 	}
 
 	[Fact]
