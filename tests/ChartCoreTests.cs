@@ -437,4 +437,65 @@ public class ChartCoreTests
 		EventSinkDescription hit = control.m_ChartControlScene.GetSelectedObject(item.Right - 12, item.Y + item.Height / 2);
 		Assert.Same(control.Legends[0].Interactivity, hit.ObjectEventSink);
 	}
+
+	// The columns of the pixels where the colour test holds: leftmost and rightmost, -1 for none.
+	static int[] Columns(Bitmap bitmap, Func<Color, bool> test)
+	{
+		int[] columns = { -1, -1 };
+		for (int x = 0; x < bitmap.Width; x++)
+			for (int y = 0; y < bitmap.Height; y++)
+				if (test(bitmap.GetPixel(x, y)))
+				{
+					if (columns[0] < 0)
+						columns[0] = x;
+					columns[1] = x;
+				}
+		return columns;
+	}
+
+	[Fact]
+	public void AlignedLabelsStandAtTheirAnchor()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		ChartLabel label = control.Labels.AddHeader("HHH");
+		label.TextProps.Font = new Font("Arial", 24, FontStyle.Bold);
+		label.TextProps.FillEffect.SetSolidColor(Color.Red);
+		label.TextProps.HorzAlign = HorzAlign.Right;
+		label.HorizontalMargin = 98;
+		label.VerticalMargin = 50;
+		Func<Color, bool> red = c => c.R > 150 && c.G < 100 && c.B < 100;
+		using (Bitmap bitmap = new Bitmap(400, 300))
+		{
+			// a right-aligned label ends at its anchor, a centred one straddles it
+			int anchor = (int)(98 * 399 / 100f + 0.5f);
+			control.m_ChartControlScene.RenderToBitmapAndLeaveSurface(bitmap);
+			int[] columns = Columns(bitmap, red);
+			Assert.InRange(columns[1], anchor - 8, anchor);
+
+			label.TextProps.HorzAlign = HorzAlign.Center;
+			label.HorizontalMargin = 50;
+			anchor = (int)(50 * 399 / 100f + 0.5f);
+			control.m_ChartControlScene.RenderToBitmapAndLeaveSurface(bitmap);
+			columns = Columns(bitmap, red);
+			Assert.True(columns[0] < anchor && columns[1] > anchor);
+		}
+	}
+
+	[Fact]
+	public void GradientTextIsPaintedWithItsFill()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		ChartLabel label = control.Labels.AddHeader("HHHHHH");
+		label.TextProps.Font = new Font("Arial", 24, FontStyle.Bold);
+		label.TextProps.FillEffect.SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.Red, Color.Blue);
+		using (Bitmap bitmap = new Bitmap(400, 300))
+		{
+			control.m_ChartControlScene.RenderToBitmapAndLeaveSurface(bitmap);
+			// red towards its beginning, blue towards its end
+			int[] red = Columns(bitmap, c => c.R > c.G + 100 && c.R > c.B + 100);
+			int[] blue = Columns(bitmap, c => c.B > c.R + 100 && c.B > c.G + 100);
+			Assert.True(red[0] >= 0 && blue[0] >= 0);
+			Assert.True(red[0] < blue[1]);
+		}
+	}
 }

@@ -179,13 +179,30 @@ namespace Xceed.Chart.GraphicsCore
 			m_Device = device;
 		}
 
+		/// <summary>
+		/// Draws s at position as the text's alignment places it: a right-aligned text ends there,
+		/// a centred one is centred on it; it turns about position.
+		/// </summary>
 		public void Render( TextBase text, PointF position, float z, string s )
 		{
 			SizeF size = MeasureString( text, s );
-			Render( text, new RectangleF( position, size ), z, s );
+			RectangleF rect = new RectangleF( position, size );
+			rect.Offset( -size.Width * AlignedShare( text.m_StringFormat.Alignment ), -size.Height * AlignedShare( text.m_StringFormat.LineAlignment ) );
+			Render( text, rect, position, z, s );
 		}
 
 		public void Render( TextBase text, RectangleF rect, float z, string s )
+		{
+			Render( text, rect, rect.Location, z, s );
+		}
+
+		// The share of the text's size that lies before its anchor.
+		private static float AlignedShare( StringAlignment alignment )
+		{
+			return alignment == StringAlignment.Center ? 0.5f : alignment == StringAlignment.Far ? 1 : 0;
+		}
+
+		private void Render( TextBase text, RectangleF rect, PointF pivot, float z, string s )
 		{
 			m_Device.RecordArea( rect );
 			Graphics graphics = m_Device.m_Graphics;
@@ -193,19 +210,16 @@ namespace Xceed.Chart.GraphicsCore
 				return;
 			if ( text.m_Backplane != null && text.m_Backplane.m_bVisible )
 				m_Device.BackplaneRenderer.Render( text.m_Backplane, rect, z, false );
-			Color color = text.m_FillEffect != null ? text.m_FillEffect.m_Material.Diffuse.Color : Color.Black;
-			using ( Brush brush = new SolidBrush( color ) )
+			GraphicsState state = graphics.Save();
+			if ( text.m_fOrientation != 0 )
 			{
-				GraphicsState state = graphics.Save();
-				if ( text.m_fOrientation != 0 )
-				{
-					graphics.TranslateTransform( rect.X, rect.Y );
-					graphics.RotateTransform( -text.m_fOrientation );
-					rect.Location = PointF.Empty;
-				}
-				graphics.DrawString( s, text.m_Font, brush, rect, text.m_StringFormat );
-				graphics.Restore( state );
+				graphics.TranslateTransform( pivot.X, pivot.Y );
+				graphics.RotateTransform( -text.m_fOrientation );
+				rect.Offset( -pivot.X, -pivot.Y );
 			}
+			using ( Brush brush = text.m_FillEffect != null ? text.m_FillEffect.CreateBrush( rect ) : new SolidBrush( Color.Black ) )
+				graphics.DrawString( s, text.m_Font, brush, rect, text.m_StringFormat );
+			graphics.Restore( state );
 		}
 
 		public SizeF MeasureString( TextBase text, string s )
