@@ -1,16 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xceed.Chart;
 using Xceed.Chart.Core;
 using Xceed.Chart.GraphicsCore;
 using Xceed.Chart.Standard;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 using ToolBarButton = Xceed.Chart.UIControls.ToolBarButton;
 
 // The chart control (019) behind its licence check: each test builds the control through its
@@ -35,21 +39,23 @@ public class ChartControlTests
 		return (Series)chart.Charts[0].Series[0];
 	}
 
-	// Runs action once the modal dialog that show opens is up.
+	// Runs action once the modal dialog that show opens, the last one up, is there.
 	static void WithDialog(Action show, Action<Form> action)
 	{
 		Timer timer = new Timer();
 		timer.Interval = 100;
 		timer.Tick += delegate
 		{
+			Form dialog = null;
 			foreach (Form form in Application.OpenForms)
 			{
 				if (form.Modal)
-				{
-					timer.Stop();
-					action(form);
-					return;
-				}
+					dialog = form;
+			}
+			if (dialog != null)
+			{
+				timer.Stop();
+				action(dialog);
 			}
 		};
 		timer.Start();
@@ -297,17 +303,117 @@ public class ChartControlTests
 		}
 	}
 
+	// The share of the picture's pixels where blue stands out.
+	static double Blue(Bitmap bitmap)
+	{
+		int blue = 0;
+		for (int x = 0; x < bitmap.Width; x++)
+		{
+			for (int y = 0; y < bitmap.Height; y++)
+			{
+				Color color = bitmap.GetPixel(x, y);
+				if (color.B > color.R + 100 && color.B > color.G + 100)
+					blue++;
+			}
+		}
+		return (double)blue / (bitmap.Width * bitmap.Height);
+	}
+
+	static string Run(string program, string arguments)
+	{
+		using (Process process = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+		{
+			string output = process.StandardOutput.ReadToEnd();
+			process.WaitForExit();
+			return output;
+		}
+	}
+
+	// The PDF files in the folders the PDF printer (cups-pdf) writes to, as /etc/cups/cups-pdf.conf
+	// sets them: Out for the system's users, AnonDirName for the others.
+	static List<string> PrintedPdfs()
+	{
+		string output = "/var/spool/cups-pdf/${USER}", anonymous = "/var/spool/cups-pdf/ANONYMOUS";
+		foreach (string line in File.ReadAllLines("/etc/cups/cups-pdf.conf"))
+		{
+			if (line.StartsWith("Out "))
+				output = line.Substring(4).Trim();
+			else if (line.StartsWith("AnonDirName "))
+				anonymous = line.Substring(12).Trim();
+		}
+		output = output.Replace("${HOME}", Environment.GetFolderPath(Environment.SpecialFolder.UserProfile)).Replace("${USER}", Environment.UserName);
+		List<string> pdfs = new List<string>();
+		foreach (string folder in new string[] { output, anonymous })
+		{
+			if (Directory.Exists(folder))
+				pdfs.AddRange(Directory.GetFiles(folder, "*.pdf"));
+		}
+		return pdfs;
+	}
+
 	[Fact]
-	public void PrintDialogOpensWithoutPrinters()
+	public void PrintManagerPrintsTheChartOnThePdfPrinter()
 	{
 		using (Form form = new Form())
 		{
 			ChartControl chart = NewChart(form);
+			((BarSeries)FirstSeries(chart)).BarFillEffect = new FillEffect(Color.Blue);
+			List<string> before = PrintedPdfs();
+			chart.PrintManager.Print();
+
+			// The new page is whole once the printer's queue is empty.
+			string page = null;
+			for (DateTime end = DateTime.Now.AddSeconds(60); page == null && DateTime.Now < end; Thread.Sleep(500))
+			{
+				string found = PrintedPdfs().Find(delegate (string pdf) { return !before.Contains(pdf); });
+				if (found != null && Run("lpstat", "-o PDF").Length == 0)
+					page = found;
+			}
+			Assert.NotNull(page);
+			string image = Path.GetTempFileName();
+			Run("pdftoppm", "-r 20 -png -singlefile \"" + page + "\" \"" + image + "\"");
+			using (Bitmap bitmap = new Bitmap(image + ".png"))
+				Assert.True(Blue(bitmap) > 0.02);
+			File.Delete(page);
+			File.Delete(image);
+			File.Delete(image + ".png");
+		}
+	}
+
+	[Fact]
+	public void PrintButtonOpensTheDialogWhosePreviewShowsTheChart()
+	{
+		using (Form form = new Form())
+		{
+			ChartControl chart = NewChart(form);
+			((BarSeries)FirstSeries(chart)).BarFillEffect = new FillEffect(Color.Blue);
 			Toolbar toolbar = new Toolbar();
 			toolbar.ChartControl = chart;
-			bool shown = false;
-			WithDialog(delegate { toolbar.Click(ChartToolbarButtons.Print); }, delegate (Form dialog) { shown = dialog is PrintManagerDialog; dialog.Close(); });
-			Assert.True(shown);
+			string printer = null;
+			double blue = 0;
+			WithDialog(delegate { toolbar.Click(ChartToolbarButtons.Print); }, delegate (Form dialog)
+			{
+				Button previewButton = null;
+				foreach (Control control in dialog.Controls)
+				{
+					if (control.Text == "Preview")
+						previewButton = (Button)control;
+				}
+				WithDialog(previewButton.PerformClick, delegate (Form preview)
+				{
+					printer = ((PrintPreviewDialog)preview).Document.PrinterSettings.PrinterName;
+					PrintPreviewControl pages = ((PrintPreviewDialog)preview).PrintPreviewControl;
+					using (Bitmap bitmap = new Bitmap(pages.Width, pages.Height))
+					{
+						pages.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+						blue = Blue(bitmap);
+					}
+					preview.Close();
+				});
+				dialog.Close();
+			});
+			Assert.Equal("PDF", printer);
+			Assert.True(blue > 0.002);
 		}
 	}
 
