@@ -5,6 +5,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -115,6 +116,7 @@ public class ChartControlTests
 		using (Form form = new Form())
 		{
 			ChartControl chart = NewChart(form);
+			chart.Charts[0].Axis(StandardAxis.PrimaryY).ValueFormatting.CultureInfo = new CultureInfo("fr-FR");
 			string path = Path.Combine(Path.GetTempPath(), "chart-control-test.xcf");
 			chart.State.SaveToFile(path);
 			chart.Clear();
@@ -122,6 +124,10 @@ public class ChartControlTests
 			chart.State.LoadFromFile(path);
 			File.Delete(path);
 			Assert.Equal(new object[] { 10.0, 30.0, 20.0 }, FirstSeries(chart).Values.ToArray());
+			// The loaded chart clones, as the chart editor's pages clone it.
+			Chart copy = (Chart)chart.Charts[0].Clone();
+			Assert.Equal(new object[] { 10.0, 30.0, 20.0 }, ((Series)copy.Series[0]).Values.ToArray());
+			Assert.Equal("fr-FR", copy.Axis(StandardAxis.PrimaryY).ValueFormatting.CultureInfo.Name);
 		}
 	}
 

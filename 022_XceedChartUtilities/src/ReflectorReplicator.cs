@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -103,8 +104,8 @@ namespace Xceed.Chart.Utilities
 				return null;
 
 			Type type = obj.GetType();
-			// values and immutable objects are shared
-			if ( type.IsValueType || obj is string || obj is Type || obj is MemberInfo || obj is Delegate )
+			// values, immutable objects and cultures (which Mono cannot clone once deserialized) are shared
+			if ( type.IsValueType || obj is string || obj is Type || obj is MemberInfo || obj is Delegate || obj is CultureInfo )
 				return obj;
 
 			object copy = m_Copies[ obj ];
