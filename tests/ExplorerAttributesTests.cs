@@ -20,6 +20,7 @@ using Xceed.Chart.Samples.Explorer.TextsAndLabels;
 using Xceed.Chart.Samples.Explorer.VisualEffects;
 using Xceed.Chart.Samples.Explorer.VisualInterface;
 using Xceed.Chart.Standard;
+using Xceed.Chart.Utilities;
 using Xunit;
 using ExplorerChart = Xceed.Chart.Samples.Explorer.Chart;
 using ExplorerLegend = Xceed.Chart.Samples.Explorer.Legend;
@@ -40,6 +41,24 @@ public class ExplorerAttributesTests
 	static BarSeries Bar(ChartControl c) { return (BarSeries)c.Charts[0].Series[0]; }
 	static FillEffectType PointFill(ChartControl c, int i) { return ((FillEffect)S(c).Appearance.FillEffects[i]).Type; }
 	static ImageFilterType BarFilter(ChartControl c) { return ((Filter)Bar(c).BarFillEffect.ImageFiltersCollection[0]).GetFilterType(); }
+	static double[] MajorTicks(Axis axis)
+	{
+		TypedArrayList ticks = (TypedArrayList)typeof(Axis).GetField("m_arrDisplayedMajorTicks", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(axis);
+		double[] values = new double[ticks.Count];
+		for (int i = 0; i < values.Length; i++)
+			values[i] = Math.Round(Convert.ToDouble(ticks[i]), 6);
+		return values;
+	}
+	// The data point hit at the category's centre and the value's height, found through the
+	// axes' coordinates and the chart's conversion to the viewport.
+	static int DataPointAt(ChartControl c, double category, double value)
+	{
+		MethodInfo coordinate = typeof(Axis).GetMethod("GetValueCoordinate", BindingFlags.Instance | BindingFlags.NonPublic);
+		Vector model = new Vector((float)coordinate.Invoke(X(c), new object[] { category }), (float)coordinate.Invoke(Y(c), new object[] { value }), 0);
+		Vector viewport = new Vector();
+		Assert.True(c.Charts[0].ConvertModelToViewportCoordinate(model, ref viewport));
+		return c.HitTest((int)viewport.x, (int)viewport.y).DataPointIndex;
+	}
 	static T Child<T>(Control uc) where T : Control
 	{
 		foreach (Control control in uc.Controls)
@@ -61,7 +80,16 @@ public class ExplorerAttributesTests
 		{ typeof(RulerSizeUC), (uc, c) => Assert.Equal(45, Y(c).Ruler.PositionEndPercent) },
 		{ typeof(DimensionScaleUC), (uc, c) => Assert.Equal(2, X(c).DimensionScale.NumberOfDataPointsBetweenTicks) },
 		{ typeof(NumericScaleUC), (uc, c) => Assert.Equal(MajorTickModeNumeric.CustomStep, Y(c).NumericScale.MajorTickMode) },
-		{ typeof(LogarithmicScaleUC), (uc, c) => Assert.Equal(AxisScaleMode.Logarithmic, Y(c).ScaleMode) },
+		{ typeof(LogarithmicScaleUC), (uc, c) =>
+			{
+				// the bars rise from the least value, 1, so the scale is valid and ticks the powers of ten
+				c.Refresh();
+				Assert.Equal(AxisScaleMode.Logarithmic, Y(c).ScaleMode);
+				Assert.Equal(new double[] { 1, 10, 100, 1000, 10000, 100000 }, MajorTicks(Y(c)));
+				Assert.Equal(1, DataPointAt(c, 1, 10));
+				Assert.NotEqual(1, DataPointAt(c, 1, 100));
+				Assert.Equal(4, DataPointAt(c, 4, 1000));
+			} },
 		{ typeof(DateTimeScaleUC), (uc, c) => Assert.Equal(AxisScaleMode.DateTime, X(c).ScaleMode) },
 		{ typeof(Xceed.Chart.Samples.Explorer.Walls.WallsGeneralUC), (uc, c) => Assert.Equal(FillEffectType.Gradient, c.Charts[0].Wall(ChartWallType.Back).FillEffect.Type) },
 		{ typeof(ExplorerLegend.LegendGeneralUC), (uc, c) => Assert.Equal("Regions", c.Legends[0].Header.Text) },

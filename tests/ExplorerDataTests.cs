@@ -19,6 +19,7 @@ using Xceed.Chart.Samples.Explorer.Interactivity;
 using Xceed.Chart.Samples.Explorer.Printing;
 using Xceed.Chart.Samples.Explorer.RealTimeCharts;
 using Xunit;
+using ExplorerChart = Xceed.Chart.Samples.Explorer.Chart;
 
 // The explorer's data manipulation, function, coordinate, real time, interactivity and printing
 // examples, each made as MainForm makes it and loaded on a control behind the licence check (the
@@ -224,6 +225,25 @@ public class ExplorerDataTests
 		Assert.Equal(second, waves.m_Waves[0].Values[0]);
 		waves.DisconnectFromControlEvents();
 		Assert.False(waves.m_Timer.Enabled);
+		form.Dispose();
+
+		// Real time 2 and 3: a tick adds a value to each series, up to 50 values.
+		ExplorerChart.StretchMarginModeUC stretch = Load<ExplorerChart.StretchMarginModeUC>(out form);
+		Assert.True(stretch.m_Timer.Enabled);
+		int count = stretch.m_Line.Values.Count;
+		Tick(stretch.m_Timer);
+		Assert.Equal(count + 1, stretch.m_Line.Values.Count);
+		stretch.DisconnectFromControlEvents();
+		Assert.False(stretch.m_Timer.Enabled);
+		form.Dispose();
+
+		ExplorerChart.StretchMarginStackChartsUC stack = Load<ExplorerChart.StretchMarginStackChartsUC>(out form);
+		for (int i = 0; i < 31; i++)
+			Tick(stack.m_Timer);
+		Assert.Equal(50, stack.m_Price.Values.Count);
+		Assert.Equal(50, stack.m_Volume.Values.Count);
+		stack.DisconnectFromControlEvents();
+		Assert.False(stack.m_Timer.Enabled);
 		form.Dispose();
 
 		// Interactivity: each example turns on its tool or its events.

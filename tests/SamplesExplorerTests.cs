@@ -226,6 +226,9 @@ public class SamplesExplorerTests
 			Assert.DoesNotContain("private void InitializeComponent", source.Text);
 			Private<CheckBox>(form, "CollapseDesignerCode").Checked = false;
 			Assert.Contains("private void InitializeComponent", source.Text);
+			Private<CheckBox>(form, "HighlightCheck").Checked = false;
+			source.Select(source.Text.IndexOf("namespace"), 9);
+			Assert.Equal(source.ForeColor.ToArgb(), source.SelectionColor.ToArgb());
 
 			AxSHDocVw.AxWebBrowser browser = Private<AxSHDocVw.AxWebBrowser>(form, "WebBrowser");
 			tabs.SelectedTab = Private<Xceed.Chart.UIControls.TabPage>(form, "WebTabPage");

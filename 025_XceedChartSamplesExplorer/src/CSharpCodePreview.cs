@@ -56,6 +56,7 @@ namespace Xceed.Chart.Samples.Explorer
 			}
 			else
 			{
+				sourceEdit.Clear();
 				sourceEdit.Text = sSource;
 			}
 		}

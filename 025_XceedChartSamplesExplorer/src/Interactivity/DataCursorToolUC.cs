@@ -37,6 +37,7 @@ namespace Xceed.Chart.Samples.Explorer.Interactivity
 		{
 			m_ChartControl.Labels.AddHeader("Data Cursor");
 			LineSeries line = (LineSeries)m_ChartControl.Charts[0].Series.Add(SeriesType.Line);
+			line.DataLabels.Mode = DataLabelsMode.None;
 			for (int i = 0; i < 20; i++)
 				line.Add(50 + 40 * Math.Sin(i / 3.0));
 			m_Cursor = new DataCursorTool();

@@ -29,6 +29,7 @@ namespace Xceed.Chart.Samples.Explorer.Interactivity
 			m_ChartControl.Labels.AddHeader("Data Panning");
 			Xceed.Chart.Core.Chart chart = m_ChartControl.Charts[0];
 			LineSeries line = (LineSeries)chart.Series.Add(SeriesType.Line);
+			line.DataLabels.Mode = DataLabelsMode.None;
 			for (int i = 0; i < 50; i++)
 				line.Add(50 + 40 * Math.Sin(i / 4.0));
 			AxisRuler ruler = chart.Axis(StandardAxis.PrimaryX).Ruler;

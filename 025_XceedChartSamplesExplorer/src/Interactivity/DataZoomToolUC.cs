@@ -27,6 +27,7 @@ namespace Xceed.Chart.Samples.Explorer.Interactivity
 		{
 			m_ChartControl.Labels.AddHeader("Data Zooming");
 			LineSeries line = (LineSeries)m_ChartControl.Charts[0].Series.Add(SeriesType.Line);
+			line.DataLabels.Mode = DataLabelsMode.None;
 			for (int i = 0; i < 50; i++)
 				line.Add(50 + 40 * Math.Sin(i / 4.0));
 			m_ChartControl.InteractivityOperations.Add(new DataZoomTool());

@@ -46,7 +46,10 @@ namespace Xceed.Chart.Samples.Explorer.RealTimeCharts
 			Xceed.Chart.Core.Chart chart = m_ChartControl.Charts[0];
 			m_Waves = new LineSeries[3];
 			for (int i = 0; i < m_Waves.Length; i++)
+			{
 				m_Waves[i] = (LineSeries)chart.Series.Add(SeriesType.Line);
+				m_Waves[i].DataLabels.Mode = DataLabelsMode.None;
+			}
 			for (m_nStep = 0; m_nStep < MaxPoints; m_nStep++)
 				AddStep();
 			m_Timer.Start();

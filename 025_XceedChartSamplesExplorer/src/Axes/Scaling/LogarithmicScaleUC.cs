@@ -28,6 +28,7 @@ namespace Xceed.Chart.Samples.Explorer.Axes.Scaling
 			Xceed.Chart.Core.Chart chart = m_ChartControl.Charts[0];
 			BarSeries bar = (BarSeries)chart.Series.Add(SeriesType.Bar);
 			bar.DataLabels.Mode = DataLabelsMode.None;
+			bar.UseOrigin = false;
 			bar.Values.Add(1.0);
 			bar.Values.Add(15.0);
 			bar.Values.Add(230.0);

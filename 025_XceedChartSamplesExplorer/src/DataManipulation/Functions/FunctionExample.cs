@@ -49,6 +49,7 @@ namespace Xceed.Chart.Samples.Explorer.DataManipulation.Functions
 		{
 			LineSeries line = (LineSeries)m_Chart.Series.Add(SeriesType.Line);
 			line.Name = name;
+			line.DataLabels.Mode = DataLabelsMode.None;
 			line.Values.Name = name;
 			foreach (double value in values)
 				line.Values.Add(value);
@@ -62,6 +63,7 @@ namespace Xceed.Chart.Samples.Explorer.DataManipulation.Functions
 		internal StockSeries AddStock(int count)
 		{
 			StockSeries stock = (StockSeries)m_Chart.Series.Add(SeriesType.Stock);
+			stock.DataLabels.Mode = DataLabelsMode.None;
 			double close = 50;
 			for (int i = 0; i < count; i++)
 			{
@@ -115,6 +117,7 @@ namespace Xceed.Chart.Samples.Explorer.DataManipulation.Functions
 				}
 				LineSeries result = (LineSeries)m_Chart.Series.Add(SeriesType.Line);
 				result.Name = formula.Trim();
+				result.DataLabels.Mode = DataLabelsMode.None;
 				foreach (object value in values)
 					result.Values.Add(value);
 				m_Results.Add(result);
