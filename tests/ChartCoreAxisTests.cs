@@ -348,4 +348,36 @@ public class ChartCoreAxisTests
 		Assert.Equal(MajorTicks(custom), MajorTicks(chart.Axis(StandardAxis.PrimaryY)));
 		Assert.Equal(new double[] { 0, 20, 40, 60, 80, 100, 120, 140, 160, 180, 200 }, MajorTicks(custom));
 	}
+
+	static object Owner(EventSinkDescription hit)
+	{
+		ObjectDescription description = new ObjectDescription();
+		if (hit.ObjectEventSink != null)
+			hit.ObjectEventSink.GetObjectDescription(hit.ID, ref description);
+		return description.m_Object;
+	}
+
+	[Fact]
+	public void AxisLabelsHitTestAsTheirAxis()
+	{
+		AddSeries(SeriesType.Line, 10, 20, 15);
+		Axis left = chart.Axis(StandardAxis.PrimaryY), bottom = chart.Axis(StandardAxis.PrimaryX);
+
+		Render().Dispose();
+
+		// Left of the left axis, just under the tick of 14, lie its label and the background;
+		// under the bottom axis, just right of the middle of category 1, the bottom axis's label.
+		int axisX = (int)scene.ModelScaleX(-chart.Width / 2), y = (int)Math.Round(scene.ModelScaleY(Coordinate(left, 14))) + 3;
+		int axisY = (int)scene.ModelScaleY(-chart.Height / 2), x = (int)Math.Round(scene.ModelScaleX(Coordinate(bottom, 1))) + 1;
+		var owners = new System.Collections.Generic.List<object>();
+		for (int i = 0; i < axisX - 3; i++)
+			owners.Add(Owner(control.m_ChartControlScene.GetSelectedObject(i, y)));
+		Assert.Contains(left, owners);
+		Assert.DoesNotContain(chart.Series[0], owners);
+		owners.Clear();
+		for (int j = axisY + 3; j < 300; j++)
+			owners.Add(Owner(control.m_ChartControlScene.GetSelectedObject(x, j)));
+		Assert.Contains(bottom, owners);
+		Assert.DoesNotContain(chart.Series[0], owners);
+	}
 }

@@ -444,4 +444,55 @@ public class ChartCoreSeriesTests
 		}
 		Assert.Equal(new object[] { 0, 1 }, DrawnPoints(control, surface.Interactivity).ToArray());
 	}
+
+	// The distance from p to the segment from a to b.
+	static double Distance(PointF p, PointF a, PointF b)
+	{
+		double dx = b.X - a.X, dy = b.Y - a.Y;
+		double t = Math.Max(0, Math.Min(1, ((p.X - a.X) * dx + (p.Y - a.Y) * dy) / (dx * dx + dy * dy)));
+		return Math.Sqrt(Math.Pow(p.X - a.X - t * dx, 2) + Math.Pow(p.Y - a.Y - t * dy, 2));
+	}
+
+	[Fact]
+	public void LineDrawnOverBarsTakesOnlyItsOwnPixelsFromThem()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		BarSeries bars = AddBars(control.Charts[0], Color.Red, 10, 40);
+		bars.DataLabels.Mode = DataLabelsMode.None;
+		LineSeries line = (LineSeries)control.Charts[0].Series.Add(SeriesType.Line);
+		line.DataLabels.Mode = DataLabelsMode.None;
+		line.Add(10);
+		line.Add(40);
+		using (Bitmap bitmap = Render(control))
+		{
+			// The bars' columns, from their fill; the line runs from the middle of the low bar's
+			// top to the middle of the high bar's, across the high bar.
+			Rectangle red = Bounds(bitmap, Color.Red);
+			int end = red.Left, start = red.Right, y = red.Top;
+			while (bitmap.GetPixel(end + 1, red.Bottom).ToArgb() == Color.Red.ToArgb())
+				end++;
+			while (bitmap.GetPixel(start - 1, red.Bottom).ToArgb() == Color.Red.ToArgb())
+				start--;
+			while (bitmap.GetPixel((red.Left + end) / 2, y).ToArgb() != Color.Red.ToArgb())
+				y++;
+			PointF a = new PointF((red.Left + end) / 2f, y), b = new PointF((start + red.Right) / 2f, red.Top);
+
+			// each bar's pixels away from the line (and above the x axis drawn over their feet) are
+			// the bar's, the line's own are the line's
+			int checkedPixels = 0;
+			for (int px = red.Left; px <= red.Right; px++)
+				for (int py = red.Top; py < red.Bottom - 4; py++)
+					if (bitmap.GetPixel(px, py).ToArgb() == Color.Red.ToArgb() && Distance(new PointF(px, py), a, b) > 5)
+					{
+						EventSinkDescription hit = control.m_ChartControlScene.GetSelectedObject(px, py);
+						Assert.Same(bars.Interactivity, hit.ObjectEventSink);
+						Assert.Equal(px <= end ? 0 : 1, hit.ID);
+						checkedPixels++;
+					}
+			Assert.InRange(checkedPixels, 100, int.MaxValue);
+			EventSinkDescription onLine = control.m_ChartControlScene.GetSelectedObject((int)((a.X + b.X) / 2), (int)((a.Y + b.Y) / 2));
+			Assert.Same(line.Interactivity, onLine.ObjectEventSink);
+			Assert.Equal(1, onLine.ID);
+		}
+	}
 }

@@ -147,6 +147,11 @@ public class ChartServerTests : IClassFixture<ChartServerSite>
         Assert.Contains("<map name=\"MAP_" + image.Groups[1].Value + "\">", html);
         // the background, whose event the page handles, posts back element 1
         Assert.Contains("<area shape=\"rect\" coords=\"0,0,300,200\" href=\"javascript:__doPostBack(&#39;chart&#39;,&#39;1&#39;)\">", html);
+        // the data point posts back in the page, though its series opens links in a new window;
+        // the label's link opens in one
+        Assert.Contains("__doPostBack(&#39;chart&#39;,&#39;256,0,0,0&#39;)", html);
+        Assert.DoesNotMatch("__doPostBack[^>]*target", html);
+        Assert.Contains(" href=\"page.html\" target=\"_blank\"", html);
     }
 
     [Fact]

@@ -1372,6 +1372,7 @@ namespace Xceed.Chart.Core
 
 			if ( rp == RenderPass.LabelRendering )
 			{
+				scene.SetEventSink( m_Interactivity, (int)InteractivityCode.Border );
 				m_Scale.RenderTexts2D( scene );
 
 				if ( m_sTitle.Length != 0 )

@@ -21,6 +21,14 @@ void Page_Init( object sender, EventArgs e )
 		chart.ServerConfiguration.DefaultResponse = new HTMLImageMapResponse();
 	else if( mode != null && mode.StartsWith( "svg" ) )
 		chart.ServerConfiguration.DefaultResponse = svg;
+	if( mode == "map" )
+	{
+		// a data point, whose event the page handles, and a label that links to a page of its own
+		( ( Xceed.Chart.Core.Series )chart.Charts[ 0 ].Series.Add( Xceed.Chart.Core.SeriesType.Bar ) ).Values.Add( 5 );
+		Xceed.Chart.Standard.ChartLabel link = chart.Labels.AddHeader( "link" );
+		link.Interactivity.URL = "page.html";
+		link.Interactivity.OpenInNewWindow = true;
+	}
 	chart.SaveChartState = mode == "state";
 	if( mode == "state" && !IsPostBack )
 		chart.Labels.AddHeader( "kept" );

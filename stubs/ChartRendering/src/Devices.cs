@@ -1,6 +1,7 @@
 // Stands in for the chart rendering engine: the graphics devices. The GDI devices paint what maps
-// one-to-one onto System.Drawing on the control or bitmap they are given, and record the bounds of
-// each object the chart names while drawing it, for hit testing and image maps. Nothing more of
+// one-to-one onto System.Drawing on the control or bitmap they are given, and record the bounds
+// (the shape of a line or polygon) of each object the chart names while drawing it, for hit
+// testing and image maps. Nothing more of
 // the engine (3D, lighting, jittering, antialiasing passes) is rebuilt: those settings are kept
 // and otherwise ignored.
 using System;
@@ -297,7 +298,8 @@ namespace Xceed.Chart.GraphicsCore
 		private BackplaneRenderer m_BackplaneRenderer;
 		private SelectionRenderer m_SelectionRenderer;
 
-		// hit test records: bounds, sink and id of each object drawn, in drawing order
+		// hit test records: bounds, sink, id and shape (a path, or null for the bounds) of each
+		// object drawn, in drawing order
 		private ArrayList m_Areas = new ArrayList();
 		private IObjectEventSink m_CurrentSink;
 		private int m_nCurrentID;
@@ -480,7 +482,7 @@ namespace Xceed.Chart.GraphicsCore
 		{
 			SetEventSink( sink, 0 );
 			// the background lies under all that is drawn, whenever its sink is set
-			m_Areas.Insert( 0, new object[] { new RectangleF( PointF.Empty, CameraSurfaceDimensions ), sink, 0 } );
+			m_Areas.Insert( 0, new object[] { new RectangleF( PointF.Empty, CameraSurfaceDimensions ), sink, 0, null } );
 		}
 
 		/// <summary>
@@ -489,7 +491,19 @@ namespace Xceed.Chart.GraphicsCore
 		public void RecordArea( RectangleF rect )
 		{
 			if ( m_CurrentSink != null )
-				m_Areas.Add( new object[] { rect, m_CurrentSink, m_nCurrentID } );
+				m_Areas.Add( new object[] { rect, m_CurrentSink, m_nCurrentID, null } );
+		}
+
+		/// <summary>
+		/// Records that the current sink drew the polygon.
+		/// </summary>
+		public void RecordArea( PointF[] polygon )
+		{
+			if ( m_CurrentSink == null )
+				return;
+			GraphicsPath path = new GraphicsPath();
+			path.AddPolygon( polygon );
+			m_Areas.Add( new object[] { GetBounds( polygon ), m_CurrentSink, m_nCurrentID, path } );
 		}
 
 		/// <summary>
@@ -501,7 +515,7 @@ namespace Xceed.Chart.GraphicsCore
 			for ( int i = m_Areas.Count - 1; i >= 0; i-- )
 			{
 				object[] area = ( object[] )m_Areas[ i ];
-				if ( ( ( RectangleF )area[ 0 ] ).Contains( x, y ) )
+				if ( ( ( RectangleF )area[ 0 ] ).Contains( x, y ) && ( area[ 3 ] == null || ( ( GraphicsPath )area[ 3 ] ).IsVisible( x, y ) ) )
 				{
 					EventSinkDescription description = new EventSinkDescription();
 					description.ObjectEventSink = ( IObjectEventSink )area[ 1 ];
@@ -531,14 +545,23 @@ namespace Xceed.Chart.GraphicsCore
 				ObjectDescription description = new ObjectDescription();
 				sink.GetObjectDescription( nID, ref description );
 
-				string sHref = sink.GetURL( nID );
+				string sURL = sink.GetURL( nID ), sHref = sURL;
 				if ( ( context.m_SubscribedEvents & description.m_nChartElement ) != 0 && context.m_sPostbackEventTemplate != null )
 					sHref = "javascript:" + context.m_sPostbackEventTemplate.Replace( "PostbackEventArguments", description.ToString() );
 
-				output.Write( "<area shape=\"rect\" coords=\"" + rect.Left + "," + rect.Top + "," + rect.Right + "," + rect.Bottom + "\"" );
+				string sShape = "rect", sCoords = rect.Left + "," + rect.Top + "," + rect.Right + "," + rect.Bottom;
+				if ( area[ 3 ] != null )
+				{
+					sShape = "poly";
+					sCoords = "";
+					foreach ( PointF point in ( ( GraphicsPath )area[ 3 ] ).PathPoints )
+						sCoords += ( sCoords.Length > 0 ? "," : "" ) + ( int )Math.Round( point.X ) + "," + ( int )Math.Round( point.Y );
+				}
+				output.Write( "<area shape=\"" + sShape + "\" coords=\"" + sCoords + "\"" );
 				if ( sHref != null && sHref.Length > 0 )
 					output.Write( " href=\"" + HttpUtility.HtmlAttributeEncode( sHref ) + "\"" );
-				if ( sink.GetOpenInNewWindow( nID ) )
+				// a new window opens on the sink's own URL, not on a postback
+				if ( sHref == sURL && sink.GetOpenInNewWindow( nID ) )
 					output.Write( " target=\"_blank\"" );
 				string sTooltip = sink.GetTooltipText( nID );
 				if ( sTooltip != null && sTooltip.Length > 0 )
@@ -568,7 +591,12 @@ namespace Xceed.Chart.GraphicsCore
 				{
 					object[] area = ( object[] )m_Areas[ i ];
 					using ( Brush brush = new SolidBrush( Color.FromArgb( i & 0xFF, ( i >> 8 ) & 0xFF, ( i >> 16 ) & 0xFF ) ) )
-						graphics.FillRectangle( brush, ( RectangleF )area[ 0 ] );
+					{
+						if ( area[ 3 ] != null )
+							graphics.FillPath( brush, ( GraphicsPath )area[ 3 ] );
+						else
+							graphics.FillRectangle( brush, ( RectangleF )area[ 0 ] );
+					}
 					state.Add( ( IObjectEventSink )area[ 1 ], ( int )area[ 2 ] );
 				}
 			}
@@ -635,9 +663,16 @@ namespace Xceed.Chart.GraphicsCore
 				m_Graphics.DrawEllipse( pen, rect );
 		}
 
+		/// <summary>
+		/// Draws the line; its hit area is the line widened by two pixels on each side and end.
+		/// </summary>
 		public void DrawLine( PointF a, PointF b, LinePropertiesBase line )
 		{
-			RecordArea( RectangleF.FromLTRB( Math.Min( a.X, b.X ) - 2, Math.Min( a.Y, b.Y ) - 2, Math.Max( a.X, b.X ) + 2, Math.Max( a.Y, b.Y ) + 2 ) );
+			float fHalf = ( line == null ? 1 : Math.Max( line.m_nWidth, 1 ) ) / 2.0f + 2;
+			float fLength = ( float )Math.Sqrt( ( b.X - a.X ) * ( b.X - a.X ) + ( b.Y - a.Y ) * ( b.Y - a.Y ) );
+			float dx = fLength > 0 ? ( b.X - a.X ) * fHalf / fLength : fHalf, dy = fLength > 0 ? ( b.Y - a.Y ) * fHalf / fLength : 0;
+			RecordArea( new PointF[] { new PointF( a.X - dx - dy, a.Y - dy + dx ), new PointF( b.X + dx - dy, b.Y + dy + dx ),
+				new PointF( b.X + dx + dy, b.Y + dy - dx ), new PointF( a.X - dx + dy, a.Y - dy - dx ) } );
 			if ( m_Graphics == null || line == null || !line.CanRender() )
 				return;
 			using ( Pen pen = line.CreatePen() )
@@ -648,11 +683,10 @@ namespace Xceed.Chart.GraphicsCore
 		{
 			if ( points == null || points.Length < 3 )
 				return;
-			RectangleF bounds = GetBounds( points );
-			RecordArea( bounds );
+			RecordArea( points );
 			if ( m_Graphics == null || fillEffect == null )
 				return;
-			using ( Brush brush = fillEffect.CreateBrush( bounds ) )
+			using ( Brush brush = fillEffect.CreateBrush( GetBounds( points ) ) )
 				m_Graphics.FillPolygon( brush, points );
 		}
 
