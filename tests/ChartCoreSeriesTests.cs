@@ -52,6 +52,17 @@ public class ChartCoreSeriesTests
 		return r < 0 ? Rectangle.Empty : Rectangle.FromLTRB(l, t, r, b);
 	}
 
+	// The pixels of the colour in the rectangle.
+	static int Count(Bitmap bitmap, Color color, Rectangle rect)
+	{
+		int count = 0;
+		for (int x = rect.Left; x <= rect.Right; x++)
+			for (int y = rect.Top; y <= rect.Bottom; y++)
+				if (bitmap.GetPixel(x, y).ToArgb() == color.ToArgb())
+					count++;
+		return count;
+	}
+
 	static BarSeries AddBars(Chart chart, Color color, params double[] values)
 	{
 		BarSeries bars = (BarSeries)chart.Series.Add(SeriesType.Bar);
@@ -141,6 +152,73 @@ public class ChartCoreSeriesTests
 	}
 
 	[Fact]
+	public void PieWedgesAndTheirLegendSwatchesTakeTheWedgesFills()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		PieSeries pie = (PieSeries)control.Charts[0].Series.Add(SeriesType.Pie);
+		pie.AddPie(10, 0, "", new FillEffect(Color.Lime), null);
+		pie.AddPie(30, 0, "", new FillEffect(Color.Blue), null);
+		pie.Appearance.FillMode = AppearanceFillMode.DataPoints;
+		pie.Legend.Mode = SeriesLegendMode.DataPoints;
+		pie.DataLabels.Mode = DataLabelsMode.None;
+		using (Bitmap bitmap = Render(control))
+		{
+			// A quarter of the disc from the right up to the top is filled in lime, the rest in blue.
+			Rectangle lime = Bounds(bitmap, Color.Lime), blue = Bounds(bitmap, Color.Blue);
+			Assert.InRange(blue.Width, 100, 300);
+			Assert.InRange(lime.Left, blue.Left + blue.Width / 2 - 2, blue.Left + blue.Width / 2 + 2);
+			Assert.InRange(lime.Bottom, blue.Top + blue.Height / 2 - 2, blue.Top + blue.Height / 2 + 2);
+			Assert.InRange(Count(bitmap, Color.Lime, lime) * 100, lime.Width * lime.Height * 72, lime.Width * lime.Height * 86);
+			// The swatches of the legend, right of the pie, show the wedges' fills.
+			Rectangle legend = Rectangle.FromLTRB(360, 0, 399, 299);
+			Assert.InRange(Count(bitmap, Color.Lime, legend), 4, 400);
+			Assert.InRange(Count(bitmap, Color.Blue, legend), 4, 400);
+		}
+	}
+
+	[Fact]
+	public void AreaIsFilledDownToItsOrigin()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		AreaSeries area = (AreaSeries)control.Charts[0].Series.Add(SeriesType.Area);
+		area.AreaFillEffect = new FillEffect(Color.Lime);
+		area.DataLabels.Mode = DataLabelsMode.None;
+		area.Add(10);
+		area.Add(20);
+		using (Bitmap bitmap = Render(control))
+		{
+			// From 0 up to 10 at the left, up to 20 at the right.
+			Rectangle lime = Bounds(bitmap, Color.Lime);
+			Assert.InRange(lime.Height, 50, 300);
+			int left = Count(bitmap, Color.Lime, new Rectangle(lime.Left, lime.Top, 0, lime.Height));
+			int right = Count(bitmap, Color.Lime, new Rectangle(lime.Right, lime.Top, 0, lime.Height));
+			Assert.InRange(left * 2, lime.Height - 6, lime.Height + 6);
+			Assert.InRange(right, lime.Height - 4, lime.Height + 1);
+		}
+	}
+
+	[Fact]
+	public void FilledRadarFillsItsContour()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		RadarSeries radar = (RadarSeries)control.Charts[0].Series.Add(SeriesType.Radar);
+		radar.Style = PolarStyle.Fill;
+		radar.PolarFillEffect = new FillEffect(Color.Lime);
+		radar.DataLabels.Mode = DataLabelsMode.None;
+		control.Charts[0].Axes.GetAxis((int)StandardAxis.Radar).Visible = false;
+		foreach (double value in new double[] { 40, 30, 20, 10 })
+			radar.Add(value);
+		using (Bitmap bitmap = Render(control))
+		{
+			// 10 at the centre, on the line from 40 at the top to 20 below: a triangle with 30 on
+			// the right, which fills half its bounds.
+			Rectangle lime = Bounds(bitmap, Color.Lime);
+			Assert.InRange(lime.Height, 50, 300);
+			Assert.InRange(Count(bitmap, Color.Lime, lime) * 100, lime.Width * lime.Height * 42, lime.Width * lime.Height * 60);
+		}
+	}
+
+	[Fact]
 	public void StackedBarsPileUpClusteredBarsStandSideBySide()
 	{
 		ChartControlBase control = new ChartControlBase(null);
@@ -185,13 +263,14 @@ public class ChartCoreSeriesTests
 		low.Add(20);
 		AreaSeries high = (AreaSeries)control.Charts[0].Series.Add(SeriesType.Area);
 		high.AreaBorder = new LineProperties(1, Color.Blue);
+		high.AreaFillEffect = new FillEffect(Color.Blue);
 		high.MultiAreaMode = MultiAreaMode.Stacked;
 		high.DataLabels.Mode = DataLabelsMode.None;
 		high.Add(5);
 		high.Add(5);
 		using (Bitmap bitmap = Render(control))
 		{
-			// Its edges span 10 to 25; at the first category they lie 5 apart, a third of that.
+			// It spans 10 to 25; at the first category it is 5 high, a third of that.
 			Rectangle area = Bounds(bitmap, Color.Blue);
 			int top = area.Bottom, bottom = area.Top;
 			for (int y = area.Top; y <= area.Bottom; y++)

@@ -209,14 +209,14 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
-		/// In 2D the area is outlined: its top edge and the drop to its base at both ends.
+		/// In 2D the band between two points, from their values down to their base, is filled,
+		/// then its border is drawn.
 		/// </summary>
 		internal override void Render2D( SceneGDI scene, RenderPass rp )
 		{
 			if ( rp != RenderPass.LabelRendering && BeforeRender2D( scene ) )
 			{
 				ViewBase view = m_Chart.m_View;
-				Line line = scene.Line;
 				for ( int i = 1; i < m_nCategoriesCount; i++ )
 				{
 					if ( !CalculateBand( i ) )
@@ -224,14 +224,11 @@ namespace Xceed.Chart.Core
 
 					DataPoint p1 = m_PrevDataPoint;
 					DataPoint p2 = m_CurDataPoint;
+					PointF[] points = new PointF[] { view.Project( p1.GetXCenter(), p1.m_fYEnd ), view.Project( p2.GetXCenter(), p2.m_fYEnd ),
+						view.Project( p2.GetXCenter(), p2.m_fYBegin ), view.Project( p1.GetXCenter(), p1.m_fYBegin ) };
 					scene.SetEventSink( m_Interactivity, i );
-					scene.ActivateLineProperties( p1.m_LineProps, 0 );
-					line.v1 = view.Project( p1.GetXCenter(), p1.m_fYEnd );
-					line.v2 = view.Project( p2.GetXCenter(), p2.m_fYEnd );
-					line.Render();
-					line.v1 = view.Project( p1.GetXCenter(), p1.m_fYBegin );
-					line.v2 = view.Project( p2.GetXCenter(), p2.m_fYBegin );
-					line.Render();
+					scene.FillPolygon( points, p1.m_FillEffect );
+					scene.DrawPolygon( points, p1.m_LineProps );
 				}
 			}
 

@@ -268,7 +268,7 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
-		/// In 2D the wedges are outlined: their arcs and their two radii.
+		/// In 2D each wedge is filled with its fill effect, then its border is drawn.
 		/// </summary>
 		internal override void Render2D( SceneGDI scene, RenderPass rp )
 		{
@@ -308,27 +308,22 @@ namespace Xceed.Chart.Core
 					continue;
 				}
 
-				scene.ActivateLineProperties( m_CurDataPoint.m_LineProps, 0 );
+				// the outer arc, then the inner arc back or the centre
 				int nPieces = GetArcPieces( dSweep );
+				int nInner = ( fInner > 0 ) ? nPieces + 1 : 1;
+				PointF[] points = new PointF[nPieces + 1 + nInner];
 				for ( int n = 0; n <= nPieces; n++ )
 				{
-					double a = dBegin + dSweep * n / nPieces;
-					PointF outer = GetArcPoint( center, fOuter, a );
-					if ( n == 0 || n == nPieces )
-					{
-						PointF inner = GetArcPoint( center, fInner, a );
-						line.v1 = view.Project( inner.X, inner.Y );
-						line.v2 = view.Project( outer.X, outer.Y );
-						line.Render();
-					}
-					if ( n > 0 )
-					{
-						PointF prev = GetArcPoint( center, fOuter, dBegin + dSweep * ( n - 1 ) / nPieces );
-						line.v1 = view.Project( prev.X, prev.Y );
-						line.v2 = view.Project( outer.X, outer.Y );
-						line.Render();
-					}
+					PointF outer = GetArcPoint( center, fOuter, dBegin + dSweep * n / nPieces );
+					points[n] = view.Project( outer.X, outer.Y );
 				}
+				for ( int n = 0; n < nInner; n++ )
+				{
+					PointF inner = GetArcPoint( center, fInner, dBegin + dSweep * ( nInner - 1 - n ) / nPieces );
+					points[nPieces + 1 + n] = view.Project( inner.X, inner.Y );
+				}
+				scene.FillPolygon( points, m_CurDataPoint.m_FillEffect );
+				scene.DrawPolygon( points, m_CurDataPoint.m_LineProps );
 			}
 		}
 

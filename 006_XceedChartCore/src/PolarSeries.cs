@@ -264,9 +264,12 @@ namespace Xceed.Chart.Core
 					Vector v1 = (Vector)p1[1];
 					Vector v2 = (Vector)p2[1];
 					scene.SetEventSink( m_Interactivity, (int)p1[0] );
-					scene.ActivateLineProperties( (LineProperties)p1[3], 0 );
 					line.v1 = view.Project( v1.x, v1.y );
 					line.v2 = view.Project( v2.x, v2.y );
+					// as in 3D, the Fill style fills the triangle of the side and the centre
+					if ( m_PolarStyle == PolarStyle.Fill )
+						scene.FillPolygon( new PointF[] { view.Project( 0, 0 ), line.v1, line.v2 }, (FillEffect)p1[2] );
+					scene.ActivateLineProperties( (LineProperties)p1[3], 0 );
 					line.Render();
 				}
 			}
