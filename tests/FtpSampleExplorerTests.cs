@@ -156,6 +156,8 @@ public class FtpSampleExplorerTests
 			string line = Find<Label>(form, "LineNumberLabel").Text;
 			List<string> items = Execute(form, null, "Line");
 			Assert.StartsWith(line + ":", items[0]);
+			code.Text = ""; // no Main: an error of no line
+			Assert.StartsWith("CS5001 ", Execute(form, null, "")[0]);
 		}
 	}
 

@@ -62,21 +62,30 @@ public class ResourceUpdaterTests : IDisposable
 		return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 	}
 
-	// Closes each message box the code shows and records its caption.
+	// Closes each message box shown in the domain it is made in and records its caption.
+	public class MessageBoxCloser : MarshalByRefObject
+	{
+		public List<string> Captions = new List<string>();
+		public Timer Timer = new Timer();
+
+		public MessageBoxCloser()
+		{
+			Timer.Interval = 100;
+			Timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f.Modal) { Captions.Add(f.Text); f.Close(); break; }
+			};
+			Timer.Start();
+		}
+	}
+
 	static List<string> DismissingMessageBoxes(Action action)
 	{
-		List<string> captions = new List<string>();
-		Timer timer = new Timer();
-		timer.Interval = 100;
-		timer.Tick += delegate
-		{
-			foreach (Form f in Application.OpenForms)
-				if (f.Modal) { captions.Add(f.Text); f.Close(); break; }
-		};
-		timer.Start();
+		MessageBoxCloser closer = new MessageBoxCloser();
 		try { action(); }
-		finally { timer.Stop(); timer.Dispose(); }
-		return captions;
+		finally { closer.Timer.Stop(); closer.Timer.Dispose(); }
+		return closer.Captions;
 	}
 
 	[Fact]
@@ -164,6 +173,33 @@ public class ResourceUpdaterTests : IDisposable
 		ResXFileConverter converter = new ResXFileConverter();
 		converter.StatusChanged += delegate { converter.Abort(); };
 		Assert.Contains("Error reading project file", DismissingMessageBoxes(() => converter.ConvertResXFileFromProject(project, Grid("3.0.0.0"), false)));
+		Assert.DoesNotContain("2.0.0.0", File.ReadAllText(Path.Combine(Dir, "A.resx")));
+		Assert.Contains("2.0.0.0", File.ReadAllText(Path.Combine(Dir, "B.resx")));
+
+		// From the window: the converter runs in a domain of its own, as the window runs it (made here from
+		// the tests' folder, so the closer loads there too). Abort is clicked as the window pumps its
+		// messages, and the status lists each file on a line of its own.
+		project = Project("A.resx", "B.resx");
+		AppDomainSetup setup = new AppDomainSetup();
+		setup.ApplicationBase = Path.GetDirectoryName(typeof(Form1).Assembly.Location);
+		AppDomain domain = AppDomain.CreateDomain("Converter", null, setup);
+		using (Form1 form = new Form1())
+		{
+			form.Show();
+			converter = (ResXFileConverter)domain.CreateInstanceAndUnwrap(typeof(ResXFileConverter).Assembly.FullName, typeof(ResXFileConverter).FullName);
+			domain.CreateInstance(typeof(MessageBoxCloser).Assembly.FullName, typeof(MessageBoxCloser).FullName);
+			typeof(Form1).GetField("m_resXFileConverter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, converter);
+			typeof(Form1).GetField("m_processing", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
+			converter.StatusChanged += form.ResXFileConverter_StatusChanged;
+			Timer click = new Timer();
+			click.Interval = 1;
+			click.Tick += delegate { click.Stop(); Field<Button>(form, "btnQuit").PerformClick(); };
+			click.Start();
+			converter.ConvertResXFileFromProject(project, Grid("3.0.0.0"), false);
+			click.Dispose();
+			AppDomain.Unload(domain);
+			Assert.Equal(Environment.NewLine + "A.resx, Updating ... Done", Field<TextBox>(form, "txtConversionStatus").Text);
+		}
 		Assert.DoesNotContain("2.0.0.0", File.ReadAllText(Path.Combine(Dir, "A.resx")));
 		Assert.Contains("2.0.0.0", File.ReadAllText(Path.Combine(Dir, "B.resx")));
 	}

@@ -16,6 +16,8 @@ public class write_readini1Tests
             Assert.Equal(1, ini.PutINI(ref a, ref x, ref one, ref file));
             Assert.Equal(1, ini.PutINI(ref b, ref z, ref three, ref file));
             Assert.Equal(1, ini.PutINI(ref c, ref z, ref four, ref file));
+            string noName = "";
+            Assert.Equal(0, ini.PutINI(ref c, ref z, ref four, ref noName));
 
             Assert.Equal("one", ini.ReadINI(ref a, ref x, ref file));
             Assert.Equal("3", ini.ReadINI(ref b, ref z, ref file));

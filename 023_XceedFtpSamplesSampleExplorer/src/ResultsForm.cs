@@ -80,12 +80,13 @@ namespace Xceed.Ftp.Samples.SampleExplorer
 
 			if (results.Errors.HasErrors)
 			{
-				// Line numbers as the user sees them, without the hidden header.
+				// Line numbers as the user sees them, without the hidden header; an error of no line
+				// is listed without one.
 				foreach (CompilerError error in results.Errors)
 				{
 					if (!error.IsWarning)
 					{
-						this.ResultsListBox.Items.Add(string.Format("Line {0}: {1} {2}", 
+						this.ResultsListBox.Items.Add(string.Format(error.Line > 0 ? "Line {0}: {1} {2}" : "{1} {2}", 
 							error.Line - this.m_headerSize, error.ErrorNumber, error.ErrorText));
 					}
 				}

@@ -162,7 +162,7 @@ namespace ResourceUpdater
 			this.btnProjectFileName.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.btnProjectFileName.Location = new System.Drawing.Point(456, 19);
 			this.btnProjectFileName.Name = "btnProjectFileName";
-			this.btnProjectFileName.Size = new System.Drawing.Size(72, 20);
+			this.btnProjectFileName.Size = new System.Drawing.Size(72, 22);
 			this.btnProjectFileName.TabIndex = 1;
 			this.btnProjectFileName.Text = "Browse...";
 			this.btnProjectFileName.Click += new System.EventHandler(this.btnProjectFileName_Click);
@@ -201,7 +201,7 @@ namespace ResourceUpdater
 			this.btnSimulate.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.btnSimulate.Location = new System.Drawing.Point(288, 32);
 			this.btnSimulate.Name = "btnSimulate";
-			this.btnSimulate.Size = new System.Drawing.Size(80, 20);
+			this.btnSimulate.Size = new System.Drawing.Size(80, 22);
 			this.btnSimulate.TabIndex = 9;
 			this.btnSimulate.Text = "&Simulate";
 			this.btnSimulate.Click += new System.EventHandler(this.btnSimulate_Click);
@@ -223,7 +223,7 @@ namespace ResourceUpdater
 			this.btnQuit.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.btnQuit.Location = new System.Drawing.Point(464, 32);
 			this.btnQuit.Name = "btnQuit";
-			this.btnQuit.Size = new System.Drawing.Size(80, 20);
+			this.btnQuit.Size = new System.Drawing.Size(80, 22);
 			this.btnQuit.TabIndex = 2;
 			this.btnQuit.Text = "&Quit";
 			this.btnQuit.Click += new System.EventHandler(this.btnQuit_Click);
@@ -235,7 +235,7 @@ namespace ResourceUpdater
 			this.btnConvert.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.btnConvert.Location = new System.Drawing.Point(376, 32);
 			this.btnConvert.Name = "btnConvert";
-			this.btnConvert.Size = new System.Drawing.Size(80, 20);
+			this.btnConvert.Size = new System.Drawing.Size(80, 22);
 			this.btnConvert.TabIndex = 1;
 			this.btnConvert.Text = "&Update";
 			this.btnConvert.Click += new System.EventHandler(this.btnConvert_Click);
@@ -532,9 +532,8 @@ namespace ResourceUpdater
 				lastIndex = this.txtConversionStatus.Text.Length;
 				this.txtConversionStatus.AppendText( Environment.NewLine );      
 				this.txtConversionStatus.AppendText( e.Status );
-				// The +2 assumes Environment.NewLine is two characters, so the caret lands at the
-				// start of the line just added.
-				this.txtConversionStatus.SelectionStart = lastIndex + 2;
+				// Skips the newline, so the caret lands at the start of the line just added.
+				this.txtConversionStatus.SelectionStart = lastIndex + Environment.NewLine.Length;
 				this.txtConversionStatus.SelectionLength = 0;
 				this.txtConversionStatus.ScrollToCaret();
 			}
@@ -548,22 +547,25 @@ namespace ResourceUpdater
 
 				// Updates the last line in place. If the new status extends it, only the tail is
 				// appended; otherwise the last line is replaced. Example: content "ab\r\nxyz"
-				// gives lastNLIndex 2 and startIndex 7-2-2 = 3, the length of "xyz", so a status
-				// "xyz12" appends "12".
-				if( e.Status.StartsWith( content.Substring( lastNLIndex + 2 ) ) )
+				// gives lastNLIndex 2 and startIndex 7-2-2 = 3 (the newline's length is 2 here), the
+				// length of "xyz", so a status "xyz12" appends "12".
+				if( e.Status.StartsWith( content.Substring( lastNLIndex + Environment.NewLine.Length ) ) )
 				{
-					int startIndex = content.Length - lastNLIndex - 2;
+					int startIndex = content.Length - lastNLIndex - Environment.NewLine.Length;
 					this.txtConversionStatus.AppendText( e.Status.Substring( startIndex ) );
 				}
 				else
 				{
-					this.txtConversionStatus.Text = content.Substring( 0, lastNLIndex + 2 ) + e.Status;
+					this.txtConversionStatus.Text = content.Substring( 0, lastNLIndex + Environment.NewLine.Length ) + e.Status;
 				}
 
-				this.txtConversionStatus.SelectionStart = lastNLIndex + 2;
+				this.txtConversionStatus.SelectionStart = lastNLIndex + Environment.NewLine.Length;
 				this.txtConversionStatus.SelectionLength = 0;
 				this.txtConversionStatus.ScrollToCaret();
 			}
+			// The converter runs in its own domain, whose DoEvents does not reach this window:
+			// pumps it here, so Abort, repaint and the timers work during the run.
+			Application.DoEvents();
 		}
 
 		private bool ValidateContent()

@@ -81,6 +81,10 @@ namespace write_readiniStandIn
             {
                 return 0;
             }
+            catch (ArgumentException)
+            {
+                return 0;
+            }
         }
 
         /// <summary>
