@@ -312,7 +312,7 @@ namespace Xceed.Chart.GraphicsCore
 		private BackplaneRenderer m_BackplaneRenderer;
 		private SelectionRenderer m_SelectionRenderer;
 
-		// hit test records: bounds, sink, id and shape (a path, or null for the bounds) of each
+		// hit test records: bounds, sink, id and shape (a polygon, or null for the bounds) of each
 		// object drawn, in drawing order
 		private ArrayList m_Areas = new ArrayList();
 		private IObjectEventSink m_CurrentSink;
@@ -513,11 +513,22 @@ namespace Xceed.Chart.GraphicsCore
 		/// </summary>
 		public void RecordArea( PointF[] polygon )
 		{
-			if ( m_CurrentSink == null )
-				return;
-			GraphicsPath path = new GraphicsPath();
-			path.AddPolygon( polygon );
-			m_Areas.Add( new object[] { GetBounds( polygon ), m_CurrentSink, m_nCurrentID, path } );
+			if ( m_CurrentSink != null )
+				m_Areas.Add( new object[] { GetBounds( polygon ), m_CurrentSink, m_nCurrentID, polygon.Clone() } );
+		}
+
+		// Whether (x, y) lies in the area: in its bounds and, where it has one, in its polygon.
+		private static bool Contains( object[] area, int x, int y )
+		{
+			if ( !( ( RectangleF )area[ 0 ] ).Contains( x, y ) )
+				return false;
+			if ( area[ 3 ] == null )
+				return true;
+			using ( GraphicsPath path = new GraphicsPath() )
+			{
+				path.AddPolygon( ( PointF[] )area[ 3 ] );
+				return path.IsVisible( x, y );
+			}
 		}
 
 		/// <summary>
@@ -529,7 +540,7 @@ namespace Xceed.Chart.GraphicsCore
 			for ( int i = m_Areas.Count - 1; i >= 0; i-- )
 			{
 				object[] area = ( object[] )m_Areas[ i ];
-				if ( ( ( RectangleF )area[ 0 ] ).Contains( x, y ) && ( area[ 3 ] == null || ( ( GraphicsPath )area[ 3 ] ).IsVisible( x, y ) ) )
+				if ( Contains( area, x, y ) )
 				{
 					EventSinkDescription description = new EventSinkDescription();
 					description.ObjectEventSink = ( IObjectEventSink )area[ 1 ];
@@ -568,7 +579,7 @@ namespace Xceed.Chart.GraphicsCore
 				{
 					sShape = "poly";
 					sCoords = "";
-					foreach ( PointF point in ( ( GraphicsPath )area[ 3 ] ).PathPoints )
+					foreach ( PointF point in ( PointF[] )area[ 3 ] )
 						sCoords += ( sCoords.Length > 0 ? "," : "" ) + ( int )Math.Round( point.X ) + "," + ( int )Math.Round( point.Y );
 				}
 				output.Write( "<area shape=\"" + sShape + "\" coords=\"" + sCoords + "\"" );
@@ -607,7 +618,7 @@ namespace Xceed.Chart.GraphicsCore
 					using ( Brush brush = new SolidBrush( Color.FromArgb( i & 0xFF, ( i >> 8 ) & 0xFF, ( i >> 16 ) & 0xFF ) ) )
 					{
 						if ( area[ 3 ] != null )
-							graphics.FillPath( brush, ( GraphicsPath )area[ 3 ] );
+							graphics.FillPolygon( brush, ( PointF[] )area[ 3 ] );
 						else
 							graphics.FillRectangle( brush, ( RectangleF )area[ 0 ] );
 					}
