@@ -1,8 +1,14 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using Xceed.Chart.Core;
 using Xceed.Chart.GraphicsCore;
+using Xceed.Chart.Standard;
 using Xceed.Chart.Utilities;
 using Xunit;
 
@@ -369,7 +375,7 @@ public class ChartCoreAxisTests
 		// under the bottom axis, just right of the middle of category 1, the bottom axis's label.
 		int axisX = (int)scene.ModelScaleX(-chart.Width / 2), y = (int)Math.Round(scene.ModelScaleY(Coordinate(left, 14))) + 3;
 		int axisY = (int)scene.ModelScaleY(-chart.Height / 2), x = (int)Math.Round(scene.ModelScaleX(Coordinate(bottom, 1))) + 1;
-		var owners = new System.Collections.Generic.List<object>();
+		var owners = new List<object>();
 		for (int i = 0; i < axisX - 3; i++)
 			owners.Add(Owner(control.m_ChartControlScene.GetSelectedObject(i, y)));
 		Assert.Contains(left, owners);
@@ -379,5 +385,121 @@ public class ChartCoreAxisTests
 			owners.Add(Owner(control.m_ChartControlScene.GetSelectedObject(x, j)));
 		Assert.Contains(bottom, owners);
 		Assert.DoesNotContain(chart.Series[0], owners);
+	}
+
+	// The rectangles the device recorded for the axis's texts: its labels when it has no title.
+	List<RectangleF> LabelAreas(Axis axis)
+	{
+		var rects = new List<RectangleF>();
+		foreach (object[] area in (ArrayList)typeof(GraphicsDeviceBase).GetField("m_Areas", Members).GetValue(scene))
+			if (area[3] == null && Owner(new EventSinkDescription { ObjectEventSink = (IObjectEventSink)area[1], ID = (int)area[2] }) == axis)
+				rects.Add((RectangleF)area[0]);
+		return rects;
+	}
+
+	[Fact]
+	public void AxisLabelsStandBesideTheirAxisLevelWithTheirTicks()
+	{
+		AddSeries(SeriesType.Bar, 12000, 47000, 30000, 88000);
+		Axis left = chart.Axis(StandardAxis.PrimaryY), right = chart.Axis(StandardAxis.Right), bottom = chart.Axis(StandardAxis.PrimaryX);
+		right.Visible = true;
+		FixRange(right, 0, 10);
+
+		Render().Dispose();
+
+		float leftX = scene.ModelScaleX(-chart.Width / 2), rightX = scene.ModelScaleX(chart.Width / 2), bottomY = scene.ModelScaleY(-chart.Height / 2);
+		Assert.Equal(MajorTicks(left).Length, LabelAreas(left).Count);
+		foreach (RectangleF label in LabelAreas(left))
+		{
+			Assert.True(label.Right <= leftX, label + " crosses the axis at " + leftX);
+			Assert.Contains(MajorTicks(left), tick => Math.Abs(scene.ModelScaleY(Coordinate(left, tick)) - (label.Top + label.Height / 2)) < 1);
+		}
+		Assert.NotEmpty(LabelAreas(right));
+		foreach (RectangleF label in LabelAreas(right))
+			Assert.True(label.Left >= rightX, label + " crosses the axis at " + rightX);
+		Assert.Equal(4, LabelAreas(bottom).Count);
+		foreach (RectangleF label in LabelAreas(bottom))
+		{
+			Assert.True(label.Top >= bottomY);
+			Assert.Contains(new[] { 0.0, 1, 2, 3 }, category => Math.Abs(scene.ModelScaleX(Coordinate(bottom, category)) - (label.Left + label.Width / 2)) < 1);
+		}
+	}
+
+	// The first area of an image map that holds the point, as a browser finds it.
+	static string AreaAt(string map, int x, int y)
+	{
+		foreach (Match area in Regex.Matches(map, "<area shape=\"(\\w+)\" coords=\"([^\"]*)\"[^>]*>"))
+		{
+			float[] c = Array.ConvertAll(area.Groups[2].Value.Split(','), float.Parse);
+			using (var path = new GraphicsPath())
+			{
+				if (area.Groups[1].Value == "rect")
+					path.AddRectangle(RectangleF.FromLTRB(c[0], c[1], c[2], c[3]));
+				else
+					for (int i = 0; i + 3 < c.Length; i += 2)
+						path.AddLine(c[i], c[i + 1], c[i + 2], c[i + 3]);
+				if (path.IsVisible(x, y))
+					return area.Value;
+			}
+		}
+		return null;
+	}
+
+	[Fact]
+	public void EmptyPlotAreaIsTheBackWallOnScreenAndInTheImageMap()
+	{
+		AddSeries(SeriesType.Bar, 10, 20, 30, 40, 25);
+		Axis left = chart.Axis(StandardAxis.PrimaryY), bottom = chart.Axis(StandardAxis.PrimaryX);
+
+		Render().Dispose();
+
+		// above the first bar, between the top two grid lines
+		double[] ticks = MajorTicks(left);
+		int x = (int)scene.ModelScaleX(Coordinate(bottom, 0)), y = (int)scene.ModelScaleY(Coordinate(left, (ticks[ticks.Length - 1] + ticks[ticks.Length - 2]) / 2));
+		Assert.Same(chart.Series[0], Owner(scene.GetSelectedObject(x, (int)scene.ModelScaleY(Coordinate(left, 5)))));
+		Assert.Same(chart.Wall(ChartWallType.Back), Owner(scene.GetSelectedObject(x, y)));
+		var html = new StringWriter();
+		scene.GenerateImageMap(new HTMLMapContext("map", "image", new Size(400, 300), 0, new System.Web.UI.HtmlTextWriter(html),
+			ChartElement.Wall | ChartElement.Axis, "post(PostbackEventArguments)", true));
+		Assert.Contains("post(32,0,", AreaAt(html.ToString(), x, y));
+	}
+
+	[Fact]
+	public void PointsInsideAPolarRingOffTheSeriesAreNotTheSeries()
+	{
+		PolarSeries series = (PolarSeries)chart.Series.Add(SeriesType.Polar);
+		series.Style = PolarStyle.Fill;
+		series.PolarFillEffect = new FillEffect(Color.Red);
+		series.DataLabels.Mode = DataLabelsMode.None;
+		for (int angle = 0; angle < 360; angle += 90)
+			series.AddPolar(angle % 180 == 0 ? 30 : 20, angle);
+		FixRange(chart.Axis(StandardAxis.Polar), 0, 30);
+
+		using (Bitmap bitmap = Render())
+		{
+			// along the diagonal from the centre: the series where its fill is, not the series
+			// where a ring's inside is blank all around
+			int centreX = (int)scene.ModelScaleX(0), centreY = (int)scene.ModelScaleY(0), blank = 0, filled = 0;
+			for (int d = 0; d < Math.Min(centreY, 150) - 3; d++)
+			{
+				Color pixel = bitmap.GetPixel(centreX + d, centreY - d);
+				object owner = Owner(scene.GetSelectedObject(centreX + d, centreY - d));
+				if (pixel.ToArgb() == Color.Red.ToArgb())
+				{
+					filled++;
+					Assert.Same(series, owner);
+				}
+				bool plain = true;
+				for (int i = -3; i <= 3; i++)
+					for (int j = -3; j <= 3; j++)
+						plain &= bitmap.GetPixel(centreX + d + i, centreY - d + j) == pixel;
+				if (plain && pixel.ToArgb() != Color.Red.ToArgb())
+				{
+					blank++;
+					Assert.NotSame(series, owner);
+				}
+			}
+			Assert.True(blank > 10 && filled > 10);
+		}
 	}
 }

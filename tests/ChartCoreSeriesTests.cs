@@ -285,6 +285,35 @@ public class ChartCoreSeriesTests
 	}
 
 	[Fact]
+	public void PagedSeriesAreDrawnAndHitInsideThePlotAreaOnly()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		Chart chart = control.Charts[0];
+		BarSeries bars = AddBars(chart, Color.Blue);
+		LineSeries line = (LineSeries)chart.Series.Add(SeriesType.Line);
+		line.LineBorder = new LineProperties(1, Color.Red);
+		line.DataLabels.Mode = DataLabelsMode.None;
+		for (int i = 0; i < 30; i++)
+		{
+			bars.Add(10 + i % 7);
+			line.Add(5 + i % 5);
+		}
+		Axis x = chart.Axis(StandardAxis.PrimaryX);
+		x.Ruler.PagingMode = RulerPagingMode.FixedPageSize;
+		x.Ruler.PageSize = 10;
+		using (Bitmap bitmap = Render(control))
+		{
+			SceneGDI scene = (SceneGDI)control.m_ChartControlScene;
+			int right = (int)Math.Ceiling(scene.ModelScaleX(chart.Width / 2));
+			Rectangle outside = Rectangle.FromLTRB(right + 1, 0, 359, bitmap.Height - 1);
+			Assert.Equal(0, Count(bitmap, Color.Blue, outside) + Count(bitmap, Color.Red, outside));
+			Assert.InRange(Bounds(bitmap, Color.Blue).Right, right - 20, right);
+			Assert.InRange(Bounds(bitmap, Color.Red).Right, right - 2, right);
+		}
+		Assert.Equal(new object[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 }, DrawnPoints(control, bars).ToArray());
+	}
+
+	[Fact]
 	public void StackedLinesPileUpOnTheLineBefore()
 	{
 		ChartControlBase control = new ChartControlBase(null);

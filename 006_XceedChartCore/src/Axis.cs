@@ -635,7 +635,8 @@ namespace Xceed.Chart.Core
 
 		/// <summary>
 		/// Turns the title along the axis as it appears in the given chart style: the axes that
-		/// run up the screen get a title turned by 90 degrees.
+		/// run up the screen get a title turned by 90 degrees; aligns the labels to the side they
+		/// stand on.
 		/// </summary>
 		internal void InitTitlesAndTexts( PredefinedChartStyle style )
 		{
@@ -655,6 +656,18 @@ namespace Xceed.Chart.Core
 			}
 
 			m_TitleText.Orientation = bRunsUp ? 90.0f : 0.0f;
+
+			// the labels stand level with their ticks, on the axis's side, facing the axis
+			if ( bRunsUp )
+			{
+				m_Text.HorzAlign = IsOnNegativeSide() ? HorzAlign.Right : HorzAlign.Left;
+				m_Text.VertAlign = VertAlign.Middle;
+			}
+			else
+			{
+				m_Text.HorzAlign = HorzAlign.Center;
+				m_Text.VertAlign = IsOnNegativeSide() ? VertAlign.Top : VertAlign.Bottom;
+			}
 		}
 
 		/// <summary>

@@ -227,12 +227,25 @@ namespace Xceed.Chart.Core
 			}
 		}
 
+		/// <summary>
+		/// Draws the series of a cartesian chart; all but their data labels stay inside the plot area.
+		/// </summary>
 		internal void Render2D( SceneGDI scene, RenderPass rp )
 		{
-			for ( int i = GetFirstDisplayed(); i != -1; i = GetNextDisplayed( i ) )
+			Chart chart = (Chart)GetParent().ConvertTo( typeof( Chart ) );
+			if ( rp != RenderPass.LabelRendering )
+				scene.SetClip( scene.MapNormRectPoints( chart.m_fBeginX, chart.m_fBeginY, chart.m_fEndX, chart.m_fEndY ) );
+			try
 			{
-				if ( !IsExclusiveType( this[i].GetSeriesType() ) && this[i].CanRender() )
-					this[i].Render2D( scene, rp );
+				for ( int i = GetFirstDisplayed(); i != -1; i = GetNextDisplayed( i ) )
+				{
+					if ( !IsExclusiveType( this[i].GetSeriesType() ) && this[i].CanRender() )
+						this[i].Render2D( scene, rp );
+				}
+			}
+			finally
+			{
+				scene.ResetClip();
 			}
 		}
 

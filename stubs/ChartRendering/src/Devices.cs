@@ -318,6 +318,10 @@ namespace Xceed.Chart.GraphicsCore
 		private IObjectEventSink m_CurrentSink;
 		private int m_nCurrentID;
 		private Size m_RenderSize;
+		// the rectangle set by SetClip, and the clip of the graphics before it
+		private RectangleF m_Clip;
+		private bool m_bClip;
+		private Region m_PreviousClip;
 
 		public GraphicsDeviceBase()
 		{
@@ -504,8 +508,11 @@ namespace Xceed.Chart.GraphicsCore
 		/// </summary>
 		public void RecordArea( RectangleF rect )
 		{
-			if ( m_CurrentSink != null )
-				m_Areas.Add( new object[] { rect, m_CurrentSink, m_nCurrentID, null } );
+			if ( m_CurrentSink == null || m_bClip && !rect.IntersectsWith( m_Clip ) )
+				return;
+			if ( m_bClip )
+				rect.Intersect( m_Clip );
+			m_Areas.Add( new object[] { rect, m_CurrentSink, m_nCurrentID, null } );
 		}
 
 		/// <summary>
@@ -513,8 +520,67 @@ namespace Xceed.Chart.GraphicsCore
 		/// </summary>
 		public void RecordArea( PointF[] polygon )
 		{
-			if ( m_CurrentSink != null )
-				m_Areas.Add( new object[] { GetBounds( polygon ), m_CurrentSink, m_nCurrentID, polygon.Clone() } );
+			if ( m_CurrentSink == null )
+				return;
+			polygon = m_bClip ? ClipPolygon( polygon, m_Clip ) : ( PointF[] )polygon.Clone();
+			if ( polygon.Length > 0 )
+				m_Areas.Add( new object[] { GetBounds( polygon ), m_CurrentSink, m_nCurrentID, polygon } );
+		}
+
+		/// <summary>
+		/// What is drawn, and recorded for the hit test, from now on until ResetClip is cut to rect.
+		/// </summary>
+		public void SetClip( RectangleF rect )
+		{
+			m_Clip = rect;
+			m_bClip = true;
+			if ( m_Graphics == null )
+				return;
+			m_PreviousClip = m_Graphics.Clip;
+			m_Graphics.IntersectClip( rect );
+		}
+
+		public void ResetClip()
+		{
+			m_bClip = false;
+			if ( m_Graphics == null || m_PreviousClip == null )
+				return;
+			m_Graphics.Clip = m_PreviousClip;
+			m_PreviousClip.Dispose();
+			m_PreviousClip = null;
+		}
+
+		// The part of the polygon inside rect, cut by one side of rect after the other.
+		private static PointF[] ClipPolygon( PointF[] points, RectangleF rect )
+		{
+			ArrayList result = new ArrayList( points );
+			for ( int nSide = 0; nSide < 4; nSide++ )
+			{
+				ArrayList input = result;
+				result = new ArrayList();
+				for ( int i = 0; i < input.Count; i++ )
+				{
+					PointF a = ( PointF )input[ ( i + input.Count - 1 ) % input.Count ], b = ( PointF )input[ i ];
+					float da = Inside( a, rect, nSide ), db = Inside( b, rect, nSide );
+					if ( ( da >= 0 ) != ( db >= 0 ) )
+						result.Add( new PointF( a.X + ( b.X - a.X ) * da / ( da - db ), a.Y + ( b.Y - a.Y ) * da / ( da - db ) ) );
+					if ( db >= 0 )
+						result.Add( b );
+				}
+			}
+			return ( PointF[] )result.ToArray( typeof( PointF ) );
+		}
+
+		// How far p lies inside the side of rect: left, top, right or bottom.
+		private static float Inside( PointF p, RectangleF rect, int nSide )
+		{
+			switch ( nSide )
+			{
+				case 0: return p.X - rect.Left;
+				case 1: return p.Y - rect.Top;
+				case 2: return rect.Right - p.X;
+				default: return rect.Bottom - p.Y;
+			}
 		}
 
 		// Whether (x, y) lies in the area: in its bounds and, where it has one, in its polygon.
@@ -651,8 +717,10 @@ namespace Xceed.Chart.GraphicsCore
 		/// </summary>
 		public void FillRectangle( RectangleF rect, FillEffectBase fillEffect )
 		{
+			if ( fillEffect == null )
+				return;
 			RecordArea( rect );
-			if ( m_Graphics == null || fillEffect == null )
+			if ( m_Graphics == null )
 				return;
 			if ( fillEffect.m_nType == FillEffectType.Image && fillEffect.GetImage() != null )
 			{
@@ -673,8 +741,10 @@ namespace Xceed.Chart.GraphicsCore
 
 		public void FillEllipse( RectangleF rect, FillEffectBase fillEffect )
 		{
+			if ( fillEffect == null )
+				return;
 			RecordArea( rect );
-			if ( m_Graphics == null || fillEffect == null )
+			if ( m_Graphics == null )
 				return;
 			using ( Brush brush = fillEffect.CreateBrush( rect ) )
 				m_Graphics.FillEllipse( brush, rect );
@@ -693,23 +763,40 @@ namespace Xceed.Chart.GraphicsCore
 		/// </summary>
 		public void DrawLine( PointF a, PointF b, LinePropertiesBase line )
 		{
-			float fHalf = ( line == null ? 1 : Math.Max( line.m_nWidth, 1 ) ) / 2.0f + 2;
-			float fLength = ( float )Math.Sqrt( ( b.X - a.X ) * ( b.X - a.X ) + ( b.Y - a.Y ) * ( b.Y - a.Y ) );
-			float dx = fLength > 0 ? ( b.X - a.X ) * fHalf / fLength : fHalf, dy = fLength > 0 ? ( b.Y - a.Y ) * fHalf / fLength : 0;
-			RecordArea( new PointF[] { new PointF( a.X - dx - dy, a.Y - dy + dx ), new PointF( b.X + dx - dy, b.Y + dy + dx ),
-				new PointF( b.X + dx + dy, b.Y + dy - dx ), new PointF( a.X - dx + dy, a.Y - dy - dx ) } );
+			RecordLine( a, b, line );
 			if ( m_Graphics == null || line == null || !line.CanRender() )
 				return;
 			using ( Pen pen = line.CreatePen() )
 				m_Graphics.DrawLine( pen, a, b );
 		}
 
+		/// <summary>
+		/// Records the closed outline through points as drawn lines are recorded, where the line is
+		/// drawn: a shape drawn with no fill is hit on its outline alone.
+		/// </summary>
+		public void RecordOutline( PointF[] points, LinePropertiesBase line )
+		{
+			if ( line == null || !line.CanRender() )
+				return;
+			for ( int i = 0; i < points.Length; i++ )
+				RecordLine( points[ i ], points[ ( i + 1 ) % points.Length ], line );
+		}
+
+		private void RecordLine( PointF a, PointF b, LinePropertiesBase line )
+		{
+			float fHalf = ( line == null ? 1 : Math.Max( line.m_nWidth, 1 ) ) / 2.0f + 2;
+			float fLength = ( float )Math.Sqrt( ( b.X - a.X ) * ( b.X - a.X ) + ( b.Y - a.Y ) * ( b.Y - a.Y ) );
+			float dx = fLength > 0 ? ( b.X - a.X ) * fHalf / fLength : fHalf, dy = fLength > 0 ? ( b.Y - a.Y ) * fHalf / fLength : 0;
+			RecordArea( new PointF[] { new PointF( a.X - dx - dy, a.Y - dy + dx ), new PointF( b.X + dx - dy, b.Y + dy + dx ),
+				new PointF( b.X + dx + dy, b.Y + dy - dx ), new PointF( a.X - dx + dy, a.Y - dy - dx ) } );
+		}
+
 		public void FillPolygon( PointF[] points, FillEffectBase fillEffect )
 		{
-			if ( points == null || points.Length < 3 )
+			if ( points == null || points.Length < 3 || fillEffect == null )
 				return;
 			RecordArea( points );
-			if ( m_Graphics == null || fillEffect == null )
+			if ( m_Graphics == null )
 				return;
 			using ( Brush brush = fillEffect.CreateBrush( GetBounds( points ) ) )
 				m_Graphics.FillPolygon( brush, points );

@@ -253,6 +253,14 @@ namespace Xceed.Chart.Graphics2D.Shapes
 			PointF[] points = GetPoints();
 			m_Device.FillPolygon( points, m_Device.m_ActiveFillEffect );
 			m_Device.DrawPolygon( points, m_Device.m_ActiveLineProperties );
+			RecordOutlineOfNoFill( points );
+		}
+
+		// A shape drawn with no fill is hit on its outline alone.
+		protected void RecordOutlineOfNoFill( PointF[] points )
+		{
+			if ( m_Device.m_ActiveFillEffect == null )
+				m_Device.RecordOutline( points, m_Device.m_ActiveLineProperties );
 		}
 
 		/// <summary>
@@ -278,6 +286,20 @@ namespace Xceed.Chart.Graphics2D.Shapes
 		{
 			m_Device.FillEllipse( Normalized(), m_Device.m_ActiveFillEffect );
 			m_Device.DrawEllipse( Normalized(), m_Device.m_ActiveLineProperties );
+			RecordOutlineOfNoFill( GetPoints() );
+		}
+
+		// The ellipse as a polygon of 32 corners.
+		protected override PointF[] GetPoints()
+		{
+			RectangleF r = Normalized();
+			PointF[] points = new PointF[ 32 ];
+			for ( int i = 0; i < points.Length; i++ )
+			{
+				double angle = 2 * Math.PI * i / points.Length;
+				points[ i ] = new PointF( ( float )( r.Left + r.Width * ( 1 + Math.Cos( angle ) ) / 2 ), ( float )( r.Top + r.Height * ( 1 + Math.Sin( angle ) ) / 2 ) );
+			}
+			return points;
 		}
 	}
 
