@@ -232,9 +232,11 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		internal void Render2D( SceneGDI scene, RenderPass rp )
 		{
-			Chart chart = (Chart)GetParent().ConvertTo( typeof( Chart ) );
 			if ( rp != RenderPass.LabelRendering )
+			{
+				Chart chart = (Chart)GetParent().ConvertTo( typeof( Chart ) );
 				scene.SetClip( scene.MapNormRectPoints( chart.m_fBeginX, chart.m_fBeginY, chart.m_fEndX, chart.m_fEndY ) );
+			}
 			try
 			{
 				for ( int i = GetFirstDisplayed(); i != -1; i = GetNextDisplayed( i ) )

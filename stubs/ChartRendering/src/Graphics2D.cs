@@ -278,9 +278,12 @@ namespace Xceed.Chart.Graphics2D.Shapes
 		}
 	}
 
-	public class EllipseShape : ShapeBase
+	/// <summary>
+	/// An ellipse; as a polygon (its outline, its shadow) it has 32 corners.
+	/// </summary>
+	public class EllipseShape : PolygonShape
 	{
-		public EllipseShape( GraphicsDeviceGDI device ) : base( device ) { }
+		public EllipseShape( GraphicsDeviceGDI device ) : base( device, Circle( 32 ) ) { }
 
 		public override void Render()
 		{
@@ -289,17 +292,16 @@ namespace Xceed.Chart.Graphics2D.Shapes
 			RecordOutlineOfNoFill( GetPoints() );
 		}
 
-		// The ellipse as a polygon of 32 corners.
-		protected override PointF[] GetPoints()
+		// n corners on the circle that fills the unit square.
+		private static PointF[] Circle( int n )
 		{
-			RectangleF r = Normalized();
-			PointF[] points = new PointF[ 32 ];
-			for ( int i = 0; i < points.Length; i++ )
+			PointF[] corners = new PointF[ n ];
+			for ( int i = 0; i < n; i++ )
 			{
-				double angle = 2 * Math.PI * i / points.Length;
-				points[ i ] = new PointF( ( float )( r.Left + r.Width * ( 1 + Math.Cos( angle ) ) / 2 ), ( float )( r.Top + r.Height * ( 1 + Math.Sin( angle ) ) / 2 ) );
+				double angle = 2 * Math.PI * i / n;
+				corners[ i ] = new PointF( ( float )( 1 + Math.Cos( angle ) ) / 2, ( float )( 1 + Math.Sin( angle ) ) / 2 );
 			}
-			return points;
+			return corners;
 		}
 	}
 
