@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Xceed.Chart.Core;
@@ -387,11 +388,12 @@ public class ChartCoreAxisTests
 		Assert.DoesNotContain(chart.Series[0], owners);
 	}
 
-	// The rectangles the device recorded for the axis's texts: its labels when it has no title.
-	List<RectangleF> LabelAreas(Axis axis)
+	// The rectangles the device (the fixture's when none) recorded for the axis's texts: its
+	// labels when it has no title.
+	List<RectangleF> LabelAreas(Axis axis, object device = null)
 	{
 		var rects = new List<RectangleF>();
-		foreach (object[] area in (ArrayList)typeof(GraphicsDeviceBase).GetField("m_Areas", Members).GetValue(scene))
+		foreach (object[] area in (ArrayList)typeof(GraphicsDeviceBase).GetField("m_Areas", Members).GetValue(device ?? scene))
 			if (area[3] == null && Owner(new EventSinkDescription { ObjectEventSink = (IObjectEventSink)area[1], ID = (int)area[2] }) == axis)
 				rects.Add((RectangleF)area[0]);
 		return rects;
@@ -422,6 +424,50 @@ public class ChartCoreAxisTests
 		{
 			Assert.True(label.Top >= bottomY);
 			Assert.Contains(new[] { 0.0, 1, 2, 3 }, category => Math.Abs(scene.ModelScaleX(Coordinate(bottom, category)) - (label.Left + label.Width / 2)) < 1);
+		}
+	}
+
+	// The smallest rectangle that holds every pixel that differs between two pictures.
+	static Rectangle Changed(Bitmap before, Bitmap after)
+	{
+		int left = after.Width, top = after.Height, right = 0, bottom = 0;
+		for (int y = 0; y < after.Height; y++)
+			for (int x = 0; x < after.Width; x++)
+				if (before.GetPixel(x, y) != after.GetPixel(x, y))
+				{
+					left = Math.Min(left, x);
+					top = Math.Min(top, y);
+					right = Math.Max(right, x + 1);
+					bottom = Math.Max(bottom, y + 1);
+				}
+		return Rectangle.FromLTRB(left, top, right, bottom);
+	}
+
+	[Fact]
+	public void AxisTitlesStandBeyondTheirLabelsInsideTheControl()
+	{
+		using (var form = new System.Windows.Forms.Form())
+		{
+			var chartControl = new Xceed.Chart.ChartControl(false) { Size = new Size(600, 400) };
+			form.Controls.Add(chartControl);
+			form.Show();
+			Chart first = chartControl.Charts[0];
+			Series bars = (Series)first.Series.Add(SeriesType.Bar);
+			foreach (double value in new double[] { 12000, 47000, 30000, 88000 })
+				bars.Values.Add(value);
+			Axis left = first.Axis(StandardAxis.PrimaryY), bottom = first.Axis(StandardAxis.PrimaryX);
+			var device = chartControl.m_BaseControl.m_ChartControlScene;
+			Func<Bitmap> picture = () => { var bitmap = new Bitmap(600, 400); device.RenderToBitmap(bitmap); return bitmap; };
+
+			Bitmap plain = picture();
+			float labelsBottom = LabelAreas(bottom, device).Max(r => r.Bottom), labelsLeft = LabelAreas(left, device).Min(r => r.Left);
+			bottom.Title = "Quarter";
+			Bitmap bottomTitled = picture();
+			left.Title = "Revenue";
+			Rectangle bottomTitle = Changed(plain, bottomTitled), leftTitle = Changed(bottomTitled, picture());
+
+			Assert.True(bottomTitle.Height > 0 && bottomTitle.Top > labelsBottom && bottomTitle.Bottom < 400, "bottom title at " + bottomTitle + ", labels end at " + labelsBottom);
+			Assert.True(leftTitle.Width > 0 && leftTitle.Right <= labelsLeft, "left title at " + leftTitle + ", labels begin at " + labelsLeft);
 		}
 	}
 

@@ -257,7 +257,7 @@ public class ExplorerDataTests
 
 		MouseEventsUC mouse = Load<MouseEventsUC>(out form);
 		Mouse(mouse.m_ChartControl, "OnMouseDown", new Point(20, 30));
-		Assert.StartsWith("Mouse down (Left) at 20, 30", Field<Label>(mouse, "EventLabel").Text);
+		Assert.Matches("^Mouse down \\(Left\\) at 20, 30\r\nElement: \\w+$", Field<Label>(mouse, "EventLabel").Text);
 		form.Dispose();
 
 		TooltipsAndCursorUC tooltips = Load<TooltipsAndCursorUC>(out form);

@@ -92,6 +92,12 @@ namespace Xceed.Chart.Core
 		internal Vector m_DimensionsVector;
 		[NonSerialized]
 		internal RenderPass m_RenderPass;
+		// in the 2D label pass: the middle of the axis on the surface, the unit step out to its
+		// labels' side, and how far the labels drawn so far reach out, in pixels
+		[NonSerialized]
+		private PointF m_ptAxis2D, m_vecOut2D;
+		[NonSerialized]
+		private float m_fLabelsReach2D;
 		[NonSerialized]
 		internal Chart m_Chart;
 		[NonSerialized]
@@ -1351,10 +1357,14 @@ namespace Xceed.Chart.Core
 		// Position of the title: the middle of the axis, beyond the labels.
 		private Vector GetTitleOrigin()
 		{
+			return GetOriginBeyond( m_fOuterTickLength + m_fWidth + 5.0f );
+		}
+
+		// The middle of the axis, fOffset model units out on the side of its labels.
+		private Vector GetOriginBeyond( float fOffset )
+		{
 			Vector v = m_CenterVector;
 			SetAlong( ref v, ( m_AxisRuler.m_fBegin + m_AxisRuler.m_fEnd ) / 2.0f );
-
-			float fOffset = m_fOuterTickLength + m_fWidth + 5.0f;
 			SetAcross( ref v, GetAcross( v ) + ( IsOnNegativeSide() ? -fOffset : fOffset ) );
 
 			return v;
@@ -1386,12 +1396,25 @@ namespace Xceed.Chart.Core
 			if ( rp == RenderPass.LabelRendering )
 			{
 				scene.SetEventSink( m_Interactivity, (int)InteractivityCode.Border );
+
+				// the labels reach from the axis at least to the end of the outer ticks
+				Vector v = GetOriginBeyond( 0 ), vOut = GetOriginBeyond( 1 );
+				m_ptAxis2D = m_Chart.m_View.Project( v.x, v.y );
+				PointF ptOut = m_Chart.m_View.Project( vOut.x, vOut.y );
+				float fScale = (float)Math.Sqrt( ( ptOut.X - m_ptAxis2D.X ) * ( ptOut.X - m_ptAxis2D.X ) + ( ptOut.Y - m_ptAxis2D.Y ) * ( ptOut.Y - m_ptAxis2D.Y ) );
+				m_vecOut2D = new PointF( ( ptOut.X - m_ptAxis2D.X ) / fScale, ( ptOut.Y - m_ptAxis2D.Y ) / fScale );
+				m_fLabelsReach2D = m_fOuterTickLength * fScale;
+
 				m_Scale.RenderTexts2D( scene );
 
 				if ( m_sTitle.Length != 0 )
 				{
-					Vector v = GetTitleOrigin();
-					m_TitleText.Render2D( scene, m_Chart.m_View.Project( v.x, v.y ), m_sTitle );
+					// the title's near edge stands a few pixels beyond the far edge of the labels
+					float fNear = float.MaxValue;
+					foreach ( PointF pt in m_TitleText.GetOutlinePoints( scene, m_ptAxis2D, m_sTitle ) )
+						fNear = Math.Min( fNear, GetPixelsBeyond( pt ) );
+					float fShift = m_fLabelsReach2D + 4 - fNear;
+					m_TitleText.Render2D( scene, new PointF( m_ptAxis2D.X + m_vecOut2D.X * fShift, m_ptAxis2D.Y + m_vecOut2D.Y * fShift ), m_sTitle );
 				}
 				RenderCustomLabels( null, scene, false );
 				return;
@@ -1428,6 +1451,23 @@ namespace Xceed.Chart.Core
 
 			RenderConstLines2D( scene );
 			RenderCustomLabels( null, scene, true );
+		}
+
+		/// <summary>
+		/// Draws a label at its surface position, and widens the reach of the labels across the
+		/// axis to its far edge.
+		/// </summary>
+		internal void RenderText2D( SceneGDI scene, PointF ptOrigin, string sText )
+		{
+			m_Text.Render2D( scene, ptOrigin, sText );
+			foreach ( PointF pt in m_Text.GetOutlinePoints( scene, ptOrigin, sText ) )
+				m_fLabelsReach2D = Math.Max( m_fLabelsReach2D, GetPixelsBeyond( pt ) );
+		}
+
+		// How far a surface point stands out from the axis, in pixels, on the side of its labels.
+		private float GetPixelsBeyond( PointF pt )
+		{
+			return ( pt.X - m_ptAxis2D.X ) * m_vecOut2D.X + ( pt.Y - m_ptAxis2D.Y ) * m_vecOut2D.Y;
 		}
 
 		private void RenderLine2D( SceneGDI scene, Vector v1, Vector v2 )

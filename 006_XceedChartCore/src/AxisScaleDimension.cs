@@ -184,7 +184,7 @@ namespace Xceed.Chart.Core
 				{				
 					if(m_Axis.GetTextOrigin(ref vOrg, n, n, fOffset))	// The 2nd value is arbitrary, because the labels are auto.
 					{
-						m_Axis.m_Text.Render2D(scene, view.Project(vOrg.x, vOrg.y), n.ToString());
+						m_Axis.RenderText2D(scene, view.Project(vOrg.x, vOrg.y), n.ToString());
 					}
 				}
 			}
@@ -196,7 +196,7 @@ namespace Xceed.Chart.Core
 				{						
 					if(m_Axis.GetTextOrigin(ref vOrg, n, n, fOffset))	// The 2nd value is arbitrary, because the labels are manual here.
 					{
-						m_Axis.m_Text.Render2D(scene, view.Project(vOrg.x, vOrg.y), (string)arrLabels[n]);
+						m_Axis.RenderText2D(scene, view.Project(vOrg.x, vOrg.y), (string)arrLabels[n]);
 					}
 				}
 			}

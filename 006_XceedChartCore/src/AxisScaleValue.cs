@@ -342,7 +342,6 @@ namespace Xceed.Chart.Core
 		{		
 			float fOffset = CalcTextsOffset();
 			Vector vOrg = new Vector(); 
-			ChartText text = m_Axis.m_Text;
 			ViewBase view = m_Axis.m_Chart.m_View;
 
 			if(m_bAutoLabels)
@@ -353,7 +352,7 @@ namespace Xceed.Chart.Core
 					double dValue = CommonFunctions.ToDouble( m_arrMajorTicks[i] );
 					if(m_Axis.GetTextOrigin(ref vOrg, i, dValue, fOffset))
 					{
-						text.Render2D(scene, view.Project(vOrg.x, vOrg.y), format.FormatValue( dValue ) );
+						m_Axis.RenderText2D(scene, view.Project(vOrg.x, vOrg.y), format.FormatValue( dValue ) );
 					}
 				}
 			}
@@ -367,7 +366,7 @@ namespace Xceed.Chart.Core
 					double dValue = CommonFunctions.ToDouble( m_arrMajorTicks[nLabel] );
 					if(m_Axis.GetTextOrigin(ref vOrg, nLabel, dValue, fOffset))
 					{ 
-						text.Render2D(scene, view.Project(vOrg.x, vOrg.y), (string)arrLabels[nLabel]);
+						m_Axis.RenderText2D(scene, view.Project(vOrg.x, vOrg.y), (string)arrLabels[nLabel]);
 					}					
 					nLabel++;
 				}

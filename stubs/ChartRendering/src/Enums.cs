@@ -1,14 +1,14 @@
 // Stands in for the chart rendering engine: the enumerations its callers name. Where the callers
 // spell one member in two ways, both names stand for the same value.
-using System;
 
 namespace Xceed.Chart.GraphicsCore
 {
 	/// <summary>
-	/// The kinds of chart elements, as flags: the server control subscribes to a set of them by
-	/// the names of its events, which come first among the names of a value.
+	/// The kinds of chart elements, one bit each: the server control subscribes to a set of them,
+	/// or'ed together, by the names of its events, which come first among the names of a value.
+	/// Not marked as flags, so that Mono writes a kind with one name, not with every zero name
+	/// in front of it.
 	/// </summary>
-	[Flags]
 	public enum ChartElement
 	{
 		None = 0, NoElement = 0, NotSpecified = 0,
