@@ -63,6 +63,17 @@ public class ChartCoreSeriesTests
 		return count;
 	}
 
+	// A radar of 40, 30, 20 and 10 with no data labels, its axis hidden.
+	static RadarSeries AddRadar(ChartControlBase control)
+	{
+		RadarSeries radar = (RadarSeries)control.Charts[0].Series.Add(SeriesType.Radar);
+		radar.DataLabels.Mode = DataLabelsMode.None;
+		control.Charts[0].Axes.GetAxis((int)StandardAxis.Radar).Visible = false;
+		foreach (double value in new double[] { 40, 30, 20, 10 })
+			radar.Add(value);
+		return radar;
+	}
+
 	static BarSeries AddBars(Chart chart, Color color, params double[] values)
 	{
 		BarSeries bars = (BarSeries)chart.Series.Add(SeriesType.Bar);
@@ -201,13 +212,9 @@ public class ChartCoreSeriesTests
 	public void FilledRadarFillsItsContour()
 	{
 		ChartControlBase control = new ChartControlBase(null);
-		RadarSeries radar = (RadarSeries)control.Charts[0].Series.Add(SeriesType.Radar);
+		RadarSeries radar = AddRadar(control);
 		radar.Style = PolarStyle.Fill;
 		radar.PolarFillEffect = new FillEffect(Color.Lime);
-		radar.DataLabels.Mode = DataLabelsMode.None;
-		control.Charts[0].Axes.GetAxis((int)StandardAxis.Radar).Visible = false;
-		foreach (double value in new double[] { 40, 30, 20, 10 })
-			radar.Add(value);
 		using (Bitmap bitmap = Render(control))
 		{
 			// 10 at the centre, on the line from 40 at the top to 20 below: a triangle with 30 on
@@ -491,12 +498,8 @@ public class ChartCoreSeriesTests
 	public void RadarPointsStandClockwiseFromTheTopAroundTheCentre()
 	{
 		ChartControlBase control = new ChartControlBase(null);
-		RadarSeries radar = (RadarSeries)control.Charts[0].Series.Add(SeriesType.Radar);
+		RadarSeries radar = AddRadar(control);
 		radar.PolarBorder = new LineProperties(1, Color.Red);
-		radar.DataLabels.Mode = DataLabelsMode.None;
-		control.Charts[0].Axes.GetAxis((int)StandardAxis.Radar).Visible = false;
-		foreach (double value in new double[] { 40, 30, 20, 10 })
-			radar.Add(value);
 		using (Bitmap bitmap = Render(control))
 		{
 			// The scale runs from 10 at the centre to 40: 40 at the top, 30 right, 20 below.
