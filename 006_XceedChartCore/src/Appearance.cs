@@ -126,7 +126,8 @@ namespace Xceed.Chart.Core
 			Appearance that;
 			that = ( Appearance )obj.Replicate( this );
 			// The replica is bound to the same parent as the source.
-			that.UpdateBackpointers( m_Parent );
+			if( m_Parent != null )
+				that.UpdateBackpointers( m_Parent );
 			return( that );
 		}
 
