@@ -104,8 +104,8 @@ namespace Xceed.Chart.Core
 			m_AreaSeries.m_DepthAxis.GetSeriesBeginEnd( m_AreaSeries.GetSeriesIndex(),
 				ref m_fZBegin, ref m_fZEnd );
 
-			// Widens the slot by the unused depth share: e.g. slot 10, depth percent 60, gives
-			// width 4, so begin moves -2 and end +2.
+			// Shrinks the slot by the unused depth share; begin is the larger z. E.g. slot 10,
+			// depth percent 60, gives width 4, so begin moves -2 and end +2.
 			float fWidth = GetAbsZSize() * (100 - m_AreaSeries.m_nDepthPercent) / 100;
 			m_fZBegin -= fWidth/2;
 			m_fZEnd += fWidth/2;
@@ -167,9 +167,11 @@ namespace Xceed.Chart.Core
 			StackGroup stackGroup = m_AreaGroup.m_StackGroup;
 			AreaSeries areaSeries = m_AreaSeries;
 
-			// If every value in the category is zero the divisor is zero and the ratio becomes
-			// NaN.
+			// If every value in the category is zero the divisor is taken as one, so the point
+			// lies flat at zero.
 			dDivisor = stackGroup.GetAbsSumForCategory(m_nIndex);
+			if (dDivisor == 0)
+				dDivisor = 1;
 			dSum = stackGroup.GetAbsSumForCategoryUptoIndex(m_nIndex, areaSeries.m_nAreaIndexInGroup);
 
 			// Ratios run 0..1; e.g. values 1, 3 in a total of 4: the second spans 0.25 to 1.
