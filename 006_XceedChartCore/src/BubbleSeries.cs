@@ -362,7 +362,8 @@ namespace Xceed.Chart.Core
 
 		internal override bool BeforeRender(SceneGL scene)
 		{
-			base.BeforeRender (scene);
+			if( !base.BeforeRender (scene) )
+				return false;
 
 			// The scale must be recomputed before any point is drawn, because it depends on the
 			// current contents of Sizes.
