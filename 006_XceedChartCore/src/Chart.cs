@@ -141,8 +141,8 @@ namespace Xceed.Chart.Core
 
 			// make 2 calls to the conversion method
 			// we do this since the next object may not implement both
-			m_ChartControl = (ChartControlBase) m_Parent.ConvertTo (typeof(ChartControlBase));
-			m_ChartCollection = (ChartCollection) m_Parent.ConvertTo (typeof(ChartCollection));
+			m_ChartControl = (m_Parent == null) ? null : (ChartControlBase) m_Parent.ConvertTo (typeof(ChartControlBase));
+			m_ChartCollection = (m_Parent == null) ? null : (ChartCollection) m_Parent.ConvertTo (typeof(ChartCollection));
 
 			// object reflection
 			ReflectorReplicator replicator = new ReflectorReplicator();
