@@ -174,6 +174,7 @@ public class ChartCoreTests
 		using (Form owner = new Form())
 		{
 			ChartControlBase control = NewHostedControl(owner).m_Base;
+			control.Charts.Add();
 			OnDialog("ChartControlEditor", delegate(Form editor)
 			{
 				((Chart)Get<CollectionForm>(editor, "m_ChartsForm").m_Collection[0]).Series[0].Name = "Plums";
@@ -184,6 +185,9 @@ public class ChartCoreTests
 				Get<TabControl>(editor, "PrimaryTabControl").SelectedIndex = 1;
 				foreach (ChartWall wall in Get<CollectionForm>(editor, "m_WallsForm").m_Collection)
 					wall.Width = 9;
+				// another chart made active afterwards keeps its own walls
+				Get<TabControl>(editor, "PrimaryTabControl").SelectedIndex = 0;
+				((ChartCollection)Get<CollectionForm>(editor, "m_ChartsForm").m_Collection).ActiveChart = 1;
 			}, "OKbutton");
 
 			Assert.True(control.ShowEditor());
@@ -191,6 +195,7 @@ public class ChartCoreTests
 			Assert.IsType<DataPanTool>(control.InteractivityOperations[0]);
 			Assert.Equal(9f, control.Charts[0].Wall(ChartWallType.Back).Width);
 			Assert.IsType<BackWall>(control.Charts[0].Wall(ChartWallType.Back));
+			Assert.NotEqual(9f, control.Charts[1].Wall(ChartWallType.Back).Width);
 		}
 	}
 

@@ -606,7 +606,13 @@ namespace Xceed.Chart.Core
 
 
       // Check if must update the active chart
-      Chart activeChart= GetActiveChart(m_ChartControl.Charts);
+      // Use the chart at the position of the chart the active-chart forms were loaded from.
+      Chart activeChart= null;
+      for ( int i = 0; i < m_ChartsForm.m_Collection.Count; i++ )
+      {
+        if ( m_ChartsForm.m_Collection[i] == m_ActiveChart && i < m_ChartControl.Charts.Count )
+          activeChart = m_ChartControl.Charts[i];
+      }
 
 
       // This is a no-op when the Active Chart tab was never opened, or when it was last opened
