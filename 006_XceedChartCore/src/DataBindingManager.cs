@@ -171,7 +171,7 @@ namespace Xceed.Chart.Core
 			{
 				// Only charts bound to the changed source are refilled, but the whole control is
 				// redrawn once afterwards.
-				if( index == chart.m_nDataSourceIndex )
+				if( ( index >= 0 ) && ( index == chart.m_nDataSourceIndex ) )
 				{
 					source.FillChartSeries( chart );
 				}
