@@ -102,7 +102,7 @@ namespace Xceed.Chart.Core
 			// The owning collection is found through the parent chain. It is null when no ancestor
 			// can convert to a LegendCollection, and GetEventDescription then returns an empty
 			// string.
-			this.m_LegendCollection = ( LegendCollection )this.m_Parent.ConvertTo( typeof( LegendCollection ) );
+			this.m_LegendCollection = this.m_Parent == null ? null : ( LegendCollection )this.m_Parent.ConvertTo( typeof( LegendCollection ) );
 
 			ReflectorReplicator r = new ReflectorReplicator();
 			r.UpdateBackpointers( this, this );
