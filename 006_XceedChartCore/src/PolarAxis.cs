@@ -227,7 +227,7 @@ namespace Xceed.Chart.Core {
     /// <summary>
     /// Runs only in the axes pass, because Render is called once per pass. The loop places one
     /// label every AngleStep degrees, starting at 0 and staying under 360. For example, a step of
-    /// 15 gives 24 labels, from 0 to 345. A step of zero or less never ends the loop.
+    /// 15 gives 24 labels, from 0 to 345. A step of zero or less draws no labels.
     /// </summary>
     protected void RenderRadialTexts( SceneGL scene )
     {
@@ -241,7 +241,7 @@ namespace Xceed.Chart.Core {
 
       double angle = 0;
       // With fractional steps, accumulated rounding can add or drop the label near 360.
-      while (angle < 360) 
+      while (angle < 360 && m_fAngleStep > 0) 
       {
 
         // Format the radian text
@@ -355,7 +355,7 @@ namespace Xceed.Chart.Core {
       string sText, sRadian, sDegree;
 
       double angle = 0;
-      while (angle < 360) 
+      while (angle < 360 && m_fAngleStep > 0) 
       {
 
         // Format the radian text
