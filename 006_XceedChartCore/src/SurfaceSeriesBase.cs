@@ -326,8 +326,8 @@ namespace Xceed.Chart.Core
 
       if(m_bSmoothPalette)
       {
-        // In smooth mode there is one item per entry, showing only its value. The default format
-        // uses <zone_begin> and <zone_end>, which are not replaced here.
+        // In smooth mode there is one item per entry, showing only its value. The <zone_begin> and
+        // <zone_end> tags of the default format are replaced with that value too.
         for( n=0; n<m_Palette.Count; n++)
         {
           item = new LegendDataItem( markShape);
@@ -338,6 +338,8 @@ namespace Xceed.Chart.Core
           string sFormat = m_Legend.m_sFormat;
           double dBegin = m_Palette.ValueByIndex( n);
           ReplaceFormatCommandValue( "<zone_value>", dBegin, m_ValueFormat, ref sFormat);
+          ReplaceFormatCommandValue( "<zone_begin>", dBegin, m_ValueFormat, ref sFormat);
+          ReplaceFormatCommandValue( "<zone_end>", dBegin, m_ValueFormat, ref sFormat);
           item.Text = sFormat;
 
           ar.Add( item);
