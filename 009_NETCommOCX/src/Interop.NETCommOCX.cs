@@ -77,7 +77,7 @@ namespace NETCommOCX
 
 		public void Dispose()
 		{
-			Finalize();
+			ReleaseSinks();
 			GC.SuppressFinalize(this);
 		}
 	}

@@ -40,7 +40,7 @@ namespace NETCommOCX
         /// <summary>
         /// Called by Dispose: ends every connection still held and lets the connection point go.
         /// </summary>
-        private void Finalize()
+        private void ReleaseSinks()
         {
             lock (this)
             {
