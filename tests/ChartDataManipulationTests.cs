@@ -80,5 +80,12 @@ public class ChartDataManipulationTests
 		Assert.Throws<FunctionException>(() => Calculator("NOSUCH(a)", a).Calculate());
 		Assert.Throws<FunctionException>(() => Calculator("ADD(a;b)", a).Calculate());
 		Assert.Throws<FunctionException>(() => Calculator("ADD(a;a)", a, Series("a", 3)).Calculate());
+		// a series renamed to a name already taken is refused at every calculation, not only the first
+		DataSeries b = Series("b", 3, 4);
+		FunctionCalculator calculator = Calculator("ADD(a;b)", a, b);
+		calculator.Calculate();
+		b.Name = "a";
+		Assert.Throws<FunctionException>(() => calculator.Calculate());
+		Assert.Throws<FunctionException>(() => calculator.Calculate());
 	}
 }

@@ -109,7 +109,6 @@ namespace Xceed.Chart.DataManipulation
           if( !IsValidArgumentName( ds.Name ) )
             FunctionException.InvalidArgName( ds.Name );
 
-          m_arrOriginalNames[ i ] = ds.Name;
           bHasChanges = true;
         }        
       }
@@ -127,6 +126,9 @@ namespace Xceed.Chart.DataManipulation
         if( FindDuplicateName( ds.Name, i ) )
           FunctionException.DuplicateArgName( ds.Name );
       }
+
+      for( int i = 0; i < m_arrDataSeries.Count; i++ )
+        m_arrOriginalNames[ i ] = ((DataSeries) m_arrDataSeries[i]).Name;
 
       return true;
     }
