@@ -22,7 +22,7 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 				m_prevValues.Init( nPeriod );
 			}
 
-			// The short period is read and clamped but only stored; GetAt does not use it.
+			// The short period is read and clamped; GetAt uses it for the short average.
 			object valueShortPeriod = GetChild(4).GetAt( 0 );
 			m_nShortPeriod = 1;
 			if( valueShortPeriod != System.DBNull.Value )
@@ -31,6 +31,8 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 			}
 
 			m_dCumulativeValue = 0.0;
+			m_dShortEMA = double.NaN;
+			m_dLongEMA = double.NaN;
 		}
 
 		internal override object GetAt( int index )
@@ -46,9 +48,9 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 				double dTmp = (double)currHigh - (double)currLow;
 				if( dTmp != 0.0 )
 				{
-					// The close-location value, from -1 at the low to +1 at the high. Example:
-					// close 11, high 12, low 10 gives 0.
-					currValue = ( 2.0 * (double)currClose - (double)currHigh - (double)currLow) / dTmp;
+					// The close-location value, from -1 at the low to +1 at the high, weighted by
+					// volume. Example: close 11, high 12, low 10 gives 0.
+					currValue = ( 2.0 * (double)currClose - (double)currHigh - (double)currLow) / dTmp * (double)currVol;
 				}
 				else
 					m_dCumulativeValue = 0.0;
@@ -56,11 +58,21 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 			else
 				m_dCumulativeValue = 0.0;
 
-			// The cumulative total restarts on any missing input or zero range, but is not what
-			// GetAt returns.
+			// The cumulative total restarts on any missing input or zero range; GetAt returns
+			// the difference of its short and long averages.
 			if( currValue != System.DBNull.Value )
 			{
 				m_dCumulativeValue += (double)currValue;
+				if( double.IsNaN( m_dLongEMA ) )
+				{
+					m_dShortEMA = m_dCumulativeValue;
+					m_dLongEMA = m_dCumulativeValue;
+				}
+				else
+				{
+					m_dShortEMA += (m_dCumulativeValue - m_dShortEMA) * 2.0 / (m_nShortPeriod + 1);
+					m_dLongEMA += (m_dCumulativeValue - m_dLongEMA) * 2.0 / (m_prevValues.m_nPeriod + 1);
+				}
 			}
 
 			if( index < m_prevValues.m_nPeriod )
@@ -78,9 +90,9 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 			if( (index + 1) < m_prevValues.m_nPeriod )
 				return System.DBNull.Value;
 
-			// The per-point value is returned, only after a full long-period window has been
-			// filled.
-			return currValue;
+			// The difference of the short and long averages is returned, only after a full
+			// long-period window has been filled.
+			return m_dShortEMA - m_dLongEMA;
 		}
 
 		internal override void ValidateArguments()
@@ -131,6 +143,8 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 		internal NPeriodArray m_prevValues;
 		internal int m_nShortPeriod;
 		internal double m_dCumulativeValue;
+		private double m_dShortEMA;
+		private double m_dLongEMA;
 
 		public Function_CHOSC()
 		{
