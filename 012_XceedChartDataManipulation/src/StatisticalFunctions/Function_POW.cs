@@ -12,7 +12,10 @@ namespace Xceed.Chart.DataManipulation.StatisticalFunctions
       object val1 =this.GetChild( 0 ).GetAt( index );
       // The exponent is always read at index 0, because validation requires it to be a single
       // value.
-      double val2 =(double)this.GetChild( 1 ).GetAt( 0 );
+      object objVal2 =this.GetChild( 1 ).GetAt( 0 );
+      if( objVal2 == System.DBNull.Value )
+        return objVal2;
+      double val2 =(double)objVal2;
       if( val1 == System.DBNull.Value )
         return val1;
 
