@@ -61,7 +61,7 @@ namespace Xceed.Chart.DataManipulation.StatisticalFunctions
       // With a single valid value the deviation is 0, which avoids dividing by zero.
       if( nValidSumElements <= 1 )
       {
-        m_res = 0;
+        m_res = 0.0;
         return;
       }
       
