@@ -85,6 +85,7 @@ namespace Xceed.Chart.Standard
 			
 			// No need to clone the bitmap, because it will be recalculated only when needed, but everything else must be cloned.
 			panelCopy.m_Bitmap = null;
+			panelCopy.m_AdvancedGradientDescription = m_AdvancedGradientDescription == null ? null : (AdvancedGradientFill)m_AdvancedGradientDescription.Clone();
 
 			return panelCopy;
 		}
