@@ -128,6 +128,9 @@ namespace Xceed.Chart.Standard
 		
 		protected RegistryKey GetGalleryRegistryKey(bool bWriteable)
 		{
+			if (!bWriteable)
+				return Registry.LocalMachine.OpenSubKey("Software\\Xceed Software\\Xceed Chart for .Net\\" + m_sGalleryName, false);
+
 			// If the Xceed Software key doesn't exists, then Create it
 			return Registry.LocalMachine.CreateSubKey("Software\\Xceed Software\\Xceed Chart for .Net\\" + m_sGalleryName);
 		}
