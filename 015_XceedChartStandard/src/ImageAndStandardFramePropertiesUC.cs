@@ -58,15 +58,17 @@ namespace Xceed.Chart.Standard
 		}
 
 		/// <summary>
-		/// Any type other than the image frame is returned as the standard frame, so after a null
-		/// input this clones a null field.
+		/// The loaded frame is returned as a clone; with no frame, as after a null input, the
+		/// result is null.
 		/// </summary>
 		public override void UpdateObject( ref object obj )
 		{
 			if ( m_Preview.m_Background.m_FrameType == FrameType.ftImageFrame )
 				obj = m_Preview.m_Background.m_ImageFrame.Clone();
-			else
+			else if ( m_Preview.m_Background.m_FrameType == FrameType.ftStandardFrame )
                 obj = m_Preview.m_Background.m_StandardFrame.Clone();
+			else
+				obj = null;
 		}
 
 
