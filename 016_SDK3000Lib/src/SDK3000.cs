@@ -265,7 +265,7 @@ namespace SDK3000Lib
         /// <summary>
         /// Called by Dispose: ends every connection still held and lets the connection point go.
         /// </summary>
-        private void Finalize()
+        private void ReleaseSinks()
         {
             Monitor.Enter(this);
             try

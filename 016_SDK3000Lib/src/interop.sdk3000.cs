@@ -125,7 +125,7 @@ namespace SDK3000Lib
         
         public void Dispose()
         {
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }
