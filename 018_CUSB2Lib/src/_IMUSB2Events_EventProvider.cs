@@ -63,7 +63,7 @@ namespace CUSB2Lib
         {
             lock (this)
             {
-                int numEventSinkHelpers = m_aEventSinkHelpers.Count;
+                int numEventSinkHelpers = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < numEventSinkHelpers)
                 {
