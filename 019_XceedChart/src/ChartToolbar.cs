@@ -182,14 +182,17 @@ namespace Xceed.Chart
       configForm.m_ButtonConfig = (ChartToolbarButtonsArray)inObj;
 
       // On cancel the value is returned unchanged. Otherwise the edited list is assigned to the
-      // toolbar first, which needs inObj to be tied to a toolbar.
+      // toolbar first, when inObj is tied to a toolbar.
       if ( configForm.ShowDialog() == DialogResult.Cancel )
       {
         return ( inObj );
       }
       else
       {
-        ( (ChartToolbarButtonsArray)inObj ).m_Toolbar.ButtonsConfig = configForm.m_ButtonConfig;
+        if ( ( (ChartToolbarButtonsArray)inObj ).m_Toolbar != null )
+        {
+          ( (ChartToolbarButtonsArray)inObj ).m_Toolbar.ButtonsConfig = configForm.m_ButtonConfig;
+        }
 
         return ( configForm.m_ButtonConfig );
       }
