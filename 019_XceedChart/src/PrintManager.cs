@@ -412,7 +412,7 @@ namespace Xceed.Chart
 			SizeF printResolution = GetPrinterResolution( printDocument, 
 				new SizeF(graphics.DpiX, graphics.DpiY) );
 
-			PaperSize paperSize = printDocument.PrinterSettings.DefaultPageSettings.PaperSize;
+			PaperSize paperSize = printDocument.DefaultPageSettings.PaperSize;
 
 			float fBitmapWidth;
 			float fBitmapHeight;
