@@ -48,7 +48,7 @@ namespace SDK_2000Lib
    {
     Monitor.Enter(this);
     Int32 index = 0;
-    Int32 cnt = m_aEventSinkHelpers.Count;
+    Int32 cnt = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
     while (index < cnt)
     {
      _DSDK_2000Events_SinkHelper tmpSinkHelper = (_DSDK_2000Events_SinkHelper) m_aEventSinkHelpers[index];
