@@ -243,7 +243,7 @@ namespace Xceed.Chart.Server
 					
 					// A run only extends horizontally; the height of rcAreaRect stays that of the
 					// first cell.
-					if( newColor == nOldColor )
+					if( ( bAreaInProgress == true ) && ( newColor == nOldColor ) )
 					{
 						rcAreaRect = new Rectangle( rcAreaRect.Left, rcAreaRect.Top, rcArea.Right - rcAreaRect.Left, rcAreaRect.Height );
 					} 
@@ -271,8 +271,8 @@ namespace Xceed.Chart.Server
 				if( ( nOldColor != 0 ) || ( bSeparateBackground == false ) )
 				{
 					WriteRect( rcAreaRect, nOldColor );
-					bAreaInProgress = false;
 				}
+				bAreaInProgress = false;
 			}
 
 			// The background is written as a single rectangle covering the whole bitmap.
