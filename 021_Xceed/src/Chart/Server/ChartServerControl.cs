@@ -479,7 +479,8 @@ namespace Xceed.Chart.Server
             if ( !modifyXMLConfiguration )
                 m_ServerConfiguration = ( ServerConfiguration )m_ServerConfiguration.Clone();
             
-            m_ServerConfiguration.ConfigureServerDependendProperties( HttpContext.Current.Server );
+            if( HttpContext.Current != null )
+                m_ServerConfiguration.ConfigureServerDependendProperties( HttpContext.Current.Server );
         }
 
 		public RectangleF GetControlViewport()
@@ -503,15 +504,18 @@ namespace Xceed.Chart.Server
 		public object ConnectToRemoteObject( Type objType, string sConnectionURL )
 		{
 			object obj = null;
-			HttpChannel httpCh = new HttpChannel();
-			try
+			lock( s_ChannelLock )
 			{
-				ChannelServices.RegisterChannel( httpCh );
-				obj = Activator.GetObject( objType, sConnectionURL );
-			}
-			finally
-			{
-				ChannelServices.UnregisterChannel( httpCh );
+				HttpChannel httpCh = new HttpChannel();
+				try
+				{
+					ChannelServices.RegisterChannel( httpCh );
+					obj = Activator.GetObject( objType, sConnectionURL );
+				}
+				finally
+				{
+					ChannelServices.UnregisterChannel( httpCh );
+				}
 			}
 			return obj;
 		}
@@ -1036,6 +1040,7 @@ namespace Xceed.Chart.Server
 		
 		#region Private variables
 		static internal string c_sPostbackEventArgumentsTemplate = "PostbackEventArguments";
+		private static readonly object s_ChannelLock = new object();
 
 		internal ChartControlBase m_Chart;
 		private ImageExport m_ImageExport;
