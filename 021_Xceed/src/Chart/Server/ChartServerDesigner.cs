@@ -23,13 +23,18 @@ namespace Xceed.Chart.Server
 		}
 
 		/// <summary>
-		/// The finalizer repeats the cleanup in case Dispose is never called. It touches the
-		/// component and the file system, so it can still run after those are gone.
+		/// The finalizer deletes the last preview file in case Dispose is never called. It does
+		/// not touch the component, which may already be finalized.
 		/// </summary>
 		~ChartServerDesigner()
 		{
-			DisposeRenderSurface();
-			DeleteLastFile();
+			try
+			{
+				DeleteLastFile();
+			}
+			catch (Exception)
+			{
+			}
 		}
 
 		public void Dispose()
