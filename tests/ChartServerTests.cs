@@ -229,6 +229,7 @@ public class ChartServerTests : IClassFixture<ChartServerSite>
         {
             ServerConfiguration configuration = new ServerConfiguration();
             configuration.GeneralSettings.MaxTempFilesCount = 7;
+            configuration.GeneralSettings.ExpireSpan = TimeSpan.FromMinutes(5);
             ImageResponse jpeg = new ImageResponse();
             jpeg.ImageDescription = new JPEGDescription();
             configuration.Responses.Add(new BrowserResponsePair(new Browser(), jpeg));
@@ -241,6 +242,7 @@ public class ChartServerTests : IClassFixture<ChartServerSite>
             var section = (System.Configuration.IConfigurationSectionHandler)Activator.CreateInstance(Type.GetType(handler, true));
             ServerConfiguration read = (ServerConfiguration)section.Create(null, null, document.SelectSingleNode("configuration/XceedChartWebForms"));
             Assert.Equal(7, read.GeneralSettings.MaxTempFilesCount);
+            Assert.Equal(TimeSpan.FromMinutes(5), read.GeneralSettings.ExpireSpan);
             Assert.IsType<JPEGDescription>(((ImageResponse)((BrowserResponsePair)read.Responses[0]).Response).ImageDescription);
             Assert.Equal(7, ServerConfiguration.LoadFromFile(file).GeneralSettings.MaxTempFilesCount);
         }

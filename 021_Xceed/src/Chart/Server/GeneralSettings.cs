@@ -86,8 +86,8 @@ namespace Xceed.Chart.Server
 		}
 
 		/// <summary>
-		/// Because this property has no setter, the XmlSerializer skips it when reading, so
-		/// ExpireSpan cannot be loaded from configuration.
+		/// This string form lets the XmlSerializer store ExpireSpan in configuration and
+		/// load it back.
 		/// </summary>
 		[XmlAttribute("ExpireSpan")]
 		public string ExpireSpanString
@@ -95,6 +95,10 @@ namespace Xceed.Chart.Server
 			get
 			{
 				return m_ExpireSpan.ToString();
+			}
+			set
+			{
+				m_ExpireSpan = TimeSpan.Parse(value);
 			}
 		}
 		
