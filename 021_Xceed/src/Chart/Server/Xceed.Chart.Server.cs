@@ -811,16 +811,16 @@ namespace Xceed.Chart.Server
 
 			sbDescription.Append("<path d=\"");
 
-			// The custom format #####, used for the first point only, writes a zero coordinate as
-			// an empty string.
-			sbDescription.AppendFormat("M{0:#####} {1:#####}", ((NEdge)this[0]).Start.X, ((NEdge)this[0]).Start.Y);
+			// The first point uses the plain numeric format, so a zero coordinate is still
+			// written as a number.
+			sbDescription.AppendFormat("M{0} {1}", ((NEdge)this[0]).Start.X, ((NEdge)this[0]).Start.Y);
 
 			for (int n = 1; n < this.Count; n++)
 			{
 				sbDescription.AppendFormat("L{0}, {1}", ((NEdge)this[n]).Start.X, ((NEdge)this[n]).Start.Y);
 
 				if (n == this.Count - 1)
-					sbDescription.Append("\\");
+					sbDescription.Append("\"");
 				else
 					sbDescription.Append(", ");
 			}
