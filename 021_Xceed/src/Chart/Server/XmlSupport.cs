@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Globalization;
 
 namespace Xceed.Chart.Server
 {
@@ -100,7 +101,7 @@ namespace Xceed.Chart.Server
 			{ 
 				string val = xmlAttributes.GetNamedItem( sName ).Value;
 				// Parsed with the current culture, matching SetDoubleAttribute.
-				return Convert.ToDouble( val );
+				return double.Parse( val, NumberStyles.Float, CultureInfo.CurrentCulture );
 			} 
 			catch 
 			{
