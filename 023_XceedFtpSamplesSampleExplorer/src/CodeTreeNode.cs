@@ -506,16 +506,23 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 
 				rtfBox.SelectionStart = index;
 				
-				// The first character's protection and color decide the markers. The branches are
-				// exclusive, so at most one fires per line, with protection checked first.
+				// The first character's protection and color decide the markers. Protection is
+				// checked first; a protected start closes any open bold block before it.
 				if (rtfBox.SelectionProtected && !protectedBlock) 
 				{
 					if (!m_admin)
 					{
+						if (blankMode != Color.Empty)
+						{
+							newCode.Append(blankMode == Color.Purple ?
+								EndBoldBlockAlt[m_activeLanguage] : EndBoldBlock[m_activeLanguage]);
+							newCode.Append("\n");
+						}
 						newCode.Append(
 							BeginProtectedBlock[m_activeLanguage]);
 						newCode.Append("\n");
 					}
+					blankMode = Color.Empty;
 					protectedBlock = true;
 				}
 				else if (!rtfBox.SelectionProtected && protectedBlock) 
@@ -528,7 +535,7 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 					}
 					protectedBlock = false;
 				}
-				else if (blankMode == Color.Empty && 
+				if (blankMode == Color.Empty && 
 					(rtfBox.SelectionColor == Color.Blue || 
 					 rtfBox.SelectionColor == Color.Purple)) 
 				{
