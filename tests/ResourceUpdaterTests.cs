@@ -125,7 +125,7 @@ public class ResourceUpdaterTests : IDisposable
 			Call(form, "LoadProductsFromProject", Project("Form1.resx"));
 			Field<TextBox>(form, "txtProjectFileName").Text = "App.csproj";
 			Control.ControlCollection versions = Field<Panel>(form, "pnlNewVersion").Controls;
-			versions.RemoveAt(1); // only the Grid is installed here
+			((CheckBox)Field<Panel>(form, "pnlChkbox").Controls[1]).Checked = false; // only the Grid is installed here
 			bool valid = false;
 			Assert.Empty(DismissingMessageBoxes(() => valid = (bool)Call(form, "ValidateContent")));
 			Assert.True(valid);

@@ -585,6 +585,10 @@ namespace ResourceUpdater
 				txtNewVersion      = newVersionCtrl;
 				txtNewVersionValue = txtNewVersion.Text;
 
+				// Rows whose Include box is unchecked are not converted, so they are not validated.
+				if( ! ((CheckBox)this.pnlChkbox.Controls[this.pnlNewVersion.Controls.IndexOf( newVersionCtrl )]).Checked )
+					continue;
+
 				if( txtNewVersionValue.Trim() == string.Empty )
 				{
 					MessageBox.Show( "A version must be entered.",
