@@ -90,6 +90,7 @@ namespace Xceed.Chart.Renderer.Service
 			}
 			catch(Exception)
 			{
+				throw;
 			}
 		}
  
