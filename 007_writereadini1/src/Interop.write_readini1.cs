@@ -80,7 +80,7 @@ namespace write_readini1
             {
                 // Taken once before the loop. The loop breaks right after RemoveAt, so the
                 // shrinking list is never indexed past its end.
-                System.Int32 count = m_aEventSinkHelpers.Count;
+                System.Int32 count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (System.Int32 i = 0;(i < count);i = (i + 1))
                 {
                     __write_readini_SinkHelper sink = ((__write_readini_SinkHelper) (m_aEventSinkHelpers[i]));
@@ -144,7 +144,7 @@ namespace write_readini1
             System.Threading.Monitor.Enter(this);
             try
             {
-                System.Int32 count = m_aEventSinkHelpers.Count;
+                System.Int32 count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (System.Int32 i = 0;(i < count);i = (i + 1))
                 {
                     __write_readini_SinkHelper sink = ((__write_readini_SinkHelper) (m_aEventSinkHelpers[i]));
@@ -194,7 +194,7 @@ namespace write_readini1
             System.Threading.Monitor.Enter(this);
             try
             {
-                System.Int32 count = m_aEventSinkHelpers.Count;
+                System.Int32 count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (System.Int32 i = 0;(i < count);i = (i + 1))
                 {
                     __write_readini_SinkHelper sink = ((__write_readini_SinkHelper) (m_aEventSinkHelpers[i]));
@@ -244,7 +244,7 @@ namespace write_readini1
             System.Threading.Monitor.Enter(this);
             try
             {
-                System.Int32 count = m_aEventSinkHelpers.Count;
+                System.Int32 count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (System.Int32 i = 0;(i < count);i = (i + 1))
                 {
                     __write_readini_SinkHelper sink = ((__write_readini_SinkHelper) (m_aEventSinkHelpers[i]));
@@ -294,7 +294,7 @@ namespace write_readini1
             System.Threading.Monitor.Enter(this);
             try
             {
-                System.Int32 count = m_aEventSinkHelpers.Count;
+                System.Int32 count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (System.Int32 i = 0;(i < count);i = (i + 1))
                 {
                     __write_readini_SinkHelper sink = ((__write_readini_SinkHelper) (m_aEventSinkHelpers[i]));
@@ -346,7 +346,7 @@ namespace write_readini1
             System.Threading.Monitor.Enter(this);
             try
             {
-                System.Int32 count = m_aEventSinkHelpers.Count;
+                System.Int32 count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (System.Int32 i = 0;(i < count);i = (i + 1))
                 {
                     __write_readini_SinkHelper sink = ((__write_readini_SinkHelper) (m_aEventSinkHelpers[i]));
@@ -396,7 +396,7 @@ namespace write_readini1
             System.Threading.Monitor.Enter(this);
             try
             {
-                System.Int32 count = m_aEventSinkHelpers.Count;
+                System.Int32 count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (System.Int32 i = 0;(i < count);i = (i + 1))
                 {
                     __write_readini_SinkHelper sink = ((__write_readini_SinkHelper) (m_aEventSinkHelpers[i]));
@@ -446,7 +446,7 @@ namespace write_readini1
             System.Threading.Monitor.Enter(this);
             try
             {
-                System.Int32 count = m_aEventSinkHelpers.Count;
+                System.Int32 count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (System.Int32 i = 0;(i < count);i = (i + 1))
                 {
                     __write_readini_SinkHelper sink = ((__write_readini_SinkHelper) (m_aEventSinkHelpers[i]));

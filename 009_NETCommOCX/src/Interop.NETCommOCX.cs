@@ -45,7 +45,7 @@ namespace NETCommOCX
 		{
 			lock(this)
 			{
-				int len = m_aEventSinkHelpers.Count;
+				int len = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < len; i++)
 				{
 					__NETComm_SinkHelper pSink = (__NETComm_SinkHelper)m_aEventSinkHelpers[i];
