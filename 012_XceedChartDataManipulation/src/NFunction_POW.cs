@@ -10,9 +10,12 @@ namespace Xceed.Chart.DataManipulation
 		internal override object GetAt(int index)
 		{
 			object val1 = GetChild(0).GetAt(index);
-			// The exponent comes from index 0 of the second argument only and is cast without a
-			// null check.
-			double dPower = (double)GetChild(1).GetAt(0);
+			// The exponent comes from index 0 of the second argument only; a missing exponent
+			// gives a missing value.
+			object power = GetChild(1).GetAt(0);
+			if (power == System.DBNull.Value)
+				return power;
+			double dPower = (double)power;
 			if (val1 == System.DBNull.Value)
 				return val1;
 			double dVal1 = (double)val1;
