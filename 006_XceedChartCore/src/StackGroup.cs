@@ -68,8 +68,9 @@ namespace Xceed.Chart.Core
 		internal double GetAbsStackTop( int nCategory, int nIndexInGroup )
 		{
 			double dTop = GetAbsSumForCategoryUptoIndex( nCategory, nIndexInGroup + 1 );
-			if ( m_StackMode == StackMode.StackPercent )
-				dTop /= GetAbsSumForCategory( nCategory );
+			double dTotal = GetAbsSumForCategory( nCategory );
+			if ( m_StackMode == StackMode.StackPercent && dTotal != 0 )
+				dTop /= dTotal;
 			return dTop;
 		}
 
