@@ -393,7 +393,8 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		internal override bool BeforeRender( SceneGL scene )
 		{
-			base.BeforeRender( scene );
+			if ( !base.BeforeRender( scene ) )
+				return false;
 
 			// Fetch the appropriate primitive to be used as the "point mark"
 			scene.m_CacheAxisParallelPrim = scene.GetPrimitiveFromPointStyle( m_PointStyle );
