@@ -288,7 +288,8 @@ namespace Xceed.Chart.Core
 			ReflectorReplicator replicator = new ReflectorReplicator();
 			Axis axis = (Axis)replicator.Replicate( this );
 
-			axis.UpdateBackpointers( m_Parent );
+			if ( m_Parent != null )
+				axis.UpdateBackpointers( m_Parent );
 
 			return axis;
 		}

@@ -188,7 +188,8 @@ namespace Xceed.Chart.Core
 
 			// The replicated copy keeps the same parent, so the clone maps values against the same
 			// axis.
-			ruler.UpdateBackpointers( m_Parent );
+			if ( m_Parent != null )
+				ruler.UpdateBackpointers( m_Parent );
 			return ruler;
 		}
 

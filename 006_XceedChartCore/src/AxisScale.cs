@@ -58,7 +58,8 @@ namespace Xceed.Chart.Core
 			AxisScale cloned = (AxisScale)replicator.Replicate(this);
 			
 			//Set the non serializable fields
-			cloned.UpdateBackpointers(m_Parent);
+			if(m_Parent != null)
+				cloned.UpdateBackpointers(m_Parent);
 		
 			return(cloned);
 		}

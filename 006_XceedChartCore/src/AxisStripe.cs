@@ -170,7 +170,8 @@ namespace Xceed.Chart.Core
       // The copy is bound to this stripe's parent, so it resolves the same axis and collection
       // without being in that collection.
       AxisStripe axisStripe = (AxisStripe)p.Replicate( this );
-      axisStripe.UpdateBackpointers( m_Parent );
+      if ( m_Parent != null )
+        axisStripe.UpdateBackpointers( m_Parent );
       return ( axisStripe );
     }
 

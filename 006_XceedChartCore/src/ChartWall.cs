@@ -51,7 +51,8 @@ namespace Xceed.Chart.Core
 			ChartWall newChartWall = ( ChartWall ) replicator.Replicate( this );
 
 			// Update the back pointers...
-			newChartWall.UpdateBackpointers( this.m_Parent );
+			if ( this.m_Parent != null )
+				newChartWall.UpdateBackpointers( this.m_Parent );
 
 			// Return the new clone...
 			return newChartWall;

@@ -109,7 +109,8 @@ internal Xceed.Chart.Utilities.IRebindableParent m_Parent;
 
 		// The replicated copy has no parent, because the field is NonSerialized. Rebinding gives
 		// it the same parent as the source.
-		cRes.UpdateBackpointers(this.m_Parent);
+		if(this.m_Parent != null)
+			cRes.UpdateBackpointers(this.m_Parent);
 
 		return cRes;
 	}

@@ -81,9 +81,10 @@ namespace Xceed.Chart.Core
             // parent, so it reports to the same chart as the original.
             ReflectorReplicator rep = new ReflectorReplicator();
             Markers Copy = (Markers)rep.Replicate(this);
-            // This throws when the source has no parent, because UpdateBackpointers calls
+            // A source with no parent is not rebound, because UpdateBackpointers calls
             // ConvertTo on it.
-            Copy.UpdateBackpointers(m_Parent);
+            if (m_Parent != null)
+                Copy.UpdateBackpointers(m_Parent);
             return Copy;
         }
         #region IRebindable members

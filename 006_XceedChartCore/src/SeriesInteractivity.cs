@@ -89,7 +89,8 @@ namespace Xceed.Chart.Core
 			SeriesInteractivity clone = (SeriesInteractivity)reflector.Replicate( this );
 			// The replica gets the same parent as the source, so it resolves to the same series
 			// until it is rebound elsewhere.
-			clone.UpdateBackpointers( m_Parent );
+			if ( m_Parent != null )
+				clone.UpdateBackpointers( m_Parent );
 
 			return clone;
 		}
@@ -766,7 +767,8 @@ namespace Xceed.Chart.Core
 			ReflectorReplicator reflector = new ReflectorReplicator();
 			// The replica shares the source's parent until it is rebound.
 			SeriesLegend clone = (SeriesLegend)reflector.Replicate( this );
-			clone.UpdateBackpointers( m_Parent );
+			if ( m_Parent != null )
+				clone.UpdateBackpointers( m_Parent );
 
 			return clone;
 		}
