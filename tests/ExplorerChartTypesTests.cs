@@ -21,7 +21,7 @@ using Xceed.Chart.Samples.Explorer.Series.Shape;
 using Xceed.Chart.Samples.Explorer.Series.Stock;
 using Xunit;
 
-// The explorer's chart-type examples (025, issue 13): each is created as MainForm creates it, on
+// The explorer's chart-type examples (025): each is created as MainForm creates it, on
 // a cleared chart control, and shown, which raises the Load that sets up its chart. The key that
 // Main sets is refused, so the test begins behind the licence check: the Licenser is given a
 // licence object made without its constructor.

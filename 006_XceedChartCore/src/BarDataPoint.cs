@@ -100,7 +100,7 @@ namespace Xceed.Chart.Core
     {
       int nSeriesIndex = m_BarSeries.GetSeriesIndex();
       m_BarSeries.m_DepthAxis.GetSeriesBeginEnd( nSeriesIndex, ref m_fZBegin, ref m_fZEnd );
-      // Moving begin down and end up widens the span when DepthPercent is below 100, as written.
+      // Moving begin (the larger z) down and end up shrinks the span when DepthPercent is below 100.
       float fExcessZ = GetAbsZSize() * (100 - m_BarSeries.DepthPercent)/100;
       m_fZBegin -= fExcessZ / 2;
       m_fZEnd += fExcessZ / 2;
