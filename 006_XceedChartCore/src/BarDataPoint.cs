@@ -200,15 +200,15 @@ namespace Xceed.Chart.Core
 
     protected void CalculateYDimCoordinatesForNormalBar()
     {
-      Axis ageVertAxis = m_BarSeries.m_VerticalAxis;
+      Axis vertAxis = m_BarSeries.m_VerticalAxis;
 
       // if bar has an origin
       if( m_BarSeries.UseOrigin )
-        m_fYBegin = ageVertAxis.GetValueCoordinate( m_BarSeries.Origin );
+        m_fYBegin = vertAxis.GetValueCoordinate( m_BarSeries.Origin );
       else
-        m_fYBegin = ageVertAxis.GetValueCoordinate( CommonFunctions.ToDouble(m_Values.GetMinValueDbl()) );
+        m_fYBegin = vertAxis.GetValueCoordinate( CommonFunctions.ToDouble(m_Values.GetMinValueDbl()) );
 
-      m_fYEnd = ageVertAxis.GetValueCoordinate( m_dCurValue );
+      m_fYEnd = vertAxis.GetValueCoordinate( m_dCurValue );
     }
 
     /// <summary>
@@ -217,28 +217,28 @@ namespace Xceed.Chart.Core
     /// </summary>
     protected void CalculateYDimCoordinatesForStackedBar()
     {
-      Axis ageVertAxis = m_BarSeries.m_VerticalAxis;
+      Axis vertAxis = m_BarSeries.m_VerticalAxis;
 
       // calculate the coordinates
       if( m_dCurValue >= 0 )
       {
-        m_fYBegin = ageVertAxis.GetValueCoordinate( m_dCurPosSum );
+        m_fYBegin = vertAxis.GetValueCoordinate( m_dCurPosSum );
         m_dCurPosSum += m_dCurValue;
-        m_fYEnd = ageVertAxis.GetValueCoordinate( m_dCurPosSum );
+        m_fYEnd = vertAxis.GetValueCoordinate( m_dCurPosSum );
 
         // assing the total stack's extent
-        m_fStackBeginY = ageVertAxis.GetValueCoordinate( 0 );
-        m_fStackEndY = ageVertAxis.GetValueCoordinate(m_dTotalPosSum);
+        m_fStackBeginY = vertAxis.GetValueCoordinate( 0 );
+        m_fStackEndY = vertAxis.GetValueCoordinate(m_dTotalPosSum);
       }
       else
       {
-        m_fYBegin = ageVertAxis.GetValueCoordinate( m_dCurNegSum );
+        m_fYBegin = vertAxis.GetValueCoordinate( m_dCurNegSum );
         m_dCurNegSum += m_dCurValue;
-        m_fYEnd = ageVertAxis.GetValueCoordinate( m_dCurNegSum );
+        m_fYEnd = vertAxis.GetValueCoordinate( m_dCurNegSum );
 
         // assing the total stack's extent
-        m_fStackEndY = ageVertAxis.GetValueCoordinate( 0 );
-        m_fStackBeginY = ageVertAxis.GetValueCoordinate(m_dTotalNegSum);
+        m_fStackEndY = vertAxis.GetValueCoordinate( 0 );
+        m_fStackBeginY = vertAxis.GetValueCoordinate(m_dTotalNegSum);
       }
     }
 
@@ -248,7 +248,7 @@ namespace Xceed.Chart.Core
     /// </summary>
     protected void CalculateYDimCoordinatesForStackedPercentBar()
     {
-      Axis ageVertAxis = m_BarSeries.m_VerticalAxis;
+      Axis vertAxis = m_BarSeries.m_VerticalAxis;
 
       // now calculate the coordinates
       // count the absolute sum for this bar => all the positives + the negatives absolute sum
@@ -259,19 +259,19 @@ namespace Xceed.Chart.Core
       // note.. the total neg sum is alreay negative
       if( m_dTotalPosSum == 0 )
       {
-        m_fYEnd = m_fYBegin = ageVertAxis.GetValueCoordinate( 0 );
-        m_fStackBeginY = m_fStackEndY = ageVertAxis.GetValueCoordinate( 0 );
+        m_fYEnd = m_fYBegin = vertAxis.GetValueCoordinate( 0 );
+        m_fStackBeginY = m_fStackEndY = vertAxis.GetValueCoordinate( 0 );
         return;
       }
 
-      m_fYBegin = ageVertAxis.GetValueCoordinate( m_dCurPosSum / m_dTotalPosSum );
+      m_fYBegin = vertAxis.GetValueCoordinate( m_dCurPosSum / m_dTotalPosSum );
 
       m_dCurPosSum += Math.Abs( m_dCurValue );
-      m_fYEnd = ageVertAxis.GetValueCoordinate( m_dCurPosSum / m_dTotalPosSum );
+      m_fYEnd = vertAxis.GetValueCoordinate( m_dCurPosSum / m_dTotalPosSum );
 
       // assing the total stack's extent
-      m_fStackBeginY = ageVertAxis.GetValueCoordinate( 0 );
-      m_fStackEndY = ageVertAxis.GetValueCoordinate( 1 );
+      m_fStackBeginY = vertAxis.GetValueCoordinate( 0 );
+      m_fStackEndY = vertAxis.GetValueCoordinate( 1 );
     }
   }
 
