@@ -940,8 +940,7 @@ namespace Xceed.Chart
                 {
                     // Resource names are the size prefix ("S" or "L") followed by the enum field
                     // name, so renaming an enum member also requires renaming its icon resource.
-                    object obj1 = man.GetObject(m + field.Name);
-                    Icon value = (Icon)obj1;
+                    Icon value = (Icon)man.GetObject(m + field.Name);
                     list.Images.Add(value);
                 }
                 catch (Exception)
