@@ -1,4 +1,4 @@
-// Example host for the design-time assembly in 008_Design. It does what a forms designer does: it
+// Example host for the design-time assembly in Xceed.DockingWindows.Design. It does what a forms designer does: it
 // loads a form's InitializeComponent code into a DesignSurface, drops a DockLayoutManager on it from
 // the toolbox, hands the property drop-downs their context as a property grid would, and writes the
 // form's code back. Mono's loader supplies the base CodeDom serializers that the manager's

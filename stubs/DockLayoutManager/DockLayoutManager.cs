@@ -1,5 +1,5 @@
 // Stand-in, not the real component: the docking-window layout manager belongs to another product
-// that is not here. It keeps only what the design-time assembly (008_Design) calls: the two hosts
+// that is not here. It keeps only what the design-time assembly (Xceed.DockingWindows.Design) calls: the two hosts
 // and Initialize, plus the attributes through which a forms designer finds its designer and code
 // serializer by name. It docks nothing.
 using System.ComponentModel;
