@@ -94,6 +94,8 @@ public class ResourceUpdaterTests : IDisposable
 		using (Form1 form = new Form1())
 		{
 			Assert.True((bool)Call(form, "LoadProductsFromProject", Project("Form1.resx")));
+			Assert.True((bool)Call(form, "LoadProductsFromProject", Project("Form1.resx")));
+			Assert.Equal(2, Field<Panel>(form, "pnlChkbox").Controls.Count); // the rows of the project loaded before are gone
 			Control.ControlCollection titles = Field<Panel>(form, "pnlProduct").Controls;
 			Control.ControlCollection versions = Field<Panel>(form, "pnlNewVersion").Controls;
 			Assert.Equal(2, titles.Count);

@@ -639,6 +639,7 @@ namespace ResourceUpdater
 			this.txtConversionStatus.Clear();
 			this.pnlProduct.Controls.Clear();
 			this.pnlNewVersion.Controls.Clear();
+			this.pnlChkbox.Controls.Clear();
 			// Removes the height that earlier rows added, so loading another project does not
 			// leave blank rows; each new row grows the form back below.
 			this.Height -= this.pnlProduct.Height;
