@@ -664,19 +664,19 @@ namespace ResourceUpdater
 				}
 				if( xVSProject != null )
 				{
-					XmlNode sharedSettings = null;
+					XmlNode referencesNode = null;
 					// Expects exactly one child under the root, holding Build and then References.
 					if( xVSProject.ChildNodes.Count == 1 )
 					{
 						XmlNode build = ResXFileConverter.GetXmlNode(xVSProject.ChildNodes[0].ChildNodes,"BUILD");
 						if( build != null )
 						{
-							sharedSettings = ResXFileConverter.GetXmlNode(build.ChildNodes,"REFERENCES");
+							referencesNode = ResXFileConverter.GetXmlNode(build.ChildNodes,"REFERENCES");
 						}
 					}
-					if( sharedSettings != null )
+					if( referencesNode != null )
 					{
-						xRefs = sharedSettings;
+						xRefs = referencesNode;
 					}
 				}				
                 

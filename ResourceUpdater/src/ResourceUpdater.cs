@@ -246,7 +246,7 @@ namespace ResourceUpdater
 
 			XmlDocument xmlVisualStudioProject = new XmlDocument();
 
-			bool noResXFileFound = false;
+			bool resXFileFound = false;
 			bool updateErrorFound = false;
 
 			try
@@ -290,7 +290,7 @@ namespace ResourceUpdater
 
 								if(xmlAttribute != null && xmlAttribute.Value.ToUpper().EndsWith(".RESX"))
 								{
-									noResXFileFound = true;
+									resXFileFound = true;
 
 									string status = xmlAttribute.Value + ", ";
 
@@ -321,7 +321,7 @@ namespace ResourceUpdater
 					}
 				}
 
-				if(!noResXFileFound)
+				if(!resXFileFound)
 				{
 					MessageBox.Show("No .resx files found in the project.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
