@@ -232,9 +232,7 @@ namespace Xceed.Chart.Server
 					
 					if( bAverage == true )
 					{
-						Rectangle rcTemp = rcArea; 
-
-						newColor = GetAvgColorIndexForPixel( rcTemp, bitmap );
+						newColor = GetAvgColorIndexForPixel( rcArea, bitmap );
 					}
 					else
 					{
@@ -290,7 +288,7 @@ namespace Xceed.Chart.Server
 		protected int GetAvgColorIndexForPixel( Rectangle rcTemp, Bitmap bitmap )
 		{
 			int nMaxCount = 0;
-			int nColorHighCount = -1;
+			int nMostFrequentIndex = -1;
 			int nColorIndex;
 			m_Color2Count.Clear();
 
@@ -319,7 +317,7 @@ namespace Xceed.Chart.Server
 			if( m_Color2Count.Count == 0 )
 				return 0;
 
-			nColorHighCount = 0;
+			nMostFrequentIndex = 0;
 
 			nMaxCount = (int)m_Color2Count.GetByIndex( 0 );
 
@@ -328,12 +326,12 @@ namespace Xceed.Chart.Server
 				int nOldCount = (int)m_Color2Count.GetByIndex( n );
 				if( nOldCount > nMaxCount )
 				{
-					nColorHighCount = n;
+					nMostFrequentIndex = n;
 					nMaxCount = nOldCount;
 				}
 			}
 
-			return (int)m_Color2Count.GetKey( nColorHighCount );
+			return (int)m_Color2Count.GetKey( nMostFrequentIndex );
 		}
 
 		protected void GenerateEventHandlers()
@@ -402,10 +400,10 @@ namespace Xceed.Chart.Server
 		protected Color Int2Color( int nValue )
 		{
 			int r, g, b;
-			r = (nValue & 0x00FF0000) >> 16;
+			b = (nValue & 0x00FF0000) >> 16;
 			g = (nValue & 0x0000FF00) >> 8;
-			b = (int)(nValue & 0x000000FF);
-			return Color.FromArgb( b, g, r );
+			r = nValue & 0x000000FF;
+			return Color.FromArgb( r, g, b );
 		}
 	}
 }

@@ -634,8 +634,7 @@ namespace Xceed.Chart.Server
 		{
             object[] myState = new object[2];
 			
-            object baseState = base.SaveViewState(); 
-            myState[0] = baseState; 
+            myState[0] = base.SaveViewState(); 
 
 			if( EnableViewState && m_bSaveChartState )
 			{
@@ -776,7 +775,7 @@ namespace Xceed.Chart.Server
 					{
 						for( int i = 0; i < arrFlageNames.Length; i++ )
 						{
-							if( sEventName == ( string )arrFlageNames[ i ] )
+							if( sEventName == arrFlageNames[ i ] )
 							{
 								mask += ( int )arrFlags.GetValue( i );
 								break;
@@ -1009,8 +1008,7 @@ namespace Xceed.Chart.Server
 
 		internal string GetPhysicalTempDirectory()
 		{
-			string physicalTempDirectory = m_ServerConfiguration.GeneralSettings.TempDirectory;
-			return MapPathSecure( physicalTempDirectory );
+			return MapPathSecure( m_ServerConfiguration.GeneralSettings.TempDirectory );
 		}
 
 		//---------------------------------------------------------------

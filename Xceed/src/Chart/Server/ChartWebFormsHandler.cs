@@ -22,7 +22,7 @@ namespace Xceed.Chart.Server
 				{
 					// Only the first child of the section is read, and it must be the
 					// ServerConfiguration element.
-					XmlNodeReader reader = new XmlNodeReader( ( XmlNode ) section.FirstChild );
+					XmlNodeReader reader = new XmlNodeReader( section.FirstChild );
 
 					XmlSerializer serializer = new XmlSerializer( typeof( ServerConfiguration ) );
 

@@ -78,10 +78,10 @@ namespace Xceed.Chart.Server
 			string sTempFileName = Chart.GetTemporaryFileName();
 			// GenerateSVGFile returns the full physical path including the extension; MakeRelative
 			// receives that path.
-			string sDim = GenerateSVGFile(Chart ,sTempFileName, Chart.GetPhysicalTempDirectory(), szDimensions);
+			string sSVGFilePath = GenerateSVGFile(Chart ,sTempFileName, Chart.GetPhysicalTempDirectory(), szDimensions);
 
 			output.Write( "<embed src = \"" );
-			output.Write( Chart.MakeRelative(sDim) );
+			output.Write( Chart.MakeRelative(sSVGFilePath) );
 			output.Write( "\" width = \"" + szDimensions.Width.ToString() + "\" height=\"" + szDimensions.Height.ToString() + "\" type=\"image/svg+xml\">");
     }
 
@@ -97,10 +97,10 @@ namespace Xceed.Chart.Server
 			// The temporary file must be browsable on the client site, so we convert it to a valid URL
 			
 			System.Drawing.Size szDimensions	= Chart.GetControlDimensions();
-			string sDim												= result.m_sFileID;
+			string sFileID												= result.m_sFileID;
 			// The extension is chosen from Compress again here. It must match the value used when
 			// the file was generated, or the URL names a different file.
-			string sServerPath		= Chart.GetServerPath(sDim + (m_bCompress ? ".svgz" : ".svg"));
+			string sServerPath		= Chart.GetServerPath(sFileID + (m_bCompress ? ".svgz" : ".svg"));
 
 			output.Write( "<embed src = \"" );
 			output.Write( Chart.MakeRelative(sServerPath) );

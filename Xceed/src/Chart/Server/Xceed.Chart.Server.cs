@@ -461,7 +461,7 @@ namespace Xceed.Chart.Server
 		
             // With custom attributes present, a click posts back only if the attributes contain
             // the default click marker and the event is subscribed.
-            return ( sAttributes.IndexOf("#default_mouse_click") != -1 && m_bEventSubscribed );
+            return ( sAttributes.IndexOf(HTMLImageMap.c_sDefaultMouseClick) != -1 && m_bEventSubscribed );
 		}
 
 		protected bool m_bEventSubscribed;

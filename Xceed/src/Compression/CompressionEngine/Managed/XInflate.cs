@@ -79,7 +79,7 @@ namespace Xceed.Compression.CompressionEngine.Managed
         internal static ReturnCode InflateInit(ref z_stream_s z, int method, int w)
 		{
 
-			if( (method != 8) && (method != 9) )
+			if( (method != ( int )XZLib.Constant.Z_DEFLATED) && (method != ( int )XZLib.Constant.Z_DEFLATED64) )
 			{
 				return ReturnCode.Z_STREAM_ERROR;
 			}
@@ -290,7 +290,7 @@ namespace Xceed.Compression.CompressionEngine.Managed
 						internalState.need += NEXTBYTE( z );
 						// The dictionary id is passed to the caller through z.adler, together with
 						// Z_NEED_DICT.
-						z.adler = ( ( uint )internalState.need );
+						z.adler = internalState.need;
 						internalState.mode = XInflate.inflate_mode.DICT0;
 						return ReturnCode.Z_NEED_DICT;
 
