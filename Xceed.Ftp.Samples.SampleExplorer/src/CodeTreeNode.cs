@@ -492,8 +492,8 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 			int line = m_headerLines;
 
 			bool protectedBlock = false;
-			Color blankMode = Color.Empty;
-			bool blankHack = false;
+			Color boldBlockColor = Color.Empty;
+			bool previousLineBlank = false;
 
 			// Loop through documents lines
 			while (line < lines.Length - m_footerLines - 1) 
@@ -512,9 +512,9 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 				{
 					if (!m_admin)
 					{
-						if (blankMode != Color.Empty)
+						if (boldBlockColor != Color.Empty)
 						{
-							newCode.Append(blankMode == Color.Purple ?
+							newCode.Append(boldBlockColor == Color.Purple ?
 								EndBoldBlockAlt[m_activeLanguage] : EndBoldBlock[m_activeLanguage]);
 							newCode.Append("\n");
 						}
@@ -522,7 +522,7 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 							BeginProtectedBlock[m_activeLanguage]);
 						newCode.Append("\n");
 					}
-					blankMode = Color.Empty;
+					boldBlockColor = Color.Empty;
 					protectedBlock = true;
 				}
 				else if (!rtfBox.SelectionProtected && protectedBlock) 
@@ -535,7 +535,7 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 					}
 					protectedBlock = false;
 				}
-				if (blankMode == Color.Empty && 
+				if (boldBlockColor == Color.Empty && 
 					(rtfBox.SelectionColor == Color.Blue || 
 					 rtfBox.SelectionColor == Color.Purple)) 
 				{
@@ -544,16 +544,16 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 						newCode.Append(BeginBoldBlock[m_activeLanguage]);
 						newCode.Append("\n");
 					}
-					blankMode = rtfBox.SelectionColor;
+					boldBlockColor = rtfBox.SelectionColor;
 				}
-				else if (blankMode != Color.Empty &&
-					rtfBox.SelectionColor != blankMode) 
+				else if (boldBlockColor != Color.Empty &&
+					rtfBox.SelectionColor != boldBlockColor) 
 				{
 					if (!m_admin)
 					{
 						// Purple closes with the alternate marker, matching the colors
 						// ActivateCode set.
-						if (blankMode == Color.Purple)
+						if (boldBlockColor == Color.Purple)
 						{
 							newCode.Append(EndBoldBlockAlt[m_activeLanguage]);
 						}
@@ -572,11 +572,11 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 							newCode.Append(BeginBoldBlock[m_activeLanguage]);
 							newCode.Append("\n");
 						}
-						blankMode = rtfBox.SelectionColor;
+						boldBlockColor = rtfBox.SelectionColor;
 					}
 					else 
 					{
-						blankMode = Color.Empty;
+						boldBlockColor = Color.Empty;
 					}
 				}
 				
@@ -584,18 +584,18 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 				if (lines[line].Length == 0) 
 				{
 					// If we found a BLANK LINE, skip it on the second time
-					if (blankHack) 
+					if (previousLineBlank) 
 					{
 						// Runs of blank lines collapse to one. The first is written, and every
 						// following blank is skipped until a non-blank line resets the flag.
 						line++;
 						continue;
 					}
-					blankHack = true;					
+					previousLineBlank = true;					
 				}
 				else 
 				{
-					blankHack = false;
+					previousLineBlank = false;
 				}
 
 				// Write code
@@ -746,7 +746,7 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 			// counted too, giving 4.
 			headerSize = 0;
 			StringBuilder runnableCode = new StringBuilder();
-			bool headerHack = false;
+			bool inHeaderBlock = false;
 			
 			using (StringReader reader = new StringReader(code)) 
 			{
@@ -758,8 +758,8 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 					// Check if this is a header's beginning
 					if (trimmedLine.StartsWith(BeginHeaderBlock[language])) 
 					{
-						// Set the header hack
-						headerHack = true;
+						// Inside the header from here
+						inHeaderBlock = true;
 
 						if (!admin) 
 						{
@@ -769,12 +769,12 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 						// Check if this is a header's ending
 					else if (trimmedLine.StartsWith(EndHeaderBlock[language])) 
 					{
-						headerHack = false;
+						inHeaderBlock = false;
 						if (!admin) 
 						{
 							continue;
 						}
-						// The end marker is counted here because headerHack is already false
+						// The end marker is counted here because inHeaderBlock is already false
 						// below.
 						headerSize++;
 					}
@@ -790,7 +790,7 @@ namespace Xceed.Ftp.Samples.SampleExplorer {
 						continue;
 					}
 
-					if (headerHack) 
+					if (inHeaderBlock) 
 					{
 						headerSize++;
 					}
