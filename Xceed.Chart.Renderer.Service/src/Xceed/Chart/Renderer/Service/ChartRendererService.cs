@@ -74,23 +74,16 @@ namespace Xceed.Chart.Renderer.Service
 		/// </summary>
 		protected override void OnStart(string[] args)
 		{
-			try
+			m_Manager.InitFromXML();
+			m_Manager.Start();
+			
+			if(m_HttpChannel == null)
 			{
-				m_Manager.InitFromXML();
-				m_Manager.Start();
-				
-				if(m_HttpChannel == null)
-				{
-					m_HttpChannel = new HttpChannel(m_Manager.Port);
-					RemotingConfiguration.RegisterWellKnownServiceType(
-						typeof(ChartRendererServiceManagerRC),
-						"ChartRendererServiceManagerRC",
-						WellKnownObjectMode.Singleton);
-				}
-			}
-			catch(Exception)
-			{
-				throw;
+				m_HttpChannel = new HttpChannel(m_Manager.Port);
+				RemotingConfiguration.RegisterWellKnownServiceType(
+					typeof(ChartRendererServiceManagerRC),
+					"ChartRendererServiceManagerRC",
+					WellKnownObjectMode.Singleton);
 			}
 		}
  
