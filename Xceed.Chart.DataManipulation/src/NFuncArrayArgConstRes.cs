@@ -12,7 +12,7 @@ namespace Xceed.Chart.DataManipulation
 			{
 				FunctionException.Throw( funcType, true );
 			}
-			if( !( (NBaseNode)GetChild( 0 ) ).IsArrayResult() )
+			if( !GetChild( 0 ).IsArrayResult() )
 			{
 				FunctionException.Throw( funcType, true );
 			}

@@ -16,18 +16,18 @@ namespace Xceed.Chart.DataManipulation
 			base.ValidateArguments();
 			if( m_arrChild.Count == 1 )
 			{
-				if( !( (NBaseNode)GetChild( 0 ) ).IsArrayResult() )
+				if( !GetChild( 0 ).IsArrayResult() )
 				{
 					FunctionException.Throw( funcType, false );
 				}
 			}
 			else if( m_arrChild.Count == 2 )
 			{
-				if( !( (NBaseNode)GetChild( 0 ) ).IsArrayResult() )
+				if( !GetChild( 0 ).IsArrayResult() )
 				{
 					FunctionException.Throw( funcType, false );
 				}
-				if( ( (NBaseNode)GetChild( 1 ) ).IsArrayResult() )
+				if( GetChild( 1 ).IsArrayResult() )
 				{
 					FunctionException.Throw( funcType, false );
 				}

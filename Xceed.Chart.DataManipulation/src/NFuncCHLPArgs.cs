@@ -12,19 +12,19 @@ namespace Xceed.Chart.DataManipulation
 			{
 				FunctionException.Throw( funcType, true );
 			}
-			if( !( (NBaseNode)GetChild(0) ).IsArrayResult() )
+			if( !GetChild(0).IsArrayResult() )
 			{
 				FunctionException.Throw( funcType, false );
 			}
-			if( !( (NBaseNode)GetChild(1) ).IsArrayResult() )
+			if( !GetChild(1).IsArrayResult() )
 			{
 				FunctionException.Throw( funcType, false );
 			}
-			if( !( (NBaseNode)GetChild(2) ).IsArrayResult() )
+			if( !GetChild(2).IsArrayResult() )
 			{
 				FunctionException.Throw( funcType, false );
 			}
-			if( ( (NBaseNode)GetChild(3) ).IsArrayResult() )
+			if( GetChild(3).IsArrayResult() )
 			{
 				FunctionException.Throw( funcType, false );
 			}

@@ -22,11 +22,11 @@ namespace Xceed.Chart.DataManipulation
 			{
 				FunctionException.Throw( funcType, true );
 			}
-			if( !( (NBaseNode) GetChild( 0 ) ).IsArrayResult() )
+			if( !GetChild( 0 ).IsArrayResult() )
 			{
 				FunctionException.Throw( funcType, false );
 			}
-			if( ( (NBaseNode)GetChild( 1 ) ).IsArrayResult() )
+			if( GetChild( 1 ).IsArrayResult() )
 			{
 				FunctionException.Throw( funcType, false );
 			}

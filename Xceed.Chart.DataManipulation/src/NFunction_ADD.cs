@@ -11,14 +11,14 @@ namespace Xceed.Chart.DataManipulation
 		{
 			object data;
 			double dSum = 0.0;
-			bool bIsNoData = true;
+			bool bValid = true;
 
 			foreach( NBaseNode child in m_arrChild )
 			{
 				data = child.GetAt( index );
 				if( data == DBNull.Value )
 				{
-					bIsNoData = false;
+					bValid = false;
 				}
 				else
 				{
@@ -26,7 +26,7 @@ namespace Xceed.Chart.DataManipulation
 				}
 			}
 
-			if( !bIsNoData )
+			if( !bValid )
 			{
 				return DBNull.Value;
 			}

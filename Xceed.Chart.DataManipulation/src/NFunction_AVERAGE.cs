@@ -17,11 +17,11 @@ namespace Xceed.Chart.DataManipulation
 				double dSum = 0.0;
 				// The average of the whole series is computed once, before evaluation starts, so
 				// GetAt can just return it.
-				int nCount = ((NBaseNode) GetChild( 0 )).GetResultSize();
+				int nCount = GetChild( 0 ).GetResultSize();
 				int nDataCount = 0;
 				for( int i = 0; i < nCount; ++i )
 				{
-					data = ((NBaseNode) GetChild( 0 )).GetAt( i );
+					data = GetChild( 0 ).GetAt( i );
 					if( data != DBNull.Value )
 					{
 						dSum += (double) data;
@@ -63,7 +63,7 @@ namespace Xceed.Chart.DataManipulation
 			index *= nCurrent;
 			for( int i = 0; i < nCurrent; ++i )
 			{
-				data = ((NBaseNode) GetChild( 0 )).GetAt( index );
+				data = GetChild( 0 ).GetAt( index );
 				if( data != DBNull.Value ) 
 				{
 					dSum += (double) data;

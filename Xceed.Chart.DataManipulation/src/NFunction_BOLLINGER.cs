@@ -26,7 +26,7 @@ namespace Xceed.Chart.DataManipulation
 
 		internal override object GetAt( int index )
 		{
-			double dLowerBand, dAverage;
+			double dStdDev, dAverage;
 			object data = GetChild( 0 ).GetAt( index );
 
 			// The window is filled first and then slides one value at a time, so points must be
@@ -62,9 +62,9 @@ namespace Xceed.Chart.DataManipulation
 			}
 			// This divides by the period and not by period-1. For the values 1, 2, 3 this gives
 			// sqrt(2/3), about 0.816.
-			dLowerBand = Math.Pow( dDeviation / m_prevValues.m_nPeriod, 0.5 );
+			dStdDev = Math.Pow( dDeviation / m_prevValues.m_nPeriod, 0.5 );
 
-			return dAverage + m_dStdDevCoef * dLowerBand;
+			return dAverage + m_dStdDevCoef * dStdDev;
 		}
 
 		internal override void ValidateArguments()
@@ -74,15 +74,15 @@ namespace Xceed.Chart.DataManipulation
 			{
 				FunctionException.Throw( FunctionType.Bollinger, true );
 			}
-			if( !( (NBaseNode) GetChild( 0 ) ).IsArrayResult() ) 
+			if( !GetChild( 0 ).IsArrayResult() ) 
 			{
 				FunctionException.Throw( FunctionType.Bollinger, false );
 			}
-			if( ( (NBaseNode) GetChild( 1 ) ).IsArrayResult() ) 
+			if( GetChild( 1 ).IsArrayResult() ) 
 			{
 				FunctionException.Throw( FunctionType.Bollinger, false );
 			}
-			if( ( (NBaseNode) GetChild( 2 ) ).IsArrayResult() ) 
+			if( GetChild( 2 ).IsArrayResult() ) 
 			{
 				FunctionException.Throw( FunctionType.Bollinger, false );
 			}

@@ -34,7 +34,7 @@ namespace Xceed.Chart.DataManipulation
 			{
 				FunctionException.Throw( FunctionType.CumSum, true );
 			}
-			if( !( (NBaseNode) GetChild(0) ).IsArrayResult() )
+			if( !GetChild(0).IsArrayResult() )
 			{
 				FunctionException.Throw( FunctionType.CumSum, false );
 			}

@@ -73,19 +73,19 @@ namespace Xceed.Chart.DataManipulation
 			}
 
 			// Calc +DM0, -DM0
-			double DM0, prevDM0;
+			double DM0, minusDM0;
 			DM0 = (double)high - (double)prevHigh;
 			if (DM0 < 0.0)
 			{
 				DM0 = 0.0;
 			}
-			prevDM0 = (double)prevLow - (double)low;
-			if (prevDM0 < 0.0)
+			minusDM0 = (double)prevLow - (double)low;
+			if (minusDM0 < 0.0)
 			{
-				prevDM0 = 0.0;
+				minusDM0 = 0.0;
 			}
 			// +DM counts only when the upward move beats the downward move; a tie zeroes it.
-			if (prevDM0 >= DM0)
+			if (minusDM0 >= DM0)
 			{
 				DM0 = 0.0;
 			}

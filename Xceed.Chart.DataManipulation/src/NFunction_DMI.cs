@@ -70,28 +70,28 @@ namespace Xceed.Chart.DataManipulation
 			}
 
 			// Calc +DM0, -DM0
-			double DM0, prevDM0;
+			double DM0, minusDM0;
 			DM0 = (double)high - (double)prevHigh;
 			if (DM0 < 0.0)
 			{
 				DM0 = 0.0;
 			}
-			prevDM0 = (double)prevLow - (double)low;
-			if (prevDM0 < 0.0)
+			minusDM0 = (double)prevLow - (double)low;
+			if (minusDM0 < 0.0)
 			{
-				prevDM0 = 0.0;
+				minusDM0 = 0.0;
 			}
 
 			// The original +DM is kept so both comparisons use the values from before zeroing. On
 			// a tie, both +DM and -DM become zero.
 			double maxDM0 = DM0;
-			if (prevDM0 >= maxDM0)
+			if (minusDM0 >= maxDM0)
 			{
 				DM0 = 0.0;
 			}
-			if (maxDM0 >= prevDM0)
+			if (maxDM0 >= minusDM0)
 			{
-				prevDM0 = 0.0;
+				minusDM0 = 0.0;
 			}
 
 			// Calc True Range
@@ -103,13 +103,13 @@ namespace Xceed.Chart.DataManipulation
 			if (m_prevATR != DBNull.Value)
 			{
 				ADMP = DM0 * m_dExpPercent + (double)m_prevADMP * (1 - m_dExpPercent);
-				ADMM = prevDM0 * m_dExpPercent + (double)m_prevADMM * (1 - m_dExpPercent);
+				ADMM = minusDM0 * m_dExpPercent + (double)m_prevADMM * (1 - m_dExpPercent);
 				ATR = trueRange * m_dExpPercent + (double)m_prevATR * (1 - m_dExpPercent);
 			}
 			else
 			{
 				ADMP = DM0;
-				ADMM = prevDM0;
+				ADMM = minusDM0;
 				ATR = trueRange;
 			}
 

@@ -20,7 +20,7 @@ namespace Xceed.Chart.DataManipulation
 			}
 			else // n > p
 			{
-				m_prevValues.ShiftAndStore(current); // now m_arrCloseValues contains the values for the current average
+				m_prevValues.ShiftAndStore(current); // now m_prevValues contains the values for the current average
 			}
 		
 			// --------

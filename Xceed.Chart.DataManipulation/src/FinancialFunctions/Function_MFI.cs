@@ -101,7 +101,7 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 					return System.DBNull.Value;
 			}
 
-			double dRatio = (double)+dPositiveMoneyFlow / (double)dNegativeMoneyFlow;
+			double dRatio = dPositiveMoneyFlow / dNegativeMoneyFlow;
 
 			// Example: positive 300, negative 100 gives ratio 3 and result 75.
 			double dResult = 100.0 - ( 100.0 / ( 1 + dRatio ) );
