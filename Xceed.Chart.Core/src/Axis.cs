@@ -1243,7 +1243,7 @@ namespace Xceed.Chart.Core
 		{
 			for ( int i = 0; i < m_AxisConstlines.Count; i++ )
 			{
-				AxisConstLine cl = (AxisConstLine)m_AxisConstlines[i];
+				AxisConstLine cl = m_AxisConstlines[i];
 
 				float fPos;
 				if ( !cl.m_LineProps.CanRender() || !GetConstLineCoordinate( cl, out fPos ) )
@@ -1273,7 +1273,7 @@ namespace Xceed.Chart.Core
 		{
 			for ( int i = 0; i < m_AxisConstlines.Count; i++ )
 			{
-				AxisConstLine cl = (AxisConstLine)m_AxisConstlines[i];
+				AxisConstLine cl = m_AxisConstlines[i];
 
 				float fPos;
 				if ( cl.Style == ConstLineStyle.Line || !scene.CanRenderFE( cl.m_FillEffect ) || !GetConstLineCoordinate( cl, out fPos ) )
@@ -1319,7 +1319,7 @@ namespace Xceed.Chart.Core
 		{
 			for ( int i = 0; i < m_AxisCustomLabels.Count; i++ )
 			{
-				AxisLabel label = (AxisLabel)m_AxisCustomLabels[i];
+				AxisLabel label = m_AxisCustomLabels[i];
 
 				if ( ( bLines && !label.LineProps.CanRender() ) || label.m_sText.Length == 0 || !IsValueInScale( label.m_dValue ) )
 					continue;
@@ -1487,7 +1487,7 @@ namespace Xceed.Chart.Core
 		{
 			for ( int i = 0; i < m_AxisConstlines.Count; i++ )
 			{
-				AxisConstLine cl = (AxisConstLine)m_AxisConstlines[i];
+				AxisConstLine cl = m_AxisConstlines[i];
 
 				float fPos;
 				if ( !cl.m_LineProps.CanRender() || !GetConstLineCoordinate( cl, out fPos ) )

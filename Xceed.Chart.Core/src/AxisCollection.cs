@@ -44,7 +44,7 @@ namespace Xceed.Chart.Core
 			ax = new VerticalAxis();
 			// The id equals the insertion index. GetAxis depends on this because it looks up
 			// standard ids by position.
-			ax.m_nAxisId = 0;
+			ax.m_nAxisId = (int)StandardAxis.VerticalLeft;
 			ax.m_bVisible = true;
 			// Major grid lines for this axis are drawn on the left and back walls.
 			ax.m_arrMajorLineWalls.Add(ChartWallType.Left);
@@ -55,14 +55,14 @@ namespace Xceed.Chart.Core
 
 			// vertical right axis
 			ax = new VerticalAxis();
-			ax.m_nAxisId = 1;
+			ax.m_nAxisId = (int)StandardAxis.VerticalRight;
 			ax.m_bVisible = false;
 			ax.m_PredefinedPos = AxisPredefinedPosition.BackRight;
 			AddNoRebind(ax);
 
 			// hrizontal bottom axis
 			ax = new HorizontalAxis();
-			ax.m_nAxisId = 2;
+			ax.m_nAxisId = (int)StandardAxis.Bottom;
 			ax.m_bVisible = true;
 			ax.m_PredefinedPos = AxisPredefinedPosition.FrontBottom;
 			ax.m_arrMajorLineWalls.Add(ChartWallType.Floor);
@@ -70,27 +70,27 @@ namespace Xceed.Chart.Core
 
 			// hrizontal top axis
 			ax = new HorizontalAxis();
-			ax.m_nAxisId = 3;
+			ax.m_nAxisId = (int)StandardAxis.Top;
 			ax.m_bVisible = false;
 			ax.m_PredefinedPos = AxisPredefinedPosition.BackTop;
 			AddNoRebind(ax);
 
 			// depth axis
 			ax = new DepthAxis();
-			ax.m_nAxisId = 4;
+			ax.m_nAxisId = (int)StandardAxis.Depth;
 			ax.m_bVisible = true;
 			ax.m_PredefinedPos = AxisPredefinedPosition.BottomRight;
 			AddNoRebind(ax);
 
 			// radar axis
 			ax = new RadarAxis();
-			ax.m_nAxisId = 5;
+			ax.m_nAxisId = (int)StandardAxis.Radar;
 			ax.m_bVisible = true;
 			AddNoRebind(ax);
 	
 			// polar axis
 			ax = new PolarAxis();
-			ax.m_nAxisId = 6;
+			ax.m_nAxisId = (int)StandardAxis.Polar;
 			ax.m_bVisible = true;
 			AddNoRebind(ax);
 	
@@ -243,9 +243,9 @@ namespace Xceed.Chart.Core
 			arrSeries.Clear();
 
 			// GetAxis returns null for an unknown id, so the id must exist.
-			Axis axisTemp = (Axis)this.GetAxis(nAxisId);
+			Axis axis = (Axis)this.GetAxis(nAxisId);
 
-			axisTemp.GetDirectSeries(ref arrSeries);
+			axis.GetDirectSeries(ref arrSeries);
 
 			bool bContinueSearching = true;
 
@@ -257,11 +257,11 @@ namespace Xceed.Chart.Core
 	
 				for(int i = 0; i < this.Count; ++i)
 				{
-					Axis bxisTemp = (Axis)this[i];
+					Axis otherAxis = (Axis)this[i];
 
-					if ((bxisTemp.GetType() == axisTemp.GetType()) && (bxisTemp.AxisId != nAxisId))
+					if ((otherAxis.GetType() == axis.GetType()) && (otherAxis.AxisId != nAxisId))
 					{
-						bxisTemp.GetDirectSeries(ref tempArray);
+						otherAxis.GetDirectSeries(ref tempArray);
 
 						for(int j = 0; j < arrSeries.Count; ++j)
 						{

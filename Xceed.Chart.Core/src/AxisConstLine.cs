@@ -41,8 +41,7 @@ namespace Xceed.Chart.Core
 			m_dBeginValue = 0;
 			m_dEndValue = 0;
 
-			// Id 2 is the standard horizontal bottom axis.
-			m_BeginEndAxisId = 2;
+			m_BeginEndAxisId = (int)StandardAxis.Bottom;
 			m_bEnableBeginEnd = false;
 
 			m_LineProps = new LineProperties();

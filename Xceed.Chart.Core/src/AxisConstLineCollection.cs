@@ -131,7 +131,7 @@ namespace Xceed.Chart.Core
 
 		protected override int GetImageIndex(Object obj, int index)
 		{
-			return 15;
+			return (int)CollectionFormIcons.AxisConstLine;
 		}
 
 

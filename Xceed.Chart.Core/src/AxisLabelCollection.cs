@@ -123,7 +123,7 @@ namespace Xceed.Chart.Core
 
 		protected override int GetImageIndex(Object obj, int index)
 		{
-			return 17;
+			return (int)CollectionFormIcons.AxisLabel;
 		}
 
 

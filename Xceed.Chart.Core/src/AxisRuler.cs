@@ -378,13 +378,13 @@ namespace Xceed.Chart.Core
 					// The axis ids 6 and 5 are mapped to PolarAxis and RadarAxis by these casts.
 					// Those axes measure along their Y radius starting from 0, not along the chart
 					// height.
-					if ( m_Axis.m_nAxisId == 6 )
+					if ( m_Axis.m_nAxisId == (int)StandardAxis.Polar )
 					{
 						fHeight = ( ( PolarAxis )m_Axis ).m_fYRadius;
 						fControlBeginY = 0.0f;
 						fControlEndY = fHeight;
 					} 
-					else if ( m_Axis.m_nAxisId == 5 )
+					else if ( m_Axis.m_nAxisId == (int)StandardAxis.Radar )
 					{
 						fHeight = ( ( RadarAxis )m_Axis ).m_fYRadius;
 						fControlBeginY = 0.0f;

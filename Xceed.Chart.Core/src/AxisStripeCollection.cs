@@ -30,10 +30,10 @@ namespace Xceed.Chart.Core
     {
       // m_Parent must resolve to an Axis, because the default wall below is chosen from its
       // orientation.
-      AxisStripe p = new AxisStripe();
-      p.From = dFrom;
-      p.To = dTo;
-      base.Add( p );
+      AxisStripe stripe = new AxisStripe();
+      stripe.From = dFrom;
+      stripe.To = dTo;
+      base.Add( stripe );
       // By default, make the stripe visible on the wall
       Axis axis = (Axis)m_Parent.ConvertTo( typeof( Axis ) );
 
@@ -41,13 +41,13 @@ namespace Xceed.Chart.Core
       // axis's allowed list, or SetShowAtWall throws.
       if ( axis.m_AxisOrientation == AxisOrientation.Depth )
       {
-        ( (AxisStripe)p ).SetShowAtWall( ChartWallType.Floor, true );
+        stripe.SetShowAtWall( ChartWallType.Floor, true );
       }
       else
       {
-        ( (AxisStripe)p ).SetShowAtWall( ChartWallType.Back, true );
+        stripe.SetShowAtWall( ChartWallType.Back, true );
       }
-      return ( p );
+      return ( stripe );
     }
 
     // Indexer

@@ -21,8 +21,7 @@ namespace Xceed.Chart.Core
     protected override object OnAddButtonClicked()
     {
       // Stripes added here skip the collection's Add, so they start with no wall selected.
-      AxisStripe lev = new AxisStripe();
-      return ( lev );
+      return ( new AxisStripe() );
     }
 
     protected override object CreateCollection()
@@ -39,7 +38,7 @@ namespace Xceed.Chart.Core
     protected override int GetImageIndex( object obj, int index )
     {
       // Every stripe uses the same image regardless of its content or position.
-      return ( 16 );
+      return ( ( int )CollectionFormIcons.AxisStripe );
     }
   }
 }

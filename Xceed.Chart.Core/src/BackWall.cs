@@ -72,11 +72,11 @@ namespace Xceed.Chart.Core
       if( !scene.CanRenderFE( m_FillEffect ) )
         return;
       scene.ActivateFillEffect( m_FillEffect );
-      scene.SetEventSink( m_Interactivity, 0 );
+      scene.SetEventSink( m_Interactivity, (int)InteractivityCode.Background );
 
       // Offsets the filled polygons in depth so that border and grid lines drawn later at the same
       // depth stay visible over them.
-      scene.PolygonOffsetNF( 1.0f, 2.0f );
+      scene.PolygonOffsetNF( fWallsPOFactor, fWallsPOUnits );
       GLQuad quad = scene.Quad;
 
       ChartWall lcw = m_Chart.Wall( ChartWallType.Left );
@@ -382,7 +382,7 @@ namespace Xceed.Chart.Core
 
 			if(m_bVisible)
 			{
-				scene.SetEventSink(m_Interactivity, 0);
+				scene.SetEventSink(m_Interactivity, (int)InteractivityCode.Background);
 				scene.ActivateFillEffect(m_FillEffect);
 				scene.ActivateLineProperties(null, 0);
 				scene.Rectangle.m_Rect = rect1;

@@ -65,7 +65,7 @@ namespace Xceed.Chart.Core
 		/// <returns>The chart at the index.</returns>
 		public Chart GetAt(int index)
         {
-            return((Chart)this[index]);
+            return(this[index]);
         }
 
 		/// <summary>

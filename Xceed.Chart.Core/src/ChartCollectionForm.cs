@@ -24,7 +24,7 @@ namespace Xceed.Chart.Core
         	ActiveChartButton = new ToolBarButton();
             // Index 6 in the shared toolbar image list; 4 and 5 are the chart icons used in
             // GetImageIndex.
-            ActiveChartButton.ImageIndex = 6;
+            ActiveChartButton.ImageIndex = (int)CollectionFormToolbarIcons.ActiveChart;
 			ActiveChartButton.ToolTipText = "Set Active Chart";
 		}
 		protected override void AddCustomButtonsToToolbar()
@@ -76,11 +76,11 @@ namespace Xceed.Chart.Core
 			// The active chart gets its own icon so the user can see which one is active.
 			if(index==((ChartCollection)m_Collection).ActiveChart)
 			{
-				return 5; // active chart
+				return (int)CollectionFormIcons.ActiveChart;
 			}
 			else
 			{
-				return 4; // chart
+				return (int)CollectionFormIcons.Chart;
 			}
 		}
         /// <summary>

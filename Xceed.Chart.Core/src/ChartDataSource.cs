@@ -316,9 +316,9 @@ namespace Xceed.Chart.Core
 
 					dataSeries.Clear( );
 
-					for( int rowCount = 0; rowCount < dataTable.Rows.Count; ++rowCount )
+					for( int rowIndex = 0; rowIndex < dataTable.Rows.Count; ++rowIndex )
 					{
-						dataSeries.Add( dataTable.Rows[ rowCount ][ dataColumn ] );						
+						dataSeries.Add( dataTable.Rows[ rowIndex ][ dataColumn ] );						
 					}
 				}
 			}

@@ -91,7 +91,7 @@ namespace Xceed.Chart.Core
       }
 
       // Remaining Wall Segments
-      scene.PolygonOffsetNF( 1.0f, 2.0f );
+      scene.PolygonOffsetNF( fWallsPOFactor, fWallsPOUnits );
       if( m_fWidth > 0 ) // the following isn't needed if the width is not visible
       {
         
@@ -359,7 +359,7 @@ namespace Xceed.Chart.Core
 
     private void RenderSeriesStripes( SceneGL scene )
     {
-      scene.PolygonOffsetNF( 0.5f, 1.0f );
+      scene.PolygonOffsetNF( ChartFloor.fStripesPOFactor2, ChartFloor.fStripesPOUnits2 );
 
       // Series stripes
       Axis axis = m_Chart.Axis( StandardAxis.Depth );

@@ -42,8 +42,8 @@ namespace Xceed.Chart.Core
     public ChartMouseTool()
     {
       m_bClampValuesToRuler = true;
-      m_nHorizontalAxisId = 2;
-      m_nVerticalAxisId = 0;
+      m_nHorizontalAxisId = (int)StandardAxis.PrimaryX;
+      m_nVerticalAxisId = (int)StandardAxis.PrimaryY;
     }
 
     [DefaultValue( true )]

@@ -248,17 +248,17 @@ namespace Xceed.Chart.Core
 
 		public virtual float GetAbsXSize()
 		{
-			return (float)Math.Abs(m_fXEnd - m_fXBegin);
+			return Math.Abs(m_fXEnd - m_fXBegin);
 		}
 
 		public virtual float GetAbsYSize()
 		{
-			return (float)Math.Abs(m_fYEnd - m_fYBegin);
+			return Math.Abs(m_fYEnd - m_fYBegin);
 		}
 
 		public virtual float GetAbsZSize()
 		{
-			return (float)Math.Abs(m_fZEnd - m_fZBegin);
+			return Math.Abs(m_fZEnd - m_fZBegin);
 		}
 
 		public virtual float GetXCenter()

@@ -322,24 +322,24 @@ namespace Xceed.Chart.Core
 						switch( ds.DataSeriesType )
 						{
 							case DataSeriesType.Bool:
-								ds.Add( (bool)true );
+								ds.Add( true );
 								break;
 						    case DataSeriesType.CursorType:
-                                ds.Add( (Xceed.Chart.GraphicsCore.CursorType)Xceed.Chart.GraphicsCore.CursorType.Cross );
+                                ds.Add( Xceed.Chart.GraphicsCore.CursorType.Cross );
 						        break;
                             case DataSeriesType.Double:
 								// Double series are padded with a float 0. Whether it is stored as
 								// a double depends on DataSeries.Add.
-								ds.Add( (float)0.0f );
+								ds.Add( 0.0f );
 								break;
 							case DataSeriesType.FillEffect:
-								ds.Add( (FillEffect)new FillEffect( System.Drawing.Color.Red ) );
+								ds.Add( new FillEffect( System.Drawing.Color.Red ) );
 								break;
 							case DataSeriesType.LineProperties:
-								ds.Add( (LineProperties) new LineProperties(1, System.Drawing.Color.Black ) );
+								ds.Add( new LineProperties(1, System.Drawing.Color.Black ) );
 								break;
 							case DataSeriesType.String:
-								ds.Add( (string)"");
+								ds.Add( "");
 								break;
 						}
 					}
@@ -435,7 +435,7 @@ namespace Xceed.Chart.Core
 
 		protected override int GetImageIndex( object obj, int index )
 		{
-			return 6;
+			return (int)CollectionFormIcons.DataSeries;
 		}
 	}
 
@@ -462,9 +462,7 @@ namespace Xceed.Chart.Core
 					
 					// The property list is filtered per series, so EmptyDataPoints and ValueFormat
 					// only show up for Double series.
-					Object copy = value as Object;
-
-					PropertyDescriptorCollection propertyCollection = TypeDescriptor.GetProperties( copy, new Attribute[]{ new BrowsableAttribute(true)} );
+					PropertyDescriptorCollection propertyCollection = TypeDescriptor.GetProperties( value, new Attribute[]{ new BrowsableAttribute(true)} );
 					PropertyDescriptorCollection tempCollection = new PropertyDescriptorCollection(null);
 
 					for(int i=0; i < propertyCollection.Count; i++)

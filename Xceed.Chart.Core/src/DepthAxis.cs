@@ -57,8 +57,8 @@ internal class DepthAxis : Axis
 		// does for the outer begin. DimensionsVector.z is start minus end, so it is positive when
 		// start is the larger z.
 		float fRulerEnd = (this.m_AxisRuler.m_nPositionEndPercent == 100) ? this.m_Chart.m_fOuterEndZ : this.m_AxisRuler.m_fEnd;
-		this.m_DimensionsVector.x = (float) this.m_fWidth;
-		this.m_DimensionsVector.y = (float) this.m_fWidth;
+		this.m_DimensionsVector.x = this.m_fWidth;
+		this.m_DimensionsVector.y = this.m_fWidth;
 		this.m_DimensionsVector.z = fRulerStart - fRulerEnd;
 		// Places the centre halfway along the ruler. For start 10 and end 0 the depth is 10 and
 		// the centre z is 5. GetBeginVector and GetEndVector add and subtract half of this depth
@@ -183,7 +183,7 @@ internal class DepthAxis : Axis
 	{
 		// A volumetric axis draws ticks from its centre line. Any other style starts them at the
 		// edge, half the axis width out.
-		float fOffset = ((AxisStyle) this.m_AxisStyle == AxisStyle.Volumetric) ? 0 : this.m_fWidth / 2.0f;
+		float fOffset = (this.m_AxisStyle == AxisStyle.Volumetric) ? 0 : this.m_fWidth / 2.0f;
 		float fPos;
 		Vector v1 = new Vector();
 		Vector v2 = new Vector();
@@ -258,7 +258,7 @@ internal class DepthAxis : Axis
 	{
 		if (!CanRenderMinorTicks()) return;
 
-		float fOffset = ((AxisStyle) this.m_AxisStyle == AxisStyle.Volumetric) ? 0 : this.m_fWidth / 2.0f;
+		float fOffset = (this.m_AxisStyle == AxisStyle.Volumetric) ? 0 : this.m_fWidth / 2.0f;
 		float fPos;
 		Vector v1 = new Vector();
 		Vector v2 = new Vector();
@@ -309,7 +309,7 @@ internal class DepthAxis : Axis
 		AxisConstLine aConstLine;
 		for (int i = 0; i < this.m_AxisConstlines.Count; i++)
 		{
-			aConstLine = (AxisConstLine) this.m_AxisConstlines[i];
+			aConstLine = this.m_AxisConstlines[i];
 
 			// A value outside the scale is skipped before mapping, and the mapped coordinate is
 			// checked against the ruler again.
@@ -338,7 +338,7 @@ internal class DepthAxis : Axis
 		AxisConstLine aConstLine;
 		for (int i = 0; i < this.m_AxisConstlines.Count; i++)
 		{
-			aConstLine = (AxisConstLine) this.m_AxisConstlines[i];
+			aConstLine = this.m_AxisConstlines[i];
 
 			// Plain line-style const lines have no fill, so only the other styles get polygons
 			// here.
@@ -365,7 +365,7 @@ internal class DepthAxis : Axis
 
 		for (int i = 0; i < this.m_AxisCustomLabels.Count; i++)
 		{
-			aLabel = (AxisLabel) this.m_AxisCustomLabels[i];
+			aLabel = this.m_AxisCustomLabels[i];
 
 			if (aLabel.m_sText.Length == 0 || !IsValueInScale(aLabel.m_dValue)) continue;
 
@@ -394,7 +394,7 @@ internal class DepthAxis : Axis
 
 		for (int i = 0; i < this.m_AxisCustomLabels.Count; i++)
 		{
-			aLabel = (AxisLabel) this.m_AxisCustomLabels[i];
+			aLabel = this.m_AxisCustomLabels[i];
 
 			if (!aLabel.LineProps.CanRender() || aLabel.m_sText.Length == 0 || !IsValueInScale(aLabel.m_dValue)) continue;
 
@@ -447,7 +447,7 @@ internal class DepthAxis : Axis
 		// scale and then to its ruler. Otherwise the line spans the chart's full inner height.
 		if (cl.m_bEnableBeginEnd)
 		{
-			Axis a = this.m_Chart.Axis((int) cl.m_BeginEndAxisId);
+			Axis a = this.m_Chart.Axis(cl.m_BeginEndAxisId);
 			if (a is VerticalAxis)
 			{
 				double dVal = cl.m_dBeginValue;
@@ -534,8 +534,8 @@ internal class DepthAxis : Axis
 		}
 		else
 		{
-			rfBegin = GetValueCoordinate((double) (nSeries - 0.5));
-			rfEnd = GetValueCoordinate((double) (nSeries + 0.5));
+			rfBegin = GetValueCoordinate(nSeries - 0.5);
+			rfEnd = GetValueCoordinate(nSeries + 0.5);
 		}
 
 		// The depth axis runs from a larger z at its begin to a smaller z at its end, so mapping

@@ -681,7 +681,7 @@ namespace Xceed.Chart.Core
 		{
 			Legend l = new Legend();
 			base.Add( l );
-			return ( Legend )l;
+			return l;
 		}
 	
 		/// <summary>
@@ -690,7 +690,7 @@ namespace Xceed.Chart.Core
 		/// <param name="index">item to retreive</param>
 		public Legend GetAt( int index )
 		{
-			return ( Legend )this[ index ];
+			return this[ index ];
 		}
 
 		/// <summary>
@@ -783,7 +783,7 @@ namespace Xceed.Chart.Core
 
 		protected override int GetImageIndex( object obj, int index )
 		{
-			return 2;
+			return ( int )CollectionFormIcons.Legend;
 		}
 	}
 

@@ -278,15 +278,15 @@ namespace Xceed.Chart.Core
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void Scale2DObjectProperties(GraphicsDeviceBase device)
         {
-            int iten = 2;
+            int nEvenStep = 2;
             // Each scaled value is rounded to the nearest integer and then truncated down to an
             // even number. At scale 1.0 the mark size 7 becomes (int)7.5 = 7 and then 6. At scale
             // 1.5 the inflate 4 becomes (int)6.5 = 6 and stays 6. Scaled values are therefore
             // always even and never negative for non-negative inputs.
-            m_nScaledInflateCellWidth = ((int)(m_nInflateCellWidth * device.m_fScale2DObjects + 0.5f) / iten) * iten;
-            m_nScaledInflateCellHeight = ((int)(m_nInflateCellHeight * device.m_fScale2DObjects + 0.5f) / iten) * iten;
-            m_nScaledTextOffset = ((int)(m_nTextOffset * device.m_fScale2DObjects + 0.5f) / iten) * iten;
-            m_nScaledMarkSize = ((int)(m_nMarkSize * device.m_fScale2DObjects + 0.5f) / iten) * iten;
+            m_nScaledInflateCellWidth = ((int)(m_nInflateCellWidth * device.m_fScale2DObjects + 0.5f) / nEvenStep) * nEvenStep;
+            m_nScaledInflateCellHeight = ((int)(m_nInflateCellHeight * device.m_fScale2DObjects + 0.5f) / nEvenStep) * nEvenStep;
+            m_nScaledTextOffset = ((int)(m_nTextOffset * device.m_fScale2DObjects + 0.5f) / nEvenStep) * nEvenStep;
+            m_nScaledMarkSize = ((int)(m_nMarkSize * device.m_fScale2DObjects + 0.5f) / nEvenStep) * nEvenStep;
         }
         /// <summary>
         /// Column count of the legend grid for the current expand mode and item count. It must

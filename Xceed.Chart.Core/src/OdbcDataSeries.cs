@@ -578,32 +578,32 @@ namespace Xceed.Chart.Core
 			Vector		vecCurStartAxisPoint = new Vector();
 			Vector		vecCurEndAxisPoint = new Vector();
 
-			Vector		vecStartAxis = new Vector();
-			Vector		vecEndAxis = new Vector();
+			Vector		vecDiagonal = new Vector();
+			Vector		vecAlongAxis = new Vector();
 
-			float		fPlaneNormalCosine;
+			float		fAlongAxis;
 
 			// Map the world points to the axis ruler.
 			MapPointToAxisRuler(ref m_StartPoint, ref vecCurStartAxisPoint);
 			MapPointToAxisRuler(ref m_CurrentPoint, ref vecCurEndAxisPoint);
-			vecStartAxis.Subtract(ref vecCurEndAxisPoint, ref vecCurStartAxisPoint);
+			vecDiagonal.Subtract(ref vecCurEndAxisPoint, ref vecCurStartAxisPoint);
 			Vector[] points = new Vector[4];
 
 			m_Device.Project(m_Chart.View,ref vecCurStartAxisPoint, ref points[0]);
 																																
-			fPlaneNormalCosine = m_vecHorzAxis.DotProduct(ref vecStartAxis);
-			vecEndAxis.Multiply(ref m_vecHorzAxis, fPlaneNormalCosine);
+			fAlongAxis = m_vecHorzAxis.DotProduct(ref vecDiagonal);
+			vecAlongAxis.Multiply(ref m_vecHorzAxis, fAlongAxis);
 			points[1] = vecCurStartAxisPoint;
-			points[1].Add(ref vecCurStartAxisPoint, ref vecEndAxis);
+			points[1].Add(ref vecCurStartAxisPoint, ref vecAlongAxis);
 				
 			m_Device.Project(m_Chart.View,ref points[1], ref points[1]);
 
 			m_Device.Project(m_Chart.View,ref vecCurEndAxisPoint, ref points[2]);
 																																
-			fPlaneNormalCosine = m_vecVertAxis.DotProduct(ref vecStartAxis);
-			vecEndAxis.Multiply(ref m_vecVertAxis, fPlaneNormalCosine);
+			fAlongAxis = m_vecVertAxis.DotProduct(ref vecDiagonal);
+			vecAlongAxis.Multiply(ref m_vecVertAxis, fAlongAxis);
 			points[3] = vecCurStartAxisPoint;
-			points[3].Add(ref vecCurStartAxisPoint, ref vecEndAxis);
+			points[3].Add(ref vecCurStartAxisPoint, ref vecAlongAxis);
 
 			m_Device.Project(m_Chart.View,ref points[3], ref points[3]);
 

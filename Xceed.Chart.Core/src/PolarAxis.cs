@@ -194,7 +194,7 @@ namespace Xceed.Chart.Core {
     }
 
     /// <summary>
-    /// Draws each in-scale const line whose style includes a border as a ring around the origin,
+    /// Draws each in-scale line-style const line as a ring around the origin,
     /// rather than as a straight line.
     /// </summary>
     protected override void RenderConstLinesBorders( SceneGL scene )
@@ -206,7 +206,7 @@ namespace Xceed.Chart.Core {
 
       for( int I = 0; I < m_AxisConstlines.Count; I++ )
       {
-        AxisConstLine acl = (AxisConstLine)m_AxisConstlines[ I ];
+        AxisConstLine acl = m_AxisConstlines[ I ];
 
         if( ( acl.Style != ConstLineStyle.Line )
           || !IsValueInScale( acl.m_dValue ) )
@@ -318,7 +318,7 @@ namespace Xceed.Chart.Core {
 
       for( int I = 0; I < m_AxisConstlines.Count; I++ )
       {
-        AxisConstLine acl = (AxisConstLine)m_AxisConstlines[ I ];
+        AxisConstLine acl = m_AxisConstlines[ I ];
 
         if( ( acl.Style != ConstLineStyle.Line )
           || !IsValueInScale( acl.m_dValue ) )

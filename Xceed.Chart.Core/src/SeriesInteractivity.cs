@@ -653,14 +653,13 @@ namespace Xceed.Chart.Core
 			if( ( context == null )||( value == null ) )
 				return null;
 
-			object temp = value;
-			PropertyDescriptorCollection temp2 = TypeDescriptor.GetProperties( temp, new Attribute[] { new BrowsableAttribute( true )} );
+			PropertyDescriptorCollection properties = TypeDescriptor.GetProperties( value, new Attribute[] { new BrowsableAttribute( true )} );
 			PropertyDescriptorCollection newCollection = new PropertyDescriptorCollection( null );
-			for(int x=0;x<temp2.Count ;x++)
+			for(int x=0;x<properties.Count ;x++)
 			{
 				try
 				{
-					PropertyDescriptor thisDescriptor = temp2[x];
+					PropertyDescriptor thisDescriptor = properties[x];
 					// Properties in the "Data Series" category are hidden from the expandable grid
 					// view, so the per-point lists are not edited inline here.
 					if(!thisDescriptor.Attributes.Contains( new CategoryAttribute( "Data Series" )))

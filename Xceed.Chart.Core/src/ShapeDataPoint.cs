@@ -56,15 +56,15 @@ namespace Xceed.Chart.Core
 					// Model units: the size is added in model space around the mapped centre, so
 					// the box width does not follow the axis scale. For centre coordinate 10 and
 					// size 4 the span is 8..12.
-					m_fXEnd =  m_fXBegin = (float)m_Series.m_HorizontalAxis.GetValueCoordinate(xValue);
+					m_fXEnd =  m_fXBegin = m_Series.m_HorizontalAxis.GetValueCoordinate(xValue);
 					m_fXBegin -= (float)dhx;
 					m_fXEnd += (float)dhx;
 					break;
 				case(MeasurementUnits.Scale):
 					// Scale units: the half size is added in data values before mapping, so the
 					// box follows the axis scale. For value 5 and size 2 the ends map 4 and 6.
-					m_fXBegin = (float)m_Series.m_HorizontalAxis.GetValueCoordinate(xValue - dhx);
-					m_fXEnd = (float)m_Series.m_HorizontalAxis.GetValueCoordinate(xValue + dhx);
+					m_fXBegin = m_Series.m_HorizontalAxis.GetValueCoordinate(xValue - dhx);
+					m_fXEnd = m_Series.m_HorizontalAxis.GetValueCoordinate(xValue + dhx);
 					break;
 				case(MeasurementUnits.Pixel):
 					// Pixel units leave begin and end as they were.
@@ -86,13 +86,13 @@ namespace Xceed.Chart.Core
 			{
 				case(MeasurementUnits.Model):
 					// Same rule as for X: model offsets around the mapped value.
-					m_fYEnd = m_fYBegin = (float)m_Series.m_VerticalAxis.GetValueCoordinate(yValue);
+					m_fYEnd = m_fYBegin = m_Series.m_VerticalAxis.GetValueCoordinate(yValue);
 					m_fYBegin -= (float)dhy;
 					m_fYEnd += (float)dhy;
 					break;
 				case(MeasurementUnits.Scale):
-					m_fYBegin = (float)m_Series.m_VerticalAxis.GetValueCoordinate(yValue - dhy);
-					m_fYEnd = (float)m_Series.m_VerticalAxis.GetValueCoordinate(yValue + dhy);
+					m_fYBegin = m_Series.m_VerticalAxis.GetValueCoordinate(yValue - dhy);
+					m_fYEnd = m_Series.m_VerticalAxis.GetValueCoordinate(yValue + dhy);
 					break;
 				case(MeasurementUnits.Pixel):
 					break;
@@ -123,13 +123,13 @@ namespace Xceed.Chart.Core
 			switch(sizeUnits)
 			{
 				case(MeasurementUnits.Model):
-					m_fZEnd = m_fZBegin = (float)m_Series.m_DepthAxis.GetValueCoordinate(zValue);
+					m_fZEnd = m_fZBegin = m_Series.m_DepthAxis.GetValueCoordinate(zValue);
 					m_fZBegin -= (float)dhz;
 					m_fZEnd += (float)dhz;
 					break;
 				case(MeasurementUnits.Scale):
-					m_fZBegin = (float)m_Series.m_DepthAxis.GetValueCoordinate(zValue - dhz);
-					m_fZEnd = (float)m_Series.m_DepthAxis.GetValueCoordinate(zValue + dhz);
+					m_fZBegin = m_Series.m_DepthAxis.GetValueCoordinate(zValue - dhz);
+					m_fZEnd = m_Series.m_DepthAxis.GetValueCoordinate(zValue + dhz);
 					break;
 				case(MeasurementUnits.Pixel):
 					break;

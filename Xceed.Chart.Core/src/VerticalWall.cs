@@ -395,7 +395,7 @@ namespace Xceed.Chart.Core
 						
 							scene.ActivateFillEffect(stripe.m_FillEffect);
 		
-							scene.SetEventSink(stripe.m_Interactivity, 0);
+							scene.SetEventSink(stripe.m_Interactivity, (int)InteractivityCode.Background);
 
 							bar.Render( scene );
 						}
@@ -457,8 +457,8 @@ namespace Xceed.Chart.Core
 
 			bar = new StripeBar();
 			
-			// Uses fixed offset values here, whereas the horizontal bands use the class constants.
-			scene.PolygonOffsetNF(0.5f, 1f);
+			// The vertical bands use the second stripe offset pair; the horizontal bands use the first.
+			scene.PolygonOffsetNF(Xceed.Chart.Core.VerticalWall.fStripesPOFactor2, Xceed.Chart.Core.VerticalWall.fStripesPOUnits2);
 
 			for(int iAxis=0; iAxis < arrAxes.Count; iAxis++)
 			{
@@ -479,7 +479,7 @@ namespace Xceed.Chart.Core
 
 							scene.ActivateFillEffect(stripe.m_FillEffect);
 		
-							scene.SetEventSink(stripe.m_Interactivity, 0);
+							scene.SetEventSink(stripe.m_Interactivity, (int)InteractivityCode.Background);
 
 							bar.Render( scene );
 						}
@@ -725,7 +725,7 @@ namespace Xceed.Chart.Core
 
 							scene.ActivateFillEffect(stripe.m_FillEffect);
 		
-							scene.SetEventSink(stripe.m_Interactivity, 0);
+							scene.SetEventSink(stripe.m_Interactivity, (int)InteractivityCode.Background);
 
 							scene.Rectangle.m_Rect = rect;
 							
@@ -773,7 +773,7 @@ namespace Xceed.Chart.Core
 
 							scene.ActivateFillEffect(stripe.m_FillEffect);
 		
-							scene.SetEventSink(stripe.m_Interactivity, 0);
+							scene.SetEventSink(stripe.m_Interactivity, (int)InteractivityCode.Background);
 
 							scene.Rectangle.m_Rect = rect;
 							

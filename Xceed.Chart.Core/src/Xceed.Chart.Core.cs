@@ -829,16 +829,16 @@ namespace Xceed.Chart.Core
 				throw new ArgumentException("The series must be of type Double");
 			}
 			DataSeriesSubset dss=new DataSeriesSubset();
-			double dotheMath;
+			double dValue;
 			for (int i=0;i<Count;i++)
 			{
 				// Each value is converted to double before comparing; the switch covers only the
 				// six CompareMethod values, and any other value adds nothing.
-				dotheMath=CommonFunctions.ToDouble(this[i]);
+				dValue=CommonFunctions.ToDouble(this[i]);
 				switch (compareMethod)
 				{
 					case CompareMethod.More:
-						if (dotheMath > compareValue)
+						if (dValue > compareValue)
 						{
 							// Indexes are added uncompressed in ascending order and compressed
 							// once after the loop.
@@ -846,31 +846,31 @@ namespace Xceed.Chart.Core
 						}
 						break;
 					case CompareMethod.Less:
-						if (dotheMath < compareValue)
+						if (dValue < compareValue)
 						{
 							dss.AddIndexNoCompress(i);
 						}
 						break;
 					case CompareMethod.Equal:
-						if (dotheMath == compareValue)
+						if (dValue == compareValue)
 						{
 							dss.AddIndexNoCompress(i);
 						}
 						break;
 					case CompareMethod.MoreOrEqual:
-						if (dotheMath >= compareValue)
+						if (dValue >= compareValue)
 						{
 							dss.AddIndexNoCompress(i);
 						}
 						break;
 					case CompareMethod.LessOrEqual:
-						if (dotheMath <= compareValue)
+						if (dValue <= compareValue)
 						{
 							dss.AddIndexNoCompress(i);
 						}
 						break;
 					case CompareMethod.NotEqual:
-						if (dotheMath != compareValue)
+						if (dValue != compareValue)
 						{
 							dss.AddIndexNoCompress(i);
 						}
@@ -1219,8 +1219,7 @@ namespace Xceed.Chart.Core
 		// Is the specified type an integer type?
 		internal	bool	IsIntegerType(Type t)
 		{
-			// byte, sbyte and ushort are not listed here, so those types are rejected as integer
-			// input.
+			// byte and sbyte are not listed here, so those types are rejected as integer input.
 			if ((t==typeof(int))
 				|| (t==typeof(long))
 				|| (t==typeof(short))
