@@ -225,7 +225,7 @@ namespace Xceed.Chart.Standard
 		public override void Render( GraphicsDeviceBase device )
 		{
 			// The sink is set before the base call renders, here and for the frame foreground.
-			device.SetEventSinkBackground( (IObjectEventSink)m_Interactivity );
+			device.SetEventSinkBackground( m_Interactivity );
 			base.Render( device );
 		}
 

@@ -283,7 +283,7 @@ namespace Xceed.Chart.Standard
        m_fVerticalMargin *(float)(szCameraDim.Height-1)/100.0f );
 
       // set the event sink...
-      device.SetEventSink( m_Interactivity as IObjectEventSink, 0 );
+      device.SetEventSink( m_Interactivity, 0 );
 
       m_TextProps.Render2D( device, ptLoc, m_sText );
     }
@@ -301,7 +301,7 @@ namespace Xceed.Chart.Standard
       ptLoc.z = 0.001f;
 
       // set the event sink...
-      device.SetEventSink( m_Interactivity as IObjectEventSink, 0 );
+      device.SetEventSink( m_Interactivity, 0 );
       // The event sink is set right before drawing so that clicks on this text are routed to this
       // label's Interactivity.
       m_TextProps.Render( device, null, ptLoc, m_sText );

@@ -429,15 +429,15 @@ namespace Xceed.Chart.Standard
 			{
 				// Every item is cloned, so edits touch only copies and Cancel leaves
 				// m_CollectionIn unchanged. Items must implement ICloneable, or this cast throws.
-				object objView = ((ICloneable) obj).Clone();
+				object objClone = ((ICloneable) obj).Clone();
 
 				if( m_Collection is RebindableArrayList )
 				{
-					(m_Collection as RebindableArrayList).AddNoRebind( objView );
+					(m_Collection as RebindableArrayList).AddNoRebind( objClone );
 				}
 				else
 				{
-					m_Collection.Add( objView );
+					m_Collection.Add( objClone );
 				}
 			}
 			OnCollectionCopy( m_Collection, m_CollectionIn );
@@ -740,10 +740,9 @@ namespace Xceed.Chart.Standard
 			m_sDeleteButtonTooltip = "Delete Label";
 			AddHeaderButton = new System.Windows.Forms.ToolBarButton();
 			AddFooterButton = new System.Windows.Forms.ToolBarButton();
-			// Indexes 2 and 3 refer to images in the toolbar image list.
-			AddHeaderButton.ImageIndex = 2;
+			AddHeaderButton.ImageIndex = (int)CollectionFormToolbarIcons.AddHeader;
 			AddHeaderButton.ToolTipText = "Add Header";
-			AddFooterButton.ImageIndex = 3;
+			AddFooterButton.ImageIndex = (int)CollectionFormToolbarIcons.AddFooter;
 			AddFooterButton.ToolTipText = "Add Footer";
 		}
 
@@ -765,7 +764,7 @@ namespace Xceed.Chart.Standard
 
 		protected override int GetImageIndex( object obj, int index )
 		{
-			return 1;
+			return (int)CollectionFormIcons.Label;
 		}
 
 		protected override int GetCustomButtonCount()

@@ -317,8 +317,6 @@ namespace Xceed.Chart.Standard
 		{
 			//
 			// Add column to listview
-			// this is temporary hack. We set name any way and
-			// hide column header
 			//
 			System.Windows.Forms.ColumnHeader columnHeader = new System.Windows.Forms.ColumnHeader();
 			// In Details view items show only under a column, so one column is added while

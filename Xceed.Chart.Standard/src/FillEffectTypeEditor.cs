@@ -110,7 +110,7 @@ namespace Xceed.Chart.Standard
 
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object inObj)
 		{
-			FillEffect fillEffect = (FillEffect)((Object)(inObj));
+			FillEffect fillEffect = (FillEffect)inObj;
 			FillEffectDialog dialog = new FillEffectDialog(ref fillEffect);
 			
 			dialog.StartPosition = FormStartPosition.CenterParent;

@@ -32,7 +32,7 @@ namespace Xceed.Chart.Standard
 		override protected int GetImageIndex( Object obj, int index )
 		{
 			// Every item uses the same image index.
-			return 42;
+			return (int)CollectionFormIcons.LightSource;
 		}
 
 		override protected int GetCustomButtonCount()

@@ -158,10 +158,10 @@ namespace Xceed.Chart.Standard
 
       // These differences are the non-client frame, added back so the client area exactly fits the
       // selector. For example, a 112x110 selector with a 6x6 frame gives a 118x116 form.
-      int shadow = Width - ClientRectangle.Width;
-      int border = Height - ClientRectangle.Height;
-      Width = (ImageSelectorSize.Width+shadow);
-      Height = (ImageSelectorSize.Height+border);
+      int nDiffWidth = Width - ClientRectangle.Width;
+      int nDiffHeight = Height - ClientRectangle.Height;
+      Width = (ImageSelectorSize.Width+nDiffWidth);
+      Height = (ImageSelectorSize.Height+nDiffHeight);
 
       nLineImageSelector1.Focus();
       // With capture, the form receives mouse events from outside its bounds, which MouseDown

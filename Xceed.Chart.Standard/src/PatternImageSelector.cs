@@ -62,12 +62,12 @@ namespace Xceed.Chart.Standard
 
     protected void Init()
     {
-      PatternPanel linePanel;
+      PatternPanel patternPanel;
       // Old panels are disposed before the list is cleared, because each rebuild creates new ones.
       for( int i=0; i<m_arrPanels.Count; i++ )
       {
-        linePanel = (PatternPanel)m_arrPanels[i];
-        linePanel.Dispose();
+        patternPanel = (PatternPanel)m_arrPanels[i];
+        patternPanel.Dispose();
       }
       // The selection is captured before clearing and restored only if that index still exists.
       int nSelectedPanelIndex = SelectedPanelIndex;
@@ -84,13 +84,13 @@ namespace Xceed.Chart.Standard
       }
 
       for( int nDrawType = 0; nDrawType <= iMaxDrawType; nDrawType++ ){
-        linePanel = new PatternPanel(
+        patternPanel = new PatternPanel(
           this,
           2,
           (HatchStyle)nDrawType,
           m_BeginColor,
           m_EndColor );
-        m_arrPanels.Add( linePanel );
+        m_arrPanels.Add( patternPanel );
       }
       if( nSelectedPanelIndex>=0 && nSelectedPanelIndex<m_arrPanels.Count )
       {

@@ -214,7 +214,7 @@ namespace Xceed.Chart.Standard
 			// These properties are routed straight to the backplane's fill and frame, so
 			// m_Backplane must be non-null.
 			get{ return (FillEffect)m_Backplane.m_FillEffect; }
-			set{ m_Backplane.m_FillEffect = (FillEffect)value; }
+			set{ m_Backplane.m_FillEffect = value; }
 		}
 
 		[Category("Appearance"),
@@ -223,7 +223,7 @@ namespace Xceed.Chart.Standard
 		public StandardFrame StandardFrame
 		{
 			get{ return (StandardFrame)m_Backplane.m_StandardFrame; }
-			set{ m_Backplane.m_StandardFrame = (StandardFrame)value; }
+			set{ m_Backplane.m_StandardFrame = value; }
 		}
 		
 		[Category("Appearance"), Description( "Controls the Z posion of the watermark" )]
