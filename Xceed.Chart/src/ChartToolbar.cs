@@ -37,12 +37,12 @@ namespace Xceed.Chart
     {
       // A shallow copy: the new list holds the same button objects and is tied to the same
       // toolbar.
-      ChartToolbarButtonsArray button = new ChartToolbarButtonsArray( m_Toolbar );
-      foreach ( ChartToolbarButtons b in List )
+      ChartToolbarButtonsArray copy = new ChartToolbarButtonsArray( m_Toolbar );
+      foreach ( ChartToolbarButtons button in List )
       {
-        button.Add( b );
+        copy.Add( button );
       }
-      return button;
+      return copy;
     }
 
     /// <summary>

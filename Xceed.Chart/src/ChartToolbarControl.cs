@@ -952,9 +952,9 @@ namespace Xceed.Chart
 
         protected void AddMenuItem(PopupWindow popup, string sItemText)
         {
-            PopupItem element1 = new PopupItem();
-            element1.Text = sItemText;
-            popup.MenuItems.Add(element1);
+            PopupItem item = new PopupItem();
+            item.Text = sItemText;
+            popup.MenuItems.Add(item);
         }
 
         internal void UpdateButtonsFromConfig()
@@ -965,21 +965,21 @@ namespace Xceed.Chart
             Buttons.Clear();
             if (m_ButtonConfig == null)
                 return;
-            ToolBarButton element1;
+            ToolBarButton button;
             foreach (ChartToolbarButtons id in m_ButtonConfig)
             {
-                element1 = null;
+                button = null;
                 if (id == ChartToolbarButtons.Separator)
                 {
                     // A new separator is created for each occurrence, because separators have no
                     // predefined instance.
-                    element1 = new ToolBarButton();
-                    element1.Style = ToolBarButtonStyle.Separator;
-                    element1.ToolTipText = "";
+                    button = new ToolBarButton();
+                    button.Style = ToolBarButtonStyle.Separator;
+                    button.ToolTipText = "";
                 }
                 else
-                    element1 = GetButtonFromId(id);
-                Buttons.Add(element1);
+                    button = GetButtonFromId(id);
+                Buttons.Add(button);
             }
         }
 
@@ -993,11 +993,11 @@ namespace Xceed.Chart
             int nIndex;
             for (nIndex = 0; nIndex < m_ChartControl.Charts.Count; nIndex++)
             {
-                PopupItem element1 = new PopupItem();
-                element1.Text = m_ChartControl.Charts[nIndex].Name;
-                m_ActiveChartMenu.MenuItems.Add(element1);
+                PopupItem item = new PopupItem();
+                item.Text = m_ChartControl.Charts[nIndex].Name;
+                m_ActiveChartMenu.MenuItems.Add(item);
                 if (nIndex == m_ChartControl.Charts.ActiveChart)
-                    element1.Checked = true;
+                    item.Checked = true;
             }
         }
 
@@ -1005,16 +1005,16 @@ namespace Xceed.Chart
         {
             if (m_ChartControl == null)
                 return;
-            RenderDevice renderDevice1 = m_ChartControl.Settings.RenderDevice;
-            TargetRenderSurface surface1 = m_ChartControl.Settings.RenderSurface;
+            RenderDevice renderDevice = m_ChartControl.Settings.RenderDevice;
+            TargetRenderSurface surface = m_ChartControl.Settings.RenderSurface;
             int nIndex;
             // This reproduces the render device menu order: GDI entries first (0, 1), then OpenGL
             // (2, 3), with the Window surface one above the Bitmap entry of the same device.
-            nIndex = renderDevice1 == RenderDevice.GDIPlus ? 0 : 2;
-            if (surface1 == TargetRenderSurface.Window)
+            nIndex = renderDevice == RenderDevice.GDIPlus ? 0 : 2;
+            if (surface == TargetRenderSurface.Window)
                 nIndex++;
-            for (int index1 = 0; index1 < m_RenderDeviceMenu.MenuItems.Count; index1++)
-                m_RenderDeviceMenu.MenuItems[index1].Checked = index1 == nIndex;
+            for (int i = 0; i < m_RenderDeviceMenu.MenuItems.Count; i++)
+                m_RenderDeviceMenu.MenuItems[i].Checked = i == nIndex;
         }
 
         protected void SetBackgroundFrame(int nIndex)
@@ -1030,15 +1030,15 @@ namespace Xceed.Chart
                 // Menu indices 1 to 5 are cast straight to PredefinedStandardFrame, so the first
                 // six border menu entries must follow that enum's order, with index 0 handled
                 // above as no frame.
-                PredefinedStandardFrame frame1 = (PredefinedStandardFrame)nIndex;
-                m_ChartControl.Background.StandardFrame.SetPredefinedFrameStyle(frame1);
+                PredefinedStandardFrame standardFrame = (PredefinedStandardFrame)nIndex;
+                m_ChartControl.Background.StandardFrame.SetPredefinedFrameStyle(standardFrame);
                 m_ChartControl.Background.FrameType = FrameType.Standard;
                 return;
             }
             // Index 6 maps to the first PredefinedImageFrame value, so index 7 becomes image frame
             // 1. The "(image frame)" menu entries must keep the same order as that enum.
-            PredefinedImageFrame frame2 = (PredefinedImageFrame)(nIndex - 6);
-            m_ChartControl.Background.ImageFrame.SetPredefinedFrameStyle(frame2);
+            PredefinedImageFrame imageFrame = (PredefinedImageFrame)(nIndex - 6);
+            m_ChartControl.Background.ImageFrame.SetPredefinedFrameStyle(imageFrame);
             m_ChartControl.Background.FrameType = FrameType.Image;
         }
 
