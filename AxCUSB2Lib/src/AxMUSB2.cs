@@ -43,7 +43,7 @@ namespace AxCUSB2Lib
 			{
 				if (ocx == null)
 					throw new AxHost.InvalidActiveXStateException("E_INT", AxHost.ActiveXInvokeKind.PropertyGet);
-				return (System.Int32)ocx.E_INT ;
+				return ocx.E_INT ;
 			}
 			set 
 			{
@@ -61,7 +61,7 @@ namespace AxCUSB2Lib
 			{
 				if (ocx == null)
 					throw new AxHost.InvalidActiveXStateException("SetIntBit", AxHost.ActiveXInvokeKind.PropertyGet);
-				return (System.Int32)ocx.SetIntBit ;
+				return ocx.SetIntBit ;
 			}
 			set 
 			{

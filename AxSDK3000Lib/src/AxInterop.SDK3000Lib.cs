@@ -11,9 +11,8 @@ namespace AxSDK3000Lib
 
         virtual public void DblClick()
         {
-            System.EventArgs e = new System.EventArgs();
             // Passes the wrapper as sender, so handlers never see this sink.
-            parent.RaiseOnDblClick(parent, e);
+            parent.RaiseOnDblClick(parent, new System.EventArgs());
         }
     }
 }

@@ -29,7 +29,7 @@ namespace CUSB2Lib
         /// <summary>
         /// Unadvises every sink still connected and releases the connection point.
         /// </summary>
-        private void Finalize()
+        private void ReleaseSinks()
         {
             lock (this)
             {

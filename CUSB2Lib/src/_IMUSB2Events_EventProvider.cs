@@ -34,7 +34,7 @@ namespace CUSB2Lib
             // The 16 bytes form the IID of the event interface looked up on the container.
             tmpIID = new System.Guid(temp);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmpConnectionPoint));
+            m_ConnectionPoint = tmpConnectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -103,7 +103,7 @@ namespace CUSB2Lib
 
         public void Dispose()
         {
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -18,7 +18,7 @@ namespace NETCommOCX
 			UCOMIConnectionPoint pCP = null;
 			Guid IID = new Guid("e6501bd4-dd07-47ba-9894-e4840aed68f2");
 			m_ConnectionPointContainer.FindConnectionPoint(ref IID, out pCP);
-			m_ConnectionPoint = (UCOMIConnectionPoint)pCP;
+			m_ConnectionPoint = pCP;
 			m_aEventSinkHelpers = new ArrayList();
 		}
 

@@ -15,7 +15,7 @@ namespace SDK_2000Lib
       UCOMIConnectionPoint tmpConnectionPoint = null;
       Guid tmpGuid = new Guid(0xb9b79078, 0xb818, 0x4617, 0x9c, 0x6a, 0xb8, 0xdb, 0xec, 0x63, 0xaa, 0x52);
       m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tmpConnectionPoint);
-      m_ConnectionPoint = (UCOMIConnectionPoint) tmpConnectionPoint;
+      m_ConnectionPoint = tmpConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
   }
   public  void add_CaptureError(_DSDK_2000Events_CaptureErrorEventHandler h)

@@ -24,7 +24,7 @@ namespace write_readini1
 
         private void Init()
         {
-            System.Runtime.InteropServices.UCOMIConnectionPoint ret;
+            System.Runtime.InteropServices.UCOMIConnectionPoint tmpConnectionPoint;
             System.Guid g;
             // Guid(byte[]) requires exactly 16 bytes. The resulting GUID is the interface id asked
             // of FindConnectionPoint.
@@ -32,8 +32,8 @@ namespace write_readini1
             g = new System.Guid(g_bytes);
             // If the lookup throws, m_ConnectionPoint stays null and no list is created. The
             // exception leaves the add_ call, and the next add_ tries Init again.
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out ret);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint) (ret));
+            m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmpConnectionPoint);
+            m_ConnectionPoint = tmpConnectionPoint;
             // A fresh list is made with each new connection point, so the two fields are null
             // together or set together.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -478,9 +478,8 @@ namespace write_readini1
         }
         public void Dispose()
         {
-            // Runs the finalizer's cleanup now. SuppressFinalize then keeps the garbage collector
-            // from running it a second time.
-            Finalize();
+            // Unadvises every sink still connected and releases the connection point.
+            ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -286,7 +286,7 @@ namespace write_readini1
         /// <summary>
         /// Unadvises every sink still connected and releases the connection point.
         /// </summary>
-        private void Finalize()
+        private void ReleaseSinks()
         {
             lock (this)
             {
