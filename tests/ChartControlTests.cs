@@ -68,7 +68,7 @@ public class ChartControlTests
 	{
 		public ToolBarButton Button(ChartToolbarButtons id) { return GetButtonFromId(id); }
 		public void Click(ChartToolbarButtons id) { ToolBar_ButtonClick(GetButtonFromId(id), EventArgs.Empty); }
-		public void Pick(string menu, int item) { ((MenuItem)((Xceed.Chart.UIControls.PopupWindow)GetType().BaseType.GetField(menu, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this)).MenuItems[item]).PerformClick(); }
+		public void Pick(string menu, int item) { ((Xceed.Chart.UIControls.PopupWindow)GetType().BaseType.GetField(menu, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this)).MenuItems[item].PerformClick(); }
 		public bool Checked(int item) { UpdateRenderDeviceMenu(); return m_RenderDeviceMenu.MenuItems[item].Checked; }
 	}
 
