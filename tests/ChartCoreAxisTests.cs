@@ -245,6 +245,37 @@ public class ChartCoreAxisTests
 		}
 	}
 
+	[Fact]
+	public void PolarAngleLabelsStandAroundTheRingAtEachStep()
+	{
+		PolarSeries series = (PolarSeries)chart.Series.Add(SeriesType.Polar);
+		series.AddPolar(20, 0);
+		PolarAxis polar = (PolarAxis)chart.Axis(StandardAxis.Polar);
+		polar.AngleStep = 0;
+		System.Threading.Tasks.Task<Bitmap> render = System.Threading.Tasks.Task.Run(() => Render());
+		Assert.True(render.Wait(60000), "a step of zero never ends the labels");
+		polar.AngleStep = 180;
+
+		using (Bitmap without = render.Result)
+		using (Bitmap with = Render())
+		{
+			// the labels of 0 and 180 degrees, right and left of the centre, hit (but for their glyphs' edges) as the axis
+			Rectangle labels = Changed(without, with);
+			int centreX = (int)scene.ModelScaleX(0), centreY = (int)scene.ModelScaleY(0);
+			Assert.True(labels.Left < centreX - 50 && labels.Right > centreX + 50 && Math.Abs(labels.Top + labels.Height / 2 - centreY) < 20, "labels at " + labels);
+			int changed = 0, axis = 0;
+			for (int x = labels.Left; x < labels.Right; x++)
+				for (int y = labels.Top; y < labels.Bottom; y++)
+					if (without.GetPixel(x, y) != with.GetPixel(x, y))
+					{
+						changed++;
+						if (Owner(scene.GetSelectedObject(x, y)) == polar)
+							axis++;
+					}
+			Assert.True(axis > changed * 9 / 10, axis + " of " + changed + " label pixels hit the axis");
+		}
+	}
+
 	// The rules the jobs rest on
 
 	[Fact]

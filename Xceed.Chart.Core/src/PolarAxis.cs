@@ -304,6 +304,7 @@ namespace Xceed.Chart.Core {
     internal override void Render2D( SceneGDI scene, RenderPass rp ) {
 
       if (rp == RenderPass.Axes) {
+        scene.SetEventSink( m_Interactivity, (int)InteractivityCode.Border );
         RenderRadialTexts2D(scene);
       } else {
         RenderGridLines2D( scene, true );

@@ -174,10 +174,14 @@ namespace Xceed.Chart.GraphicsCore
 		FrontRight2BackLeft, BackLeft2FrontRight
 	}
 
+	/// <summary>
+	/// The chart makes the polygon, alpha, line and label passes; the polar axis names its label
+	/// and ring passes Axes and GridLines, so those stand for the label and line passes.
+	/// </summary>
 	public enum RenderPass
 	{
-		Main, AntiAlias, Lines, FrontFacesSmooth, BackFacesSmooth, Axes, GridLines, PolygonRendering,
-		AlphaBlendedRendering, LineRendering, LabelRendering
+		Main, AntiAlias, Lines, FrontFacesSmooth, BackFacesSmooth, PolygonRendering,
+		AlphaBlendedRendering, LineRendering, LabelRendering, Axes = LabelRendering, GridLines = LineRendering
 	}
 
 	public enum ShadowType
