@@ -607,12 +607,8 @@ namespace Xceed.Chart.Core
 
       // Check if must update the active chart
       // Use the chart at the position of the chart the active-chart forms were loaded from.
-      Chart activeChart= null;
-      for ( int i = 0; i < m_ChartsForm.m_Collection.Count; i++ )
-      {
-        if ( m_ChartsForm.m_Collection[i] == m_ActiveChart && i < m_ChartControl.Charts.Count )
-          activeChart = m_ChartControl.Charts[i];
-      }
+      int nActiveChart = m_ChartsForm.m_Collection.IndexOf( m_ActiveChart );
+      Chart activeChart= ( nActiveChart >= 0 && nActiveChart < m_ChartControl.Charts.Count ) ? m_ChartControl.Charts[nActiveChart] : null;
 
 
       // This is a no-op when the Active Chart tab was never opened, or when it was last opened

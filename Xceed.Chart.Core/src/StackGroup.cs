@@ -68,9 +68,12 @@ namespace Xceed.Chart.Core
 		internal double GetAbsStackTop( int nCategory, int nIndexInGroup )
 		{
 			double dTop = GetAbsSumForCategoryUptoIndex( nCategory, nIndexInGroup + 1 );
-			double dTotal = GetAbsSumForCategory( nCategory );
-			if ( m_StackMode == StackMode.StackPercent && dTotal != 0 )
-				dTop /= dTotal;
+			if ( m_StackMode == StackMode.StackPercent )
+			{
+				double dTotal = GetAbsSumForCategory( nCategory );
+				if ( dTotal != 0 )
+					dTop /= dTotal;
+			}
 			return dTop;
 		}
 
