@@ -38,6 +38,18 @@ namespace Xceed.Chart.Standard
 		
     
     #region Public Members
+		public Watermark()
+		{
+			m_nHorzAlign = HorzAlign.haCenter;
+			m_nVertAlign = VertAlign.vaCenter;
+			m_fHorizontalMargin = 50f;
+			m_fVerticalMargin = 50f;
+			m_bAlwaysOnTop = true;
+			m_Backplane = new Backplane();
+			m_Backplane.Visible = true;
+			m_Interactivity = new Interactivity();
+		}
+
 		public object Clone()
 		{
 			// ReflectorReplicator builds the copy; back pointers are fixed up separately through

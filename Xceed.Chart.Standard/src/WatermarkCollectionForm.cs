@@ -14,7 +14,6 @@ namespace Xceed.Chart.Standard
 
     protected override object OnAddButtonClicked()
     {
-      // New items use Watermark's field defaults, not the DefaultValue attributes.
       return new Watermark();
     }
 
