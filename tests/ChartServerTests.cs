@@ -139,6 +139,15 @@ public class ChartServerTests : IClassFixture<ChartServerSite>
     }
 
     [Fact]
+    public void TiffStreamModeAnswersWithTheImageBytes()
+    {
+        string contentType;
+        byte[] data = m_Site.GetBytes("/Test.aspx?mode=stream&tiff=1", out contentType);
+        Assert.Equal("image/tiff", contentType);
+        Assert.Contains(Encoding.ASCII.GetString(data, 0, 4), new[] { "II*\0", "MM\0*" });
+    }
+
+    [Fact]
     public void ImageMapHasAreasThatPostBack()
     {
         string html = m_Site.Get("/Test.aspx?mode=map");

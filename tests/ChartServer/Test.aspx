@@ -13,6 +13,8 @@ void Page_Init( object sender, EventArgs e )
 	ImageResponse image = new ImageResponse();
 	SVGResponse svg = new SVGResponse();
 	image.StreamImageToBrowser = mode == "stream";
+	if( Request.QueryString[ "tiff" ] != null )
+		image.ImageDescription = new TIFFDescription();
 	svg.Compress = mode == "svgz";
 	svg.StreamSVGToBrowser = mode == "svgstream";
 	if( mode == "stream" )

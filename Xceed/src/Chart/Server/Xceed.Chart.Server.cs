@@ -1088,10 +1088,10 @@ namespace Xceed.Chart.Server
         /// <summary>
         /// Get the mime type of the Image.
         /// </summary>
-        /// <returns>The mime type of the Image (image/Tiff).</returns>
+        /// <returns>The mime type of the Image (image/tiff).</returns>
         public override String GetMimeType()
         {
-            return("image/Tiff");
+            return("image/tiff");
         }
 
         /// <summary>
