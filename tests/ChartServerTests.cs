@@ -148,6 +148,17 @@ public class ChartServerTests : IClassFixture<ChartServerSite>
     }
 
     [Fact]
+    public void ImageMapReadWithoutAGridCellSizeUsesTheConstructorsFive()
+    {
+        XmlDocument document = new XmlDocument();
+        document.LoadXml("<map />");
+        HTMLImageMap map = new HTMLImageMap();
+        map.GridCellSize = 7;
+        map.Serialize(document, document.DocumentElement, false);
+        Assert.Equal(5, map.GridCellSize);
+    }
+
+    [Fact]
     public void ImageMapHasAreasThatPostBack()
     {
         string html = m_Site.Get("/Test.aspx?mode=map");

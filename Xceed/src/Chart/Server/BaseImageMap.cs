@@ -68,8 +68,7 @@ namespace Xceed.Chart.Server
 			else
 			{
 				m_bUseAverageColor = GetBoolAttribute( "useAverageColor", false, attributes );
-				// The load default here is 3, while the constructor uses 5.
-				m_nGridCellSize = GetIntAttribute( "gridCellSize", 3, attributes );
+				m_nGridCellSize = GetIntAttribute( "gridCellSize", 5, attributes );
 			}
 
 			base.Serialize( document, section, bSave );
