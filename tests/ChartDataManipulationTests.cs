@@ -73,6 +73,16 @@ public class ChartDataManipulationTests
 	}
 
 	[Fact]
+	public void AMissingGroupSizeGivesMissingValues()
+	{
+		DataSeries b = new DataSeries(DataSeriesType.Double, "b", DataSeriesMask.Values);
+		b.Add(DBNull.Value);
+		DataSeries a = Series("a", 1, 2);
+		foreach (string f in new string[] { "SUM", "AVERAGE", "MIN", "MAX" })
+			AssertValues(Calculator(f + "(a;MIN(b))", a, b).Calculate(), null, null);
+	}
+
+	[Fact]
 	public void BadFormulasAreRefused()
 	{
 		DataSeries a = Series("a", 1, 2);

@@ -54,7 +54,7 @@ namespace Xceed.Chart.DataManipulation
 			object nPeriod = GetChild( 1 ).GetAt( 0 );
 			if( nPeriod == DBNull.Value )
 			{
-				return m_res;
+				return DBNull.Value;
 			}
 
 			nCurrent = Math.Max( (int) ((double) nPeriod), 1 );

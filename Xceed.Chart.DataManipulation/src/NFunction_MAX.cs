@@ -55,11 +55,11 @@ namespace Xceed.Chart.DataManipulation
 			else
 			{
 				// The second argument gives a group size N; output point i is the maximum of
-				// inputs i*N through i*N+N-1, ignoring nulls. A missing N falls back to m_res.
+				// inputs i*N through i*N+N-1, ignoring nulls. A missing N gives null.
 				val = GetChild(1).GetAt(0);
 				if (val == DBNull.Value)
 				{
-					return m_res;
+					return DBNull.Value;
 				}
 				nRange = Math.Max((int)(double)val, 1);
 			}

@@ -57,7 +57,7 @@ namespace Xceed.Chart.DataManipulation
 				val = GetChild(1).GetAt(0);
 				if (val == DBNull.Value)
 				{
-					return m_res;
+					return DBNull.Value;
 				}
 				nRange = Math.Max((int)(double)val, 1);
 			}

@@ -54,10 +54,10 @@ namespace Xceed.Chart.DataManipulation.StatisticalFunctions
 			// 2 children
 			// first get NTh
 			obj = GetChild( 1 ).GetAt( 0 );
-			// This returns m_res, which is only set in the single-argument form.
+			// A missing N gives a missing value.
 			if( obj == System.DBNull.Value )
 			{
-				return m_res;
+				return System.DBNull.Value;
 			}
 			nEveryN = (int)(double)obj;
 			nEveryN = Math.Max( nEveryN, 1 );

@@ -102,7 +102,7 @@ namespace Xceed.Chart.DataManipulation.StatisticalFunctions
       int nValidSumElements = 0;
       object arg = GetChild( 2 ).GetAt( 0 );
       if( arg == System.DBNull.Value )
-        return m_res;
+        return System.DBNull.Value;
       // The group size is truncated to an integer and forced to at least 1, so 0 or negative
       // values read one point per group.
       int num = System.Math.Max( (int)(double)arg, 1 );

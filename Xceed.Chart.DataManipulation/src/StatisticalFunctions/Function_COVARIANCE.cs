@@ -72,7 +72,7 @@ namespace Xceed.Chart.DataManipulation.StatisticalFunctions
       int nValidSumElements = 0;
       object arg = GetChild( 2 ).GetAt( 0 );
       if( arg == System.DBNull.Value )
-        return m_res;
+        return System.DBNull.Value;
       // Group size is truncated and clamped to at least 1. For N = 4, index 1 covers points 4 to
       // 7.
       int num = System.Math.Max( (int)(double)arg, 1 );

@@ -62,10 +62,10 @@ namespace Xceed.Chart.DataManipulation.StatisticalFunctions
       }
 
       // Group mode: the second argument is the group size N, truncated and clamped to at least 1.
-      // For N = 5, index 2 scans points 10 to 14. A missing N returns the cached result.
+      // For N = 5, index 2 scans points 10 to 14. A missing N gives a missing value.
       val = GetChild( 1 ).GetAt( 0 );
       if( val == System.DBNull.Value )
-        return m_res;
+        return System.DBNull.Value;
       int num = System.Math.Max( (int)(double)val, 1 );
       index *= num;
 

@@ -64,7 +64,7 @@ namespace Xceed.Chart.DataManipulation.StatisticalFunctions
 
       object arg = GetChild( 1 ).GetAt( 0 );
       if( arg == System.DBNull.Value )
-        return m_res;
+        return System.DBNull.Value;
       // Group size is truncated and clamped to at least 1. For N = 4, index 1 uses points 4 to 7,
       // sorted.
       int num = System.Math.Max( (int)(double)arg, 1 );

@@ -65,7 +65,7 @@ namespace Xceed.Chart.DataManipulation.StatisticalFunctions
       // For N = 2, index 3 scans points 6 and 7.
       val = GetChild( 1 ).GetAt( 0 );
       if( val == System.DBNull.Value )
-        return m_res;
+        return System.DBNull.Value;
       int num = System.Math.Max( (int)(double)val, 1 );
       index *= num;
 

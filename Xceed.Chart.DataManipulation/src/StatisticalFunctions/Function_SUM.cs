@@ -58,7 +58,7 @@ namespace Xceed.Chart.DataManipulation.StatisticalFunctions
 
       val = GetChild( 1 ).GetAt( 0 );
       if( val == System.DBNull.Value )
-        return m_res;
+        return System.DBNull.Value;
       // Group mode: the group size is truncated and clamped to at least 1. For N = 3, index 1 sums
       // points 3, 4 and 5.
       int num = System.Math.Max( (int)(double)val, 1 );
