@@ -43,12 +43,13 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 			object objData;
 			double dAvg = 0.0;
 			
-			// Empty entries add nothing but still count in the divisor.
+			// An empty entry in the averaged part of the window gives an empty result.
 			for( int i = 0; i < (m_prevValues.m_nPeriod - m_nPeriod2); i++ )
 			{
 				objData = m_prevValues.GetAt( i );
-				if( objData != System.DBNull.Value )
-					dAvg += (double)objData;
+				if( objData == System.DBNull.Value )
+					return System.DBNull.Value;
+				dAvg += (double)objData;
 			}
 
 			// Window minus shift equals the period, at least 1, so the divisor is never zero.

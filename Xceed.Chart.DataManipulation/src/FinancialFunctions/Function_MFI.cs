@@ -92,14 +92,9 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 				objDataBefore = objData;
 			}
 
-			// No negative flow with no positive flow gives 100; positive flow alone gives empty.
+			// No negative flow gives 100, whether the window rose or stayed flat.
 			if( dNegativeMoneyFlow == 0.0 )
-			{
-				if( dPositiveMoneyFlow == 0.0 )
-					return 100;
-				else
-					return System.DBNull.Value;
-			}
+				return 100.0;
 
 			double dRatio = dPositiveMoneyFlow / dNegativeMoneyFlow;
 

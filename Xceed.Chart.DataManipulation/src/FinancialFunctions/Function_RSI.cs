@@ -7,7 +7,7 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 	/// </summary>
 	/// 
 	/// This function uses a different period stored array object for storing Open Price items
-	/// and Close Price items from which it sums the closes of falling and rising periods.
+	/// and Close Price items from which it sums the changes of falling and rising periods.
 	/// 
 	internal class Function_RSI: FuncArrayRes
 	{
@@ -61,8 +61,8 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 			double dRes;
 
 			// Any missing open or close in the window makes the result empty. Bars whose close is
-			// above the open add their close to dNegative. Bars whose close is below the open add
-			// to dPositive. Unchanged bars add nothing.
+			// above the open add their change (close - open) / open to dNegative. Bars whose close
+			// is below the open add the size of theirs to dPositive. Unchanged bars add nothing.
 			for( int i = 0 ; i < m_prevValuesOpen.m_nPeriod ; i++ )
 			{
 				Open = m_prevValuesOpen.GetAt( i );
@@ -78,11 +78,11 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 				dRes = (double)Open - (double)Close;
 				if( dRes < 0.0 )
 				{
-					dNegative += (double)Close;
+					dNegative -= dRes / (double)Open;
 				}
 				else if( dRes > 0.0 )
 				{
-					dPositive += (double)Close;
+					dPositive += dRes / (double)Open;
 				}
 			}
 			// When no bar adds to dPositive, the result is 100, which avoids dividing by zero.
@@ -95,7 +95,7 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 			{
 				return System.DBNull.Value;
 			}
-			// For example, dNegative 30 and dPositive 10 give a ratio of 3, so 100 - 100/4 = 75.
+			// For example, dNegative 0.3 and dPositive 0.1 give a ratio of 3, so 100 - 100/4 = 75.
 			return 100.0 - 100.0 / ( 1.0 + dRes );
 		}
 
