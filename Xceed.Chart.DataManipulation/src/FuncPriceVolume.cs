@@ -24,7 +24,7 @@ namespace Xceed.Chart.DataManipulation
 			object objVal = GetChild( 2 ).GetAt( 0 );
 			if( objVal == System.DBNull.Value )
 			{
-				m_prevValue = 0;
+				m_prevValue = 0.0;
 			}
 			else
 			{

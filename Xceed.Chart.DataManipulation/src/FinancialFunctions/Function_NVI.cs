@@ -20,7 +20,7 @@ namespace Xceed.Chart.DataManipulation.FinancialFunctions
 				object objFirst = GetChild( 2 ).GetAt( 0 );
 				if( objFirst == System.DBNull.Value )
 				{
-					m_prevValue = 0;
+					m_prevValue = 0.0;
 				}
 				else
 				{
