@@ -250,6 +250,7 @@ public class ChartControlTests
 		}
 		public System.Windows.Forms.ToolBarButton UpdateSeries { get { return UpdateSeriesButton; } }
 		public System.Windows.Forms.ToolBarButton UpdateGrid { get { return UpdateFromSeriesButton; } }
+		public T Part<T>(string name) { return (T)typeof(ChartGridControl).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this); }
 	}
 
 	[Fact]
@@ -282,6 +283,47 @@ public class ChartControlTests
 			grid.BindToChart = true;
 			table.Rows[2][series.Values.Name] = 25.0;
 			Assert.Equal(25.0, series.Values[2]);
+		}
+	}
+
+	[Fact]
+	public void GridClearsForAChartWithNoSeriesOrNoChart()
+	{
+		using (Form form = new Form())
+		{
+			ChartControl chart = NewChart(form);
+			chart.Charts.Add();
+			Grid grid = new Grid();
+			form.Controls.Add(grid);
+			grid.ChartControl = chart;
+			grid.Part<ComboBox>("ChartCombo").SelectedIndex = 1;
+			Assert.Null(grid.DataSeriesGrid.DataSource);
+			grid.Press(grid.UpdateSeries);
+
+			grid.Part<ComboBox>("ChartCombo").SelectedIndex = 0;
+			chart.Charts.Clear();
+			grid.UpdateFromChart();
+			Assert.Null(grid.DataSeriesGrid.DataSource);
+			Assert.Equal(0, grid.Part<ComboBox>("SeriesCombo").Items.Count);
+		}
+	}
+
+	[Fact]
+	public void ReplacedGridShowsTheSurfaceEditorBelowTheToolbar()
+	{
+		using (Form form = new Form())
+		{
+			ChartControl chart = NewChart(form);
+			chart.Charts[0].Series.Add(SeriesType.GridSurface);
+			Grid grid = new Grid();
+			form.Controls.Add(grid);
+			grid.DataSeriesGrid = new DataSeriesGrid();
+			grid.ChartControl = chart;
+			grid.Part<ComboBox>("SeriesCombo").SelectedIndex = 1;
+			Panel editor = grid.Part<Panel>("UserControlContainer");
+			Assert.Same(grid, editor.Parent);
+			Assert.True(editor.Height > 0);
+			Assert.Equal(editor.Bottom, grid.DataSeriesGrid.Top);
 		}
 	}
 

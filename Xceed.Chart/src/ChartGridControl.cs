@@ -106,9 +106,9 @@ namespace Xceed.Chart
         Grid.Dock = DockStyle.Fill;
         Grid.DataSourceChanged += new EventHandler( OnDataSourceChanged );
         // The add order sets docking priority: ControlPanel, added last, docks first at the top,
-        // then splitter3, and Grid fills what is left. UserControlContainer is not added back.
+        // then splitter3 and UserControlContainer, and Grid fills what is left.
         Controls.Clear();
-        Controls.AddRange( new Control[] { splitter3, Grid, ControlPanel } );
+        Controls.AddRange( new Control[] { Grid, UserControlContainer, splitter3, ControlPanel } );
       }
     }
 
@@ -457,8 +457,13 @@ namespace Xceed.Chart
       if ( ChartCombo.Items.Count != 0 )
       {
         // Setting the index raises SelectedIndexChanged, which selects the chart and fills the
-        // series list. An empty list leaves the old m_nCurChart as it was.
+        // series list. An empty list selects no chart, which clears the series list and grid.
         ChartCombo.SelectedIndex = 0;
+      }
+      else
+      {
+        m_nCurChart = -1;
+        UpdateSeriesCombo();
       }
     }
 
@@ -479,9 +484,14 @@ namespace Xceed.Chart
       }
       if ( SeriesCombo.Items.Count != 0 )
       {
-        // Selecting index 0 raises SelectSeries. A chart with no series leaves m_nCurSeries
-        // unchanged.
+        // Selecting index 0 raises SelectSeries. A chart with no series selects none and clears
+        // the grid.
         SeriesCombo.SelectedIndex = 0;
+      }
+      else
+      {
+        m_nCurSeries = -1;
+        Grid.UpdateFromSeries( null );
       }
     }
 
