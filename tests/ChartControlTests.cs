@@ -228,6 +228,23 @@ public class ChartControlTests
 	}
 
 	[Fact]
+	public void ActiveChartButtonCyclesOverTheCharts()
+	{
+		using (Form form = new Form())
+		{
+			ChartControl chart = NewChart(form);
+			Toolbar toolbar = new Toolbar();
+			toolbar.ChartControl = chart;
+			chart.Charts.Add();
+			toolbar.Click(ChartToolbarButtons.ActiveChart);
+			Assert.Equal(1, chart.Charts.ActiveChart);
+			chart.Charts.RemoveAt(1);
+			toolbar.Click(ChartToolbarButtons.ActiveChart);
+			Assert.Equal(0, chart.Charts.ActiveChart);
+		}
+	}
+
+	[Fact]
 	public void ToolbarTakesEveryButtonName()
 	{
 		Toolbar toolbar = new Toolbar();

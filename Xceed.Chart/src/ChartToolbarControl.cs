@@ -531,15 +531,12 @@ namespace Xceed.Chart
 
             if (sender == GetButtonFromId(ChartToolbarButtons.ActiveChart))
             {
-                // The active chart menu is filled only when its drop-down opens
-                // (UpdateActiveChartMenu). Until then its count is 0, so clicking the button does
-                // nothing.
-                if (m_ActiveChartMenu.MenuItems.Count > 0)
+                if (m_ChartControl.Charts.Count > 0)
                 {
-                    // This cycles from the toolbar's own counter, not from Charts.ActiveChart, so
-                    // a selection made through the menu is not the starting point here.
-                    m_nActiveChart++;
-                    if (m_nActiveChart >= m_ActiveChartMenu.MenuItems.Count)
+                    // This cycles over the charts from Charts.ActiveChart, so a selection made
+                    // through the menu is the starting point here.
+                    m_nActiveChart = m_ChartControl.Charts.ActiveChart + 1;
+                    if (m_nActiveChart >= m_ChartControl.Charts.Count)
                         m_nActiveChart = 0;
                     m_ChartControl.Charts.ActiveChart = m_nActiveChart;
                 }
