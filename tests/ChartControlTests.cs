@@ -446,6 +446,30 @@ public class ChartControlTests
 	}
 
 	[Fact]
+	public void PrintedChartTakesThePageSettingsOfPrepareDocument()
+	{
+		using (Form form = new Form())
+		{
+			ChartControl chart = NewChart(form);
+			Size image = Size.Empty, margins = Size.Empty;
+			chart.PrintManager.PrepareDocument += delegate (object sender, EventArgs e)
+			{
+				PrintDocument document = ((Xceed.Chart.PrintEventArgs)e).PrintDocument;
+				document.DefaultPageSettings.Landscape = true;
+				document.PrintController = new PreviewPrintController();
+			};
+			chart.PrintManager.BeforePrintPage += delegate (object sender, EventArgs e)
+			{
+				image = ((Bitmap)typeof(PrintManager).GetField("m_ChartBitmap", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sender)).Size;
+				margins = ((PrintPageEventArgs)e).MarginBounds.Size;
+			};
+			chart.PrintManager.Print();
+			Assert.True(margins.Width > margins.Height);
+			Assert.True(image.Width > image.Height);
+		}
+	}
+
+	[Fact]
 	public void PrintButtonOpensTheDialogWhosePreviewShowsTheChart()
 	{
 		using (Form form = new Form())

@@ -268,10 +268,10 @@ namespace Xceed.Chart
 			using( System.Drawing.Printing.PrintDocument printDocument = GetPrintDocument( ) )
 			{
 				// The image must exist before PrintPage fires. PrepareDocument subscribers run
-				// after it is rendered, so their changes to the document do not alter its size.
-				UpdateChartImage( printDocument );
-
+				// before it is rendered, so it takes the page settings they change.
 				OnPrepareDocument( printDocument );
+
+				UpdateChartImage( printDocument );
 				printDocument.PrintPage += new PrintPageEventHandler( this.OnPrintPage );
 
 				try
