@@ -503,4 +503,17 @@ public class ChartCoreTests
 			Assert.True(red[0] < blue[1]);
 		}
 	}
+
+	[Fact]
+	public void SavedStateKeepsTheTransparentBackground()
+	{
+		Xceed.Chart.ChartControl chart = new Xceed.Chart.ChartControl(false);
+		chart.Settings.TransparentBackground = true;
+		MemoryStream stream = new MemoryStream();
+		chart.State.SaveToStream(stream);
+		chart.Settings.TransparentBackground = false;
+		stream.Position = 0;
+		chart.State.LoadFromStream(stream);
+		Assert.True(chart.Settings.TransparentBackground);
+	}
 }

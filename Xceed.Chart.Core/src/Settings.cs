@@ -52,8 +52,8 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
-		/// Reads the same keys GetObjectData writes; renaming a key on one side breaks loading of
-		/// saved charts.
+		/// Reads the same keys GetObjectData writes, "tbg" only when present (files saved before
+		/// lack it); renaming a key on one side breaks loading of saved charts.
 		/// </summary>
 		public Settings(SerializationInfo info, StreamingContext context)
 		{
@@ -66,9 +66,9 @@ namespace Xceed.Chart.Core
 			m_fJitteringDeviation = info.GetSingle( "jtd" );
 			m_bEnableAntialiasing = info.GetBoolean( "eaa" );
 			m_bCacheSelectionRendering = info.GetBoolean( "csr" );
-			// TransparentBackground is neither read nor written, so a deserialized instance starts
-			// with it false.
 			m_bRenderLargeBitmapsOnPortions = info.GetBoolean( "lbp" );
+			foreach( SerializationEntry entry in info )
+				if( entry.Name == "tbg" ) m_bTransparentBackground = info.GetBoolean( "tbg" );
 
 		}
 
@@ -86,6 +86,7 @@ namespace Xceed.Chart.Core
 			info.AddValue( "eaa", m_bEnableAntialiasing );
 			info.AddValue( "csr", m_bCacheSelectionRendering );
 			info.AddValue( "lbp", m_bRenderLargeBitmapsOnPortions );
+			info.AddValue( "tbg", m_bTransparentBackground );
 		}
 
 		///////////////////////////////////////////////////////////////////////////
