@@ -579,4 +579,19 @@ public class ChartCoreAxisTests
 			Assert.True(blank > 10 && filled > 10);
 		}
 	}
+
+	[Fact]
+	public void LogarithmicAxisWithManualTicksSpansThemFromTheFirstRender()
+	{
+		AddSeries(SeriesType.Line, 10, 50);
+		Axis left = chart.Axis(StandardAxis.PrimaryY);
+		left.ScaleMode = AxisScaleMode.Logarithmic;
+		left.LogarithmicScale.MajorTickMode = MajorTickModeLogarithmic.Manual;
+		((TypedArrayList)typeof(Axis).GetField("m_arrManualMajorTicks", Members).GetValue(left)).AddRange(new[] { 1.0, 10.0, 100.0 });
+
+		Render().Dispose();
+		AssertEnds(left, 1, 100);
+		Render().Dispose();
+		AssertEnds(left, 1, 100);
+	}
 }

@@ -145,6 +145,8 @@ namespace Xceed.Chart.Core
       // converted to exponents.
       if (m_MajorTickMode == MajorTickModeLogarithmic.Manual)
       {
+        m_arrMajorTicks.Clear();
+        m_arrMajorTicks.AddRange(m_Axis.m_arrManualMajorTicks);
         InflateMinMaxWithMajorTicks();
       }
       // Checked again because widening to the manual ticks can pull a bound down to zero or below.
