@@ -631,4 +631,62 @@ public class ChartCoreSeriesTests
 			Assert.Equal(1, onLine.ID);
 		}
 	}
+
+	[Fact]
+	public void FirstBarSetToStackedStartsAPileOfItsOwn()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		Chart chart = control.Charts[0];
+		BarSeries red = AddBars(chart, Color.Red, 10);
+		BarSeries blue = AddBars(chart, Color.Blue, 20);
+		blue.MultiBarMode = MultiBarMode.Stacked;
+		AddBars(chart, Color.Lime, 20).MultiBarMode = MultiBarMode.Stacked;
+		chart.Series.Remove(red);
+		using (Bitmap bitmap = Render(control))
+		{
+			// The green bar stands on the blue one.
+			Rectangle blue1 = Bounds(bitmap, Color.Blue), lime1 = Bounds(bitmap, Color.Lime);
+			Assert.Equal(blue1.Left, lime1.Left);
+			Assert.InRange(lime1.Bottom, blue1.Top - 3, blue1.Top);
+		}
+		blue.MultiBarMode = MultiBarMode.StackedPercent;
+		Render(control).Dispose();
+	}
+
+	[Fact]
+	public void StockCandleRisingFromOpenToCloseIsUpOnAnInvertedAxis()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		StockSeries stock = (StockSeries)control.Charts[0].Series.Add(SeriesType.Stock);
+		stock.DataLabels.Mode = DataLabelsMode.None;
+		stock.UpFillEffect = new FillEffect(Color.Lime);
+		stock.DownFillEffect = new FillEffect(Color.Red);
+		stock.UpLineProperties = new LineProperties(1, Color.Blue);
+		stock.DownLineProperties = new LineProperties(1, Color.Yellow);
+		stock.OpenValues.Add(10.0);
+		stock.CloseValues.Add(30.0);
+		stock.HighValues.Add(35.0);
+		stock.LowValues.Add(5.0);
+		control.Charts[0].Axis(StandardAxis.PrimaryY).Ruler.Inverted = true;
+		using (Bitmap bitmap = Render(control))
+		{
+			Assert.NotEqual(Rectangle.Empty, Bounds(bitmap, Color.Lime));
+			Assert.NotEqual(Rectangle.Empty, Bounds(bitmap, Color.Blue));
+			Assert.Equal(Rectangle.Empty, Bounds(bitmap, Color.Red));
+			Assert.Equal(Rectangle.Empty, Bounds(bitmap, Color.Yellow));
+		}
+	}
+
+	[Fact]
+	public void FillRandomFillsBoolAndCursorSeries()
+	{
+		ChartControlBase control = new ChartControlBase(null);
+		SeriesInteractivity interactivity = AddBars(control.Charts[0], Color.Red).Interactivity;
+		interactivity.OpenInNewWindow.FillRandom(5);
+		interactivity.Cursors.FillRandom(5);
+		Assert.Equal(5, interactivity.OpenInNewWindow.Count);
+		Assert.IsType<bool>(interactivity.OpenInNewWindow[4]);
+		Assert.Equal(5, interactivity.Cursors.Count);
+		Assert.IsType<CursorType>(interactivity.Cursors[4]);
+	}
 }

@@ -156,21 +156,25 @@ namespace Xceed.Chart.Core
     }
 
     /// <summary>
-    /// A stacked bar joins the last cluster and switches that cluster's mode. It needs an earlier
-    /// cluster to exist; otherwise indexing at Count - 1 fails on an empty list.
+    /// A stacked bar joins the last cluster and switches that cluster's mode; with no cluster yet
+    /// it starts one as a clustered bar does.
     /// </summary>
     private void AddStackBar( int nBarIndex )
     {
-      StackGroup psg = (StackGroup) this.m_arrClusters[ this.m_arrClusters.Count - 1 ];
-      psg.m_arrSeries.Add( nBarIndex );
-      psg.m_StackMode = StackMode.Stack;
+      if( this.m_arrClusters.Count == 0 )
+        this.AddClusterBar( nBarIndex );
+      else
+        ( (StackGroup) this.m_arrClusters[ this.m_arrClusters.Count - 1 ] ).m_arrSeries.Add( nBarIndex );
+      ( (StackGroup) this.m_arrClusters[ this.m_arrClusters.Count - 1 ] ).m_StackMode = StackMode.Stack;
     }
 
     private void AddStackPercentBar( int nBarIndex )
     {
-      StackGroup psg = (StackGroup) this.m_arrClusters[ this.m_arrClusters.Count - 1 ];
-      psg.m_arrSeries.Add( nBarIndex );
-      psg.m_StackMode = StackMode.StackPercent;
+      if( this.m_arrClusters.Count == 0 )
+        this.AddClusterBar( nBarIndex );
+      else
+        ( (StackGroup) this.m_arrClusters[ this.m_arrClusters.Count - 1 ] ).m_arrSeries.Add( nBarIndex );
+      ( (StackGroup) this.m_arrClusters[ this.m_arrClusters.Count - 1 ] ).m_StackMode = StackMode.StackPercent;
     }
   }
 

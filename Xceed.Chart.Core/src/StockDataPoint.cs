@@ -71,6 +71,7 @@ namespace Xceed.Chart.Core
       // find the close position
       theClose = CommonFunctions.ToDouble( m_StockSeries.m_CloseValues.GetValueForIndex( m_nIndex ) );
       m_fCloseY = verticalAxis.GetValueCoordinate( theClose );
+      m_bRising = ( theOpen < theClose );
 
       // find the low position
       theLow = CommonFunctions.ToDouble( m_StockSeries.m_LowValues.GetValueForIndex( m_nIndex ) );
@@ -147,9 +148,9 @@ namespace Xceed.Chart.Core
     {
       if( (int)this.m_Series.m_Appearance.m_FillMode == (int)DataPointFillMode.Auto )
       {
-        // Rising or falling is judged on axis coordinates, not on values, so it follows the axis
-        // direction; an equal open and close counts as falling.
-        m_FillEffect = ( m_fOpenY < m_fCloseY ) ? m_StockSeries.m_UpFillEffect : m_StockSeries.m_DownFillEffect;
+        // Rising or falling is judged on the open and close values, whatever the axis direction;
+        // an equal open and close counts as falling.
+        m_FillEffect = m_bRising ? m_StockSeries.m_UpFillEffect : m_StockSeries.m_DownFillEffect;
       } else
       {
         base.DetermineFillAppearance();
@@ -160,7 +161,7 @@ namespace Xceed.Chart.Core
     {
       if( (int)this.m_Series.m_Appearance.m_LineMode == (int)DataPointLineMode.Auto )
       {
-        m_LineProps = ( m_fOpenY < m_fCloseY ) ? m_StockSeries.m_UpLineProps : m_StockSeries.m_DownLineProps;
+        m_LineProps = m_bRising ? m_StockSeries.m_UpLineProps : m_StockSeries.m_DownLineProps;
       } else
       {
         base.DetermineLineAppearance();
@@ -206,5 +207,6 @@ namespace Xceed.Chart.Core
     internal float m_fHighY;
     internal float m_fLowY;
     internal float m_fCloseY;
+    internal bool m_bRising;
   }
 }

@@ -655,8 +655,6 @@ namespace Xceed.Chart.Core
 		/// </remarks>
 		public void		FillRandom(int itemCount)
 		{
-			// The series is cleared first; Bool and CursorType series end up empty because no case
-			// adds items for them.
 			Clear();
 			for (int i=0;i<itemCount;i++)
 			{
@@ -681,6 +679,13 @@ namespace Xceed.Chart.Core
 						// dark.
 						lp.Color=Color.FromArgb(s_Random.Next(100),s_Random.Next(100),s_Random.Next(100));
 						this.Add(lp);
+						break;
+					case DataSeriesType.Bool:
+						this.Add(s_Random.Next(2)==1);
+						break;
+					case DataSeriesType.CursorType:
+						Array cursors=Enum.GetValues(typeof(CursorType));
+						this.Add(cursors.GetValue(s_Random.Next(cursors.Length)));
 						break;
 				}
 			}
