@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Drawing;
+using Mono.Data.Sqlite;
 using Xceed.Chart.Core;
 using Xceed.Chart.GraphicsCore;
 using Xceed.Chart.Standard;
@@ -492,6 +493,29 @@ public class ChartCoreSeriesTests
 		table.Rows.Add("Mar", 8.0);
 		Assert.Equal(new object[] { 15.0, 30.0, 8.0 }, bars.Values.ToArray());
 		Assert.Equal(new object[] { "Jan", "Feb", "Mar" }, bars.Labels.ToArray());
+	}
+
+	[Fact]
+	public void DataAdapterFillLeavesTheCallersConnectionOpen()
+	{
+		using (SqliteConnection connection = new SqliteConnection("Data Source=:memory:"))
+		{
+			connection.Open();
+			SqliteCommand command = new SqliteCommand("CREATE TABLE Sales (Amount REAL); INSERT INTO Sales VALUES (12.5), (30)", connection);
+			command.ExecuteNonQuery();
+			ChartControlBase control = new ChartControlBase(null);
+			Chart chart = control.Charts[0];
+			BarSeries bars = AddBars(chart, Color.Red);
+			bars.Values.ColumnName = "Amount";
+			bars.Values.IsBind = true;
+			chart.DataSourceIndex = control.DataBindingManager.AddDataSource(new SqliteDataAdapter("SELECT Amount FROM Sales", connection));
+			control.DataBindingManager.UpdateChartControl();
+
+			Assert.Equal(new object[] { 12.5, 30.0 }, bars.Values.ToArray());
+			// The caller's next command runs on its still open connection.
+			command.CommandText = "SELECT COUNT(*) FROM Sales";
+			Assert.Equal(2L, command.ExecuteScalar());
+		}
 	}
 
 	[Fact]

@@ -213,14 +213,16 @@ namespace Xceed.Chart.Core
 		private void UpdateChartFromDataAdapter( Chart chart )
 		{
 			IDbDataAdapter DataAdapter = ( m_DataSource as IDbDataAdapter );
+			bool bOpened = false;
 
 			try
 			{
-				// A connection opened by the caller is still closed in the finally block, so it is
-				// never left open after a fill.
+				// Only a connection opened here is closed in the finally block; one the caller
+				// opened is left open for its next command.
 				if( DataAdapter.SelectCommand.Connection.State != ConnectionState.Open )
 				{
 					DataAdapter.SelectCommand.Connection.Open( );
+					bOpened = true;
 				}
 
 				IDataReader dataReader = GetReader( );
@@ -263,13 +265,18 @@ namespace Xceed.Chart.Core
 						}
 					}
 				}
+
+				dataReader.Close( );
 			}
 			catch( Exception )
 			{
 			}
 			finally
 			{
-				DataAdapter.SelectCommand.Connection.Close( );
+				if( bOpened )
+				{
+					DataAdapter.SelectCommand.Connection.Close( );
+				}
 			}
 		}
 
