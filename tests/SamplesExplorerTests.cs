@@ -106,6 +106,20 @@ public class SamplesExplorerTests
 	}
 
 	[Fact]
+	public void LegendAlignmentCombosPickTheNamedAlignment()
+	{
+		var uc = new Xceed.Chart.Samples.Explorer.Chart.MultipleChartsAndLegendsUC();
+		using (ExplorerHost.Show(uc))
+		{
+			ComboBox horz = Field<ComboBox>(uc, "HorzLegendAlignCombo"), vert = Field<ComboBox>(uc, "VertLegendAlignCombo");
+			horz.SelectedIndex = horz.Items.IndexOf("Left");
+			vert.SelectedIndex = vert.Items.IndexOf("Bottom");
+			Assert.Equal(Xceed.Chart.GraphicsCore.HorzAlign.Left, uc.m_ChartControl.Legends[0].HorzAlign);
+			Assert.Equal(Xceed.Chart.GraphicsCore.VertAlign.Bottom, uc.m_ChartControl.Legends[0].VertAlign);
+		}
+	}
+
+	[Fact]
 	public void CodeTabShowsTheExampleSourceFoldedAndColoured()
 	{
 		using (Form form = new Form())

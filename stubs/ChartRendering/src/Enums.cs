@@ -51,15 +51,15 @@ namespace Xceed.Chart.GraphicsCore
 
 	public enum HorzAlign
 	{
-		Left = 0,
-		Center = 1, haCenter = 1, HORZ_ALIGN_CENTER = 1,
+		Center = 0, haCenter = 0, HORZ_ALIGN_CENTER = 0,
+		Left = 1,
 		Right = 2, haFar = 2
 	}
 
 	public enum VertAlign
 	{
-		Top = 0, VERT_ALIGN_TOP = 0,
-		Center = 1, Middle = 1, vaCenter = 1,
+		Center = 0, Middle = 0, vaCenter = 0,
+		Top = 1, VERT_ALIGN_TOP = 1,
 		Bottom = 2, vaFar = 2, VERT_ALIGN_BOTTOM = 2,
 		Outside = 3
 	}
