@@ -105,6 +105,20 @@ public class SamplesExplorerTests
 		}
 	}
 
+	// With a page size of 30 the 200-wide range has 7 pages, the last one partial.
+	[Fact]
+	public void PagingBySizeReachesTheLastPage()
+	{
+		AxisPagingUC uc = new AxisPagingUC();
+		using (ExplorerHost.Show(uc))
+			foreach (string axis in new[] { "L", "B" })
+			{
+				Field<ComboBox>(uc, axis + "PageMode").SelectedIndex = 2;
+				Scroll(Field<HScrollBar>(uc, axis + "PageSize"), 30);
+				Assert.Equal(6, Field<HScrollBar>(uc, axis + "CurPageIndex").Maximum);
+			}
+	}
+
 	[Fact]
 	public void LegendAlignmentCombosPickTheNamedAlignment()
 	{

@@ -601,10 +601,10 @@ namespace Xceed.Chart.Samples.Explorer.Axes.Ruler
 
 					case 2: //Page size
 					{
-						// Integer division over the 200-wide data range; with a page size of 30
-						// this gives 6 pages, so the highest index is 5. A page size of 1 gives
-						// 200 pages.
-						int maxPages = (int)( 200 / LPageSize.Value );
+						// Pages over the 200-wide data range, rounded up; with a page size of 30
+						// this gives 7 pages, so the highest index is 6 and shows the last page.
+						// A page size of 1 gives 200 pages.
+						int maxPages = (int)Math.Ceiling( 200.0 / LPageSize.Value );
 						LCurPageIndex.Maximum = maxPages - 1;
 						break;
 					}
@@ -657,7 +657,7 @@ namespace Xceed.Chart.Samples.Explorer.Axes.Ruler
 						break;
 
 					case 2: //Page size
-						int maxPages = (int)( 200 / BPageSize.Value );
+						int maxPages = (int)Math.Ceiling( 200.0 / BPageSize.Value );
 						BCurPageIndex.Maximum = maxPages - 1;
 						break;
 				}
