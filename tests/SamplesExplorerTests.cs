@@ -9,6 +9,8 @@ using Xceed.Chart.Samples.Explorer;
 using Xceed.Chart.Samples.Explorer.Axes.General;
 using Xceed.Chart.Samples.Explorer.Axes.Ruler;
 using Xceed.Chart.Samples.Explorer.Series.Polar;
+using Xceed.Chart.Samples.Explorer.Watermarks;
+using Xceed.Chart.Standard;
 using Xunit;
 
 // The chart samples explorer (025), the jobs that run without MainForm: its examples on a chart
@@ -130,6 +132,29 @@ public class SamplesExplorerTests
 			vert.SelectedIndex = vert.Items.IndexOf("Bottom");
 			Assert.Equal(Xceed.Chart.GraphicsCore.HorzAlign.Left, uc.m_ChartControl.Legends[0].HorzAlign);
 			Assert.Equal(Xceed.Chart.GraphicsCore.VertAlign.Bottom, uc.m_ChartControl.Legends[0].VertAlign);
+		}
+	}
+
+	// Three watermarks listed as Add lists them (without its file dialog); deleting the last
+	// selects the one before it, which shows its centred alignment.
+	[Fact]
+	public void DeletingAWatermarkSelectsThePreviousOne()
+	{
+		WatermarkGeneralUC uc = new WatermarkGeneralUC();
+		using (ExplorerHost.Show(uc))
+		{
+			ListBox list = Field<ListBox>(uc, "WatermarksListBox");
+			for (int i = 0; i < 3; i++)
+			{
+				uc.m_ChartControl.Watermarks.Add(new Watermark());
+				list.Items.Add("w" + i);
+			}
+			list.SelectedIndex = 2;
+			Field<Button>(uc, "DeleteWatermakButton").PerformClick();
+			ComboBox horz = Field<ComboBox>(uc, "HorizontalAlignComboBox");
+			Assert.Equal(1, list.SelectedIndex);
+			Assert.True(horz.Enabled);
+			Assert.Equal("Center", horz.Text);
 		}
 	}
 

@@ -355,8 +355,8 @@ namespace Xceed.Chart.Samples.Explorer.Watermarks
       this.VerticalAlignComboBox.Enabled = bEnable;
       this.TransparencyScrollBar.Enabled = bEnable;
       this.UseCustomDimensionsCheckBox.Enabled = bEnable;
-      this.WidthScrollBar.Enabled = bEnable;
-      this.HeightScrollBar.Enabled = bEnable;
+      this.WidthScrollBar.Enabled = bEnable && this.UseCustomDimensionsCheckBox.Checked;
+      this.HeightScrollBar.Enabled = bEnable && this.UseCustomDimensionsCheckBox.Checked;
     }
 
     /// <summary>
@@ -565,13 +565,12 @@ namespace Xceed.Chart.Samples.Explorer.Watermarks
       m_ChartControl.Watermarks.RemoveAt( index );
       this.WatermarksListBox.Items.RemoveAt( index );
 
-      // Only deleting the first row while others remain moves the selection, to row 0. In every
-      // other case the controls are disabled. For example, deleting row 2 of 3 gives index 1, the
-      // else branch runs, and nothing is editable until a row is picked.
+      // While rows remain, the previous row (or the first) is selected; the controls are
+      // disabled only when the list is left empty.
       index--;
-      if( index < 0 && this.WatermarksListBox.Items.Count > 0 )
+      if( this.WatermarksListBox.Items.Count > 0 )
       {
-        index = 0;
+        index = Math.Max( index, 0 );
         this.WatermarksListBox.SelectedIndex = index;
       }
       else
