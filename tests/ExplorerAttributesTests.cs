@@ -72,6 +72,7 @@ public class ExplorerAttributesTests
 		{ typeof(SeriesAttribsDataLabelsUC), (uc, c) => Assert.Equal(DataLabelsMode.Every, S(c).DataLabels.Mode) },
 		{ typeof(SeriesAttribsMarkersUC), (uc, c) => Assert.True(S(c).Markers.Visible) },
 		{ typeof(SeriesAttribsLegendUC), (uc, c) => Assert.Equal(SeriesLegendMode.DataPoints, S(c).Legend.Mode) },
+		{ typeof(SeriesAttribsAppearanceUC), (uc, c) => Assert.Equal(new object[] { 10.0, 20.0, 30.0, 25.0, 29.0 }, Bar(c).Values.ToArray()) },
 		{ typeof(AxisGridlinesUC), (uc, c) => Assert.True(Y(c).GetMajorShowAtWall(ChartWallType.Back) && Y(c).GetMinorShowAtWall(ChartWallType.Back)) },
 		{ typeof(AxisPositionUC), (uc, c) => Assert.Equal(AxisPredefinedPosition.FrontRight, Y(c).PredefinedPosition) },
 		{ typeof(ConstLinesUC), (uc, c) => Assert.Equal(50.0, Y(c).ConstLines[0].Value) },

@@ -342,10 +342,11 @@ namespace Xceed.Chart.Samples.Explorer.SeriesAttributes
 			m_Bar.Add(30, "Bananas", new FillEffect(System.Drawing.Color.Yellow), new LineProperties(1, System.Drawing.Color.Red, 0xFF66, 1));
 			m_Bar.Add(25, "Pears", new FillEffect(System.Drawing.Color.Green), new LineProperties(1, System.Drawing.Color.Red, 0x3333, 1));
 			m_Bar.Add(29, "Plums", new FillEffect(System.Drawing.Color.Blue), new LineProperties(1, System.Drawing.Color.Red, 0xFFFF, 1));
-			// Setting Value here raises BarCount_ValueChanged, which calls FillRandom and
-			// overwrites the five values just added. The labels and per-point fills and borders
-			// still drive the grids and legend.
+			// BarCount_ValueChanged is unhooked while Value is set, so its FillRandom does not
+			// overwrite the five values just added.
+			this.BarCount.ValueChanged -= new System.EventHandler(this.BarCount_ValueChanged);
 			this.BarCount.Value = m_Bar.Values.Count;
+			this.BarCount.ValueChanged += new System.EventHandler(this.BarCount_ValueChanged);
 
 			// The grid must be given the chart control before UpdateFromChart, because the
 			// designer leaves ChartControl null and there is nothing to read from.
