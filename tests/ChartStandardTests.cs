@@ -179,7 +179,9 @@ public class ChartStandardTests
 			Call(form, "ButtonOK_Click", null, EventArgs.Empty);
 
 			Assert.Empty(watermarks);
-			Assert.IsType<Watermark>(Assert.Single(form.m_CollectionOut));
+			Watermark watermark = Assert.IsType<Watermark>(Assert.Single(form.m_CollectionOut));
+			Assert.NotNull(watermark.FillEffect);
+			Assert.True(watermark.AlwaysOnTop);
 		}
 	}
 
