@@ -246,4 +246,44 @@ public class ChartStandardTests
 
 		Assert.Equal("<Label> <parameter value = \"1\"/> </Label>", label.Interactivity.GetServerEventDescription(0));
 	}
+
+	[Fact]
+	public void FillEffectDialogKeepsTheMaterialOnCancelAndItsAdvancedOverrideOnOK()
+	{
+		FillEffect fillEffect = new FillEffect();
+		fillEffect.SetSolidColor(Color.Blue);
+
+		using (FillEffectDialog dialog = new FillEffectDialog(ref fillEffect))
+		{
+			dialog.Show();
+			Application.DoEvents();
+			Get<Xceed.Chart.UIControls.ColorPicker>(Get<object>(dialog, "nFillEffectUC1"), "nColorPicker1").UpdateColor(Color.Green, true);
+			Call(dialog, "ButtonCancel_Click", null, EventArgs.Empty);
+		}
+		Assert.Equal(Color.Blue.ToArgb(), fillEffect.Color.ToArgb());
+
+		using (FillEffectDialog dialog = new FillEffectDialog(ref fillEffect))
+		{
+			dialog.Show();
+			Application.DoEvents();
+
+			// Once "Advanced..." is up, untick the default material, set Ambient red and press OK.
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				Form advanced = Application.OpenForms["AdvancedFillEffectPropsForm"];
+				Get<CheckBox>(advanced, "UseDefaultMaterialCheckBox").Checked = false;
+				Get<ColorButton>(advanced, "AmbientColorButton").Color = Color.Red;
+				Call(advanced, "ButtonOK_Click", null, EventArgs.Empty);
+			};
+			timer.Start();
+			Call(Get<object>(dialog, "nFillEffectUC1"), "AdvancedButton_Click", null, EventArgs.Empty);
+			Call(dialog, "ButtonOK_Click", null, EventArgs.Empty);
+
+			Assert.Equal(Color.Red.ToArgb(), dialog.FillEffect.Ambient.ToArgb());
+			Assert.Equal(Color.Blue.ToArgb(), dialog.FillEffect.Color.ToArgb());
+		}
+	}
 }

@@ -489,9 +489,9 @@ namespace Xceed.Chart.Standard
 			}
 
 			m_nFastKey			= 0;
-			m_Material			= fillEffect.m_Material;
-			// Mapping, advanced gradient, bitmap and filters are cloned from the source. File name
-			// and bitmap are both copied, unlike the setters, which keep them exclusive.
+			m_Material			= (Xceed.Chart.GeneralUtilities.Material)fillEffect.m_Material.Clone();
+			// Material, mapping, advanced gradient, bitmap and filters are cloned from the source. File
+			// name and bitmap are both copied, unlike the setters, which keep them exclusive.
 			m_Mapping			= (FillEffectMapping)fillEffect.m_Mapping.Clone();
 			m_nHatchStyle		= fillEffect.m_nHatchStyle;
 			m_nGradientStyle	= fillEffect.m_nGradientStyle;

@@ -51,13 +51,13 @@ namespace Xceed.Chart.Standard
 			}
 		}
 		/// <summary>
-		/// Writes only the overridden parts; the mapping is cloned so later edits to this state do
-		/// not reach the fill effect.
+		/// Writes only the overridden parts; the material and the mapping are cloned so later edits
+		/// to this state or the fill effect do not reach each other.
 		/// </summary>
 		public void ApplyToFillEffect(FillEffect fillEffect)
 		{
 			if (!m_bUseDefaultMaterial) {
-				fillEffect.m_Material = m_Material;
+				fillEffect.m_Material = (Material)(m_Material.Clone());
 			}
 			
 			if (!m_bUseDefaultTextureMapper) {
