@@ -1033,7 +1033,12 @@ namespace Xceed.Chart.Standard
       // tab-change event, and everything below uses them.
       InitSelectors();
 
-      this.TransparencyScrollBar.Value = ( int )CommonFunctions.AlphaToTransparency( m_FillEffect.Color.A );
+      Color transparencyColor = m_FillEffect.Color;
+      if( m_FillEffect.Type == FillEffectType.Gradient || m_FillEffect.Type == FillEffectType.Pattern )
+        transparencyColor = m_FillEffect.BeginColor;
+      else if( m_FillEffect.Type == FillEffectType.AdvancedGradient )
+        transparencyColor = m_FillEffect.AdvancedGradient.BackgroundColor;
+      this.TransparencyScrollBar.Value = ( int )CommonFunctions.AlphaToTransparency( transparencyColor.A );
       // Setting Value in code does not raise Scroll, so the handler is called directly to fill in
       // the label and the fill effect.
       TransparencyScrollBar_Scroll( null, null );
