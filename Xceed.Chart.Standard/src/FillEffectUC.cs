@@ -1463,7 +1463,10 @@ namespace Xceed.Chart.Standard
       if( ofd.ShowDialog() == DialogResult.OK )
       {
         this.nFileImageSelector1.AddPanel( new ImagePanel( this.nFileImageSelector1, 4, ofd.FileName, "", true ) );
-        // Refreshes the file fields and preview from whatever the selector now has selected.
+        this.nFileImageSelector1.RearrangePanels();
+        this.nFileImageSelector1.SelectedPanelIndex = this.nFileImageSelector1.Panels.Count - 1;
+        // Selecting in code raises no SelectedItemChanged, so the file fields and preview are
+        // refreshed here from the new panel.
         this.nFileImageSelector1_SelectedItemChanged( null, null );
       }
     }
