@@ -286,4 +286,33 @@ public class ChartStandardTests
 			Assert.Equal(Color.Blue.ToArgb(), dialog.FillEffect.Color.ToArgb());
 		}
 	}
+
+	[Fact]
+	public void AdvancedGradientGalleryKeepsItsOrder()
+	{
+		// The custom gradients go to the registry (a file store under Mono); the user's are put back after.
+		AdvancedGradientGallery saved = new AdvancedGradientGallery();
+		try
+		{
+			AdvancedGradientSelector selector = new AdvancedGradientSelector();
+			selector.CustomAdvancedGradients.Clear();
+			for (int i = 0; i < 5; i++)
+			{
+				selector.SelectedAdvancedGradientDescription = new AdvancedGradientFill();
+				AdvancedGradientPanel panel = (AdvancedGradientPanel)selector.CustomAdvancedGradients[i];
+				panel.StoreInGallery = true;
+				panel.Alias = "Gradient" + i;
+			}
+			selector.StoreGallery();
+
+			string aliases = "";
+			foreach (AdvancedGradientPanel panel in new AdvancedGradientSelector().CustomAdvancedGradients)
+				aliases += panel.Alias + " ";
+			Assert.Equal("Gradient0 Gradient1 Gradient2 Gradient3 Gradient4 ", aliases);
+		}
+		finally
+		{
+			saved.WriteToRegistry();
+		}
+	}
 }

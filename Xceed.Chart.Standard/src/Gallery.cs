@@ -61,7 +61,7 @@ namespace Xceed.Chart.Standard
 							
 						// Values whose string the item rejects are skipped, so the list can hold
 						// fewer items than the key has values.
-						if (newItem.LoadFromRegistryString((string)keyMain.GetValue(aValues[i])))
+						if (newItem.LoadFromRegistryString((string)keyMain.GetValue("Item" + i)))
 							this.Add(newItem);
 					}
 				}
@@ -94,8 +94,8 @@ namespace Xceed.Chart.Standard
 				for (i = 0; i < this.Count; i++)
 				{
 					itemToSave = (GalleryItem)this[i];
-					// Values are named Item0, Item1 and so on by list position; reading ignores
-					// these names and keeps the order the key returns.
+					// Values are named Item0, Item1 and so on by list position; reading takes them
+					// back by these names, in that order.
 					sRegistryString.Append("Item");
 					sRegistryString.AppendFormat("{0}", i);
 					keyMain.SetValue(sRegistryString.ToString(), itemToSave.SaveToRegistryString());
