@@ -315,4 +315,15 @@ public class ChartStandardTests
 			saved.WriteToRegistry();
 		}
 	}
+
+	[Fact]
+	public void ColorPopupHighlightsANamedColor()
+	{
+		using (ColorSelectForm form = new ColorSelectForm(Point.Empty, Color.Red))
+		{
+			form.Show();
+			Application.DoEvents();
+			Assert.Equal(8, Get<ColorImageSelector>(form, "nColorImageSelector1").SelectedPanelIndex);
+		}
+	}
 }

@@ -50,10 +50,7 @@ namespace Xceed.Chart.Standard
 				{
 					ColorPanel colorPanel = (ColorPanel)m_arrPanels[i];
 
-					// Color equality also compares alpha and named-colour state, so Color.Black
-					// does not match the FromArgb(0, 0, 0) preset and is kept as the default
-					// instead.
-					if ( colorPanel.Color == value )
+					if ( colorPanel.Color.ToArgb() == value.ToArgb() )
 					{
 						colorPanel.PanelState = PanelState.psSelected;
 						return;
