@@ -46,13 +46,9 @@ namespace Xceed.Chart.Standard
 			}
 		}
 
-		/// <summary>
-		/// The check uses the current panel width, before the 20 pixel growth. The grown panel can
-		/// therefore end up to 19 pixels wider than the client width minus 20.
-		/// </summary>
 		public bool CanZoomIn()
 		{
-			if(m_ImageSelector.PanelSize.Width< (this.ClientRectangle.Width - 20))
+			if(m_ImageSelector.PanelSize.Width + 20 <= (this.ClientRectangle.Width - 20))
 				return true;
 			else
 				return false;
