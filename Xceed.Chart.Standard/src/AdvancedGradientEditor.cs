@@ -583,8 +583,8 @@ namespace Xceed.Chart.Standard
 			CurrrentPointNumericUpDown.Minimum = 0;
 			UpdateAPControls(false);
 
-			// An index of -1 means there are no points to delete or select.
-			if(nAGEditorUC.ActivePointIndex == -1)
+			// With no points there is nothing to delete or select (Minimum 0 has set the index to 0).
+			if(nAGEditorUC.AdvancedGradientDescription.Points.Count == 0)
 			{
 				DeleteButton.Enabled = false;
 				CurrrentPointNumericUpDown.Enabled = false;
