@@ -91,4 +91,18 @@ public class ChartUtilitiesTests
 		Assert.Equal( 1, ints.FindInt( 7 ) );
 		Assert.Equal( -1, ints.FindInt( 5 ) );
 	}
+
+	[Fact]
+	public void CustomFormatsFollowTheCultureSetting()
+	{
+		ValueFormatting formatting = new ValueFormatting();
+		formatting.CultureInfo = new System.Globalization.CultureInfo( "de-DE" );
+		formatting.Format = ValueFormat.CustomNumber;
+		formatting.CustomFormat = "#,##0.00";
+		Assert.Equal( "1.234,50", formatting.FormatValue( 1234.5 ) );
+
+		formatting.Format = ValueFormat.CustomDateTime;
+		formatting.CustomFormat = "MMMM";
+		Assert.Equal( "Dezember", formatting.FormatValue( 1.0 ) );
+	}
 }

@@ -412,16 +412,14 @@ namespace Xceed.Chart.Utilities
             switch( m_Format )
             {
                 case ValueFormat.CustomNumber:
-                    // Custom formats use m_sCustomFormat with the current culture, not
-                    // m_CultureInfo.
-                    s = v.ToString( this.m_sCustomFormat );
+                    s = v.ToString( this.m_sCustomFormat, m_CultureInfo );
                     break;
 
                 case ValueFormat.CustomDateTime:
                     // The value is read as an OLE Automation date: the integer part counts days
                     // and the fraction is the time of day, so 0.5 is noon.
                     System.DateTime customdatetime = System.DateTime.FromOADate( v );
-                    s = customdatetime.ToString( this.m_sCustomFormat );
+                    s = customdatetime.ToString( this.m_sCustomFormat, m_CultureInfo );
                     break;
 
                 case ValueFormat.Default:
