@@ -481,11 +481,14 @@ namespace Xceed.Chart.GraphicsCore
 
 		public ImageFrameBase()
 		{
-			m_BackgroundColor = Color.White;
-			m_LightColor = Color.White;
-			m_ShadowColor = Color.Gray;
-			m_nLightEffectSize = 4;
-			m_fLeftTubeSize = m_fTopTubeSize = m_fRightTubeSize = m_fBottomTubeSize = 8;
+			m_BackgroundColor = SystemColors.Control;
+			m_LightColor = Color.FromArgb( 125, 255, 255, 255 );
+			m_ShadowColor = Color.FromArgb( 125, 0, 0, 0 );
+			m_nLightEffectSize = 5;
+			m_fOuterEdgePercent = m_fInnerEdgePercent = 50;
+			m_fTopCornersHeight = m_fLeftCornersWidth = m_fRightCornersWidth = m_fBottomCornersHeight = 30;
+			m_fLeftTubeSize = m_fRightTubeSize = 15;
+			m_fTopTubeSize = m_fBottomTubeSize = 20;
 		}
 
 		public void InitFromFrameProperties( ImageFrameBase frame )
