@@ -207,6 +207,26 @@ public class ResourceUpdaterTests : IDisposable
 	}
 
 	[Fact]
+	public void SimulateLocksTheBackupBoxWhileItRuns()
+	{
+		using (Form1 form = new Form1())
+		{
+			Call(form, "LoadProductsFromProject", Project("Form1.resx"));
+			Field<TextBox>(form, "txtProjectFileName").Text = "App.csproj";
+			((CheckBox)Field<Panel>(form, "pnlChkbox").Controls[1]).Checked = false; // only the Grid is installed here
+			CheckBox backup = Field<CheckBox>(form, "chkBackup");
+			TextBox status = Field<TextBox>(form, "txtConversionStatus");
+			status.Text = "last run";
+			// The run begins by clearing the status: the run is stopped there, in the state it runs in.
+			bool locked = false;
+			status.TextChanged += delegate { locked = !backup.Enabled; throw new InvalidOperationException(); };
+			Assert.Contains("Error during conversion.", DismissingMessageBoxes(() => Call(form, "btnSimulate_Click", form, EventArgs.Empty)));
+			Assert.True(locked);
+			Assert.True(backup.Enabled);
+		}
+	}
+
+	[Fact]
 	public void QuitClosesTheWindow()
 	{
 		Form1 form = new Form1();

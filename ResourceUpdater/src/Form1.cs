@@ -488,6 +488,7 @@ namespace ResourceUpdater
 			string quitButtonText = btnQuit.Text;
 			m_processing = true;
 
+			this.chkBackup.Enabled			 = false;
 			this.btnConvert.Enabled          = false;
 			this.btnSimulate.Enabled		 = false;
 			this.txtProjectFileName.Enabled	 = false;
@@ -514,6 +515,7 @@ namespace ResourceUpdater
 				this.btnProjectFileName.Enabled  = true;
 				this.pnlNewVersion.Enabled	     = true;
 				this.pnlChkbox.Enabled           = true;
+				this.chkBackup.Enabled			 = true;
 				this.UpdateConvertBtnState();
 			}
 		}
