@@ -138,7 +138,7 @@ public class FtpSampleExplorerTests
 		using (MainForm form = Open())
 		{
 			Raise(form, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Alt | Keys.N));
-			List<string> items = Execute(form, "Ann\r", "Hello");
+			List<string> items = Execute(form, "\bAnx\bn\r", "Hello"); // a backspace erases the last typed character
 			Assert.Equal(new[] { "What is your name?", "Input: Ann", "Hello, Ann!" },
 				items.Select(i => i.TrimEnd('\n')));
 		}

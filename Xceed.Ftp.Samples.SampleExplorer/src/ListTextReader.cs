@@ -167,17 +167,17 @@ namespace Xceed.Ftp.Samples.SampleExplorer
 							char character = (char)read;
 
 							// Inside ReadLine, the character is appended to the "Input: " item
-							// that ReadLine created.
+							// that ReadLine created; a backspace erases the last typed one.
 							if (this.m_listBox != null)
 							{
-								this.m_listBox.Items[this.m_listIndex] += character.ToString();
+								this.m_listBox.Items[this.m_listIndex] = Typed((string)this.m_listBox.Items[this.m_listIndex], character, "Input: ".Length);
 								this.m_listBox.SelectedIndex = this.m_listIndex;
 							}
 							else
 							{
 								ListViewItem item = null;
 								item = this.m_listView.Items[this.m_listIndex];
-								item.Text = item.Text + character;
+								item.Text = Typed(item.Text, character, "Input: ".Length);
 								item.EnsureVisible();
 								item.Selected = true;
 							}						
@@ -219,7 +219,10 @@ namespace Xceed.Ftp.Samples.SampleExplorer
 			
 			try 
 			{
-				string newLine = base.ReadLine();
+				// base.ReadLine keeps the backspaces: each erases the character typed before it.
+				string newLine = string.Empty;
+				foreach (char character in base.ReadLine())
+					newLine = Typed(newLine, character, 0);
 
 				return newLine;
 			}
@@ -238,6 +241,14 @@ namespace Xceed.Ftp.Samples.SampleExplorer
 			}
 		}
 
+		// Appends a typed character to text; a backspace erases text's last character instead, but
+		// none of its first "keep" characters.
+		private static string Typed(string text, char character, int keep)
+		{
+			if (character == 0x8)
+				return text.Length > keep ? text.Substring(0, text.Length - 1) : text;
+			return text + character;
+		}
 	
 		protected override void Dispose(bool disposing)
 		{
@@ -304,8 +315,8 @@ namespace Xceed.Ftp.Samples.SampleExplorer
 			}
 			
 			
-			// Tab, backspace and printable characters are queued; Read receives a backspace as a
-			// character, not as an edit.
+			// Tab, backspace and printable characters are queued; inside ReadLine a backspace
+			// erases the last typed character.
 			if (e.KeyChar == '\t' || e.KeyChar == 0x8 || e.KeyChar >= 0x20) 
 			{
 				lock (this.m_lock) 
