@@ -133,6 +133,21 @@ public class FtpSampleExplorerTests
 	}
 
 	[Fact]
+	public void EnterStartsTheNewLineAtTheCaretLinesIndentation()
+	{
+		using (MainForm form = Open())
+		{
+			RichTextBox code = Find<RichTextBox>(form, "CodeTextBox");
+			Find<CheckBox>(form, "HideHeaderFooterCheckBox").Checked = false;
+			code.Select(code.Text.IndexOf("static void Main()") + "static void Main()".Length, 0);
+			KeyPressEventArgs enter = new KeyPressEventArgs('\r');
+			Raise(code, "OnKeyPress", enter);
+			Assert.True(enter.Handled);
+			Assert.StartsWith("using System;\n\nclass Sample\n{\n    static void Main()\n    \n", code.Text);
+		}
+	}
+
+	[Fact]
 	public void ExecuteRunsTheSampleThroughTheResultsList()
 	{
 		using (MainForm form = Open())

@@ -890,15 +890,16 @@ namespace Xceed.Ftp.Samples.SampleExplorer
         // Carriage return - move cursor to correct indentation
         try
         {
-          // Copies the leading spaces and tabs of the line above the caret. On the first line the
-          // index is -1, so Lines throws and the catch drops it.
+          // Inserts the line break with the leading spaces and tabs of the caret's line. Where Lines
+          // has no such line (an empty box), it throws and the catch leaves Enter to the box.
           int lastLine = this.CodeTextBox.GetLineFromCharIndex( 
-            this.CodeTextBox.SelectionStart + this.CodeTextBox.SelectionLength ) - 1;
+            this.CodeTextBox.SelectionStart + this.CodeTextBox.SelectionLength );
           string line = this.CodeTextBox.Lines[lastLine];
           string trimmed = line.TrimStart( new char[] { ' ', '\t' } );
           string indentation = line.Substring( 0, line.Length - trimmed.Length );
 
-          this.CodeTextBox.SelectedText = indentation;
+          this.CodeTextBox.SelectedText = "\n" + indentation;
+          e.Handled = true;
         }
         catch
         {
