@@ -214,6 +214,7 @@ namespace Xceed.Chart.Core
 		{
 			IDbDataAdapter DataAdapter = ( m_DataSource as IDbDataAdapter );
 			bool bOpened = false;
+			IDataReader dataReader = null;
 
 			try
 			{
@@ -225,7 +226,7 @@ namespace Xceed.Chart.Core
 					bOpened = true;
 				}
 
-				IDataReader dataReader = GetReader( );
+				dataReader = GetReader( );
 
 				if( dataReader == null )
 				{
@@ -242,7 +243,7 @@ namespace Xceed.Chart.Core
 					{
 						// Outside this check, GetOrdinal throws for an unknown column, which the
 						// catch below takes, so a missing column ends the whole read with the rows
-						// added so far kept.
+						// added so far kept; the reader is closed in the finally block.
 						int ordinal = dataReader.GetOrdinal( columnName );
 
 						if( ordinal == -1 )
@@ -265,14 +266,17 @@ namespace Xceed.Chart.Core
 						}
 					}
 				}
-
-				dataReader.Close( );
 			}
 			catch( Exception )
 			{
 			}
 			finally
 			{
+				if( dataReader != null )
+				{
+					dataReader.Close( );
+				}
+
 				if( bOpened )
 				{
 					DataAdapter.SelectCommand.Connection.Close( );
