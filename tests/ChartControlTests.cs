@@ -309,19 +309,30 @@ public class ChartControlTests
 		using (Form form = new Form())
 		{
 			ChartControl chart = NewChart(form);
+			chart.Charts[0].Series.Add(SeriesType.GridSurface);
 			chart.Charts.Add();
 			Grid grid = new Grid();
 			form.Controls.Add(grid);
 			grid.ChartControl = chart;
+			Panel editor = grid.Part<Panel>("UserControlContainer");
+			grid.Part<ComboBox>("SeriesCombo").SelectedIndex = 1;
+			Assert.NotEqual(0, editor.Controls.Count);
 			grid.Part<ComboBox>("ChartCombo").SelectedIndex = 1;
 			Assert.Null(grid.DataSeriesGrid.DataSource);
+			// The surface's editor panel and the caption go with its series.
+			Assert.Equal(0, editor.Controls.Count);
+			Assert.Equal(0, editor.Height);
+			Assert.Equal("", grid.DataSeriesGrid.CaptionText);
 			grid.Press(grid.UpdateSeries);
 
 			grid.Part<ComboBox>("ChartCombo").SelectedIndex = 0;
+			grid.Part<ComboBox>("SeriesCombo").SelectedIndex = 1;
 			chart.Charts.Clear();
 			grid.UpdateFromChart();
 			Assert.Null(grid.DataSeriesGrid.DataSource);
 			Assert.Equal(0, grid.Part<ComboBox>("SeriesCombo").Items.Count);
+			Assert.Equal(0, editor.Controls.Count);
+			Assert.Equal("", grid.DataSeriesGrid.CaptionText);
 		}
 	}
 

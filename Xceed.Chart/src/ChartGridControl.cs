@@ -469,10 +469,14 @@ namespace Xceed.Chart
 
     void UpdateSeriesCombo()
     {
-      // -1 means no chart is selected, and the grid is reloaded from a null series.
+      // -1 means no chart is selected, and the grid is reloaded from a null series, with no
+      // editor panel and no caption.
       if ( m_nCurChart == -1 )
       {
         SeriesCombo.Items.Clear();
+        UserControlContainer.Controls.Clear();
+        UserControlContainer.Size = new Size( 0, 0 );
+        Grid.CaptionText = "";
         Grid.UpdateFromSeries( null );
         return;
       }
@@ -485,12 +489,15 @@ namespace Xceed.Chart
       if ( SeriesCombo.Items.Count != 0 )
       {
         // Selecting index 0 raises SelectSeries. A chart with no series selects none and clears
-        // the grid.
+        // the grid, the editor panel and the caption.
         SeriesCombo.SelectedIndex = 0;
       }
       else
       {
         m_nCurSeries = -1;
+        UserControlContainer.Controls.Clear();
+        UserControlContainer.Size = new Size( 0, 0 );
+        Grid.CaptionText = "";
         Grid.UpdateFromSeries( null );
       }
     }
