@@ -144,6 +144,11 @@ public class FtpSampleExplorerTests
 			Raise(code, "OnKeyPress", enter);
 			Assert.True(enter.Handled);
 			Assert.StartsWith("using System;\n\nclass Sample\n{\n    static void Main()\n    \n", code.Text);
+
+			// At a line's start, the break takes none of the indentation, which stays with the line.
+			code.Select(code.Text.IndexOf("    static void Main()"), 0);
+			Raise(code, "OnKeyPress", new KeyPressEventArgs('\r'));
+			Assert.StartsWith("using System;\n\nclass Sample\n{\n\n    static void Main()\n    \n", code.Text);
 		}
 	}
 

@@ -890,13 +890,15 @@ namespace Xceed.Ftp.Samples.SampleExplorer
         // Carriage return - move cursor to correct indentation
         try
         {
-          // Inserts the line break with the leading spaces and tabs of the caret's line. Where Lines
-          // has no such line (an empty box), it throws and the catch leaves Enter to the box.
-          int lastLine = this.CodeTextBox.GetLineFromCharIndex( 
-            this.CodeTextBox.SelectionStart + this.CodeTextBox.SelectionLength );
+          // Inserts the line break with the part of the caret's line's leading spaces and tabs that
+          // lies before the caret; the text after the caret keeps the rest. Where Lines has no such
+          // line (an empty box), it throws and the catch leaves Enter to the box.
+          int caret = this.CodeTextBox.SelectionStart + this.CodeTextBox.SelectionLength;
+          int lastLine = this.CodeTextBox.GetLineFromCharIndex( caret );
           string line = this.CodeTextBox.Lines[lastLine];
           string trimmed = line.TrimStart( new char[] { ' ', '\t' } );
-          string indentation = line.Substring( 0, line.Length - trimmed.Length );
+          string indentation = line.Substring( 0, Math.Min( line.Length - trimmed.Length,
+            caret - this.CodeTextBox.GetFirstCharIndexFromLine( lastLine ) ) );
 
           this.CodeTextBox.SelectedText = "\n" + indentation;
           e.Handled = true;
