@@ -288,6 +288,26 @@ public class ChartStandardTests
 	}
 
 	[Fact]
+	public void AdvancedGradientEditorDeletesThePointItShows()
+	{
+		AdvancedGradientFill fill = new AdvancedGradientFill();
+		fill.Points.Add(new AdvancedGradientPoint(Color.Red, 20, 20, 0, 50, AGPointShape.ELLIPTIC));
+		fill.Points.Add(new AdvancedGradientPoint(Color.Blue, 70, 70, 0, 50, AGPointShape.ELLIPTIC));
+
+		using (AdvancedGradientEditor editor = new AdvancedGradientEditor())
+		{
+			editor.AdvancedGradientDescription = fill;
+			editor.Show();
+			Application.DoEvents();
+
+			// The editor opens on the last point, and its box names that point.
+			Assert.Equal(1m, Get<NumericUpDown>(editor, "CurrrentPointNumericUpDown").Value);
+			Get<Button>(editor, "DeleteButton").PerformClick();
+			Assert.Equal(Color.Red, ((AdvancedGradientPoint)Assert.Single(fill.Points)).Color);
+		}
+	}
+
+	[Fact]
 	public void AdvancedGradientGalleryKeepsItsOrder()
 	{
 		// The custom gradients go to the registry (a file store under Mono); the user's are put back after.

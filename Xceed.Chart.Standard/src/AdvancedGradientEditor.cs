@@ -581,6 +581,11 @@ namespace Xceed.Chart.Standard
 			nAGEditorUC.ActivePointIndex = nAGEditorUC.AdvancedGradientDescription.Points.Count - 1;;
 			CurrrentPointNumericUpDown.Maximum = nAGEditorUC.AdvancedGradientDescription.Points.Count - 1;
 			CurrrentPointNumericUpDown.Minimum = 0;
+
+			// The box names the selected point, as after Add, so Delete removes the point shown.
+			if(nAGEditorUC.AdvancedGradientDescription.Points.Count > 0)
+				CurrrentPointNumericUpDown.Value = nAGEditorUC.ActivePointIndex;
+
 			UpdateAPControls(false);
 
 			// With no points there is nothing to delete or select (Minimum 0 has set the index to 0).
