@@ -370,6 +370,7 @@ public class ChartCoreAxisTests
 	{
 		Assert.Throws<ArgumentException>(() => chart.Axes.AddCustomAxis(AxisOrientation.Depth, AxisPredefinedPosition.BottomRight));
 		Assert.Throws<ArgumentException>(() => chart.Axes.RemoveCustomAxis((int)StandardAxis.Depth));
+		Assert.Throws<ArgumentException>(() => chart.Axes.RemoveCustomAxis((int)StandardAxis.Polar));
 
 		Axis first = chart.Axes.AddCustomAxis(AxisOrientation.Y, AxisPredefinedPosition.FrontRight);
 		chart.Axes.RemoveCustomAxis(first.AxisId);

@@ -162,11 +162,11 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
-		/// Ids at or below the depth axis id are rejected. An unknown id is silently ignored.
+		/// Standard axis ids, up to the polar axis id, are rejected. An unknown id is silently ignored.
 		/// </summary>
 		public void RemoveCustomAxis(int nAxisId)
 		{
-			if (nAxisId <= (int)StandardAxis.Depth)
+			if (IsStandardAxisId(nAxisId))
 				throw new ArgumentException("The specified axis is not a custom axis and cannot be removed");
 
 			for (int i=5; i<this.Count; ++i)
