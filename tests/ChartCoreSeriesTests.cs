@@ -501,20 +501,27 @@ public class ChartCoreSeriesTests
 		using (SqliteConnection connection = new SqliteConnection("Data Source=:memory:"))
 		{
 			connection.Open();
-			SqliteCommand command = new SqliteCommand("CREATE TABLE Sales (Amount REAL); INSERT INTO Sales VALUES (12.5), (30)", connection);
+			SqliteCommand command = new SqliteCommand("CREATE TABLE Sales (Amount REAL, Day DATETIME); INSERT INTO Sales (Amount) VALUES (12.5), (30)", connection);
 			command.ExecuteNonQuery();
 			ChartControlBase control = new ChartControlBase(null);
 			Chart chart = control.Charts[0];
 			BarSeries bars = AddBars(chart, Color.Red);
 			bars.Values.ColumnName = "Amount";
 			bars.Values.IsBind = true;
-			chart.DataSourceIndex = control.DataBindingManager.AddDataSource(new SqliteDataAdapter("SELECT Amount FROM Sales", connection));
+			chart.DataSourceIndex = control.DataBindingManager.AddDataSource(new SqliteDataAdapter("SELECT Amount, Day FROM Sales", connection));
 			control.DataBindingManager.UpdateChartControl();
 
 			Assert.Equal(new object[] { 12.5, 30.0 }, bars.Values.ToArray());
 			// The caller's next command runs on its still open connection.
 			command.CommandText = "SELECT COUNT(*) FROM Sales";
 			Assert.Equal(2L, command.ExecuteScalar());
+
+			// A value that cannot be read fails the fill instead of leaving it silently cut short.
+			command.CommandText = "INSERT INTO Sales VALUES (8, 'someday')";
+			command.ExecuteNonQuery();
+			bars.Labels.ColumnName = "Day";
+			bars.Labels.IsBind = true;
+			Assert.ThrowsAny<Exception>(() => control.DataBindingManager.UpdateChartControl());
 		}
 	}
 

@@ -242,8 +242,8 @@ namespace Xceed.Chart.Core
 					foreach( string columnName in m_ColumnCollection.m_Names )
 					{
 						// Outside this check, GetOrdinal throws for an unknown column, which the
-						// catch below takes, so a missing column ends the whole read with the rows
-						// added so far kept; the reader is closed in the finally block.
+						// catch below passes on to the caller; the reader is closed in the finally
+						// block.
 						int ordinal = dataReader.GetOrdinal( columnName );
 
 						if( ordinal == -1 )
@@ -269,6 +269,7 @@ namespace Xceed.Chart.Core
 			}
 			catch( Exception )
 			{
+				throw;
 			}
 			finally
 			{
