@@ -182,6 +182,8 @@ public class ChartServerTests : IClassFixture<ChartServerSite>
         Assert.Contains("EVENT axisIndex=2 chartIndex=0;", m_Site.PostBack("/Test.aspx?mode=map", html, "chart", "64,0,2"));
         Assert.Contains("EVENT legendIndex=3;", m_Site.PostBack("/Test.aspx?mode=map", html, "chart", "8,3"));
         Assert.Contains("EVENT chartIndex=0 dataPointIndex=70000 serieIndex=1;", m_Site.PostBack("/Test.aspx?mode=map", html, "chart", "256,0,1,70000"));
+        // a handler that throws fails the postback instead of the page carrying on
+        Assert.Throws<WebException>(() => m_Site.PostBack("/Test.aspx?mode=map", html, "chart", "32,0,0"));
     }
 
     [Fact]

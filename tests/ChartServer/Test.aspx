@@ -47,6 +47,7 @@ void Page_Init( object sender, EventArgs e )
 	chart.ControlBackground += new EventHandler( OnChartEvent );
 	chart.DataPoint += new EventHandler( OnChartEvent );
 	chart.Axis += new EventHandler( OnChartEvent );
+	chart.Wall += new EventHandler( OnFailingEvent );
 
 	// a streamed picture is the whole response
 	if( mode == "stream" || mode == "svgstream" )
@@ -70,6 +71,11 @@ void OnChartEvent( object sender, EventArgs e )
 	foreach( System.Collections.DictionaryEntry p in ( (Xceed.Chart.Standard.ParamMapEventArgs)e ).Params )
 		Response.Write( " " + p.Key + "=" + p.Value );
 	Response.Write( ";" );
+}
+
+void OnFailingEvent( object sender, EventArgs e )
+{
+	throw new InvalidOperationException( "the handler failed" );
 }
 </script>
 <html><body><form id="form" runat="server"></form></body></html>

@@ -868,9 +868,9 @@ namespace Xceed.Chart.Server
 					this,
 					a );
 			}
-			catch( Exception e )
+			catch( Exception )
 			{
-				e.ToString();
+				throw;
 			}
 		}
 
