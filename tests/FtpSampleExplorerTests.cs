@@ -165,6 +165,45 @@ public class FtpSampleExplorerTests
 	}
 
 	[Fact]
+	public void LineReadFromAnotherThreadIsTypedIntoTheListOnItsOwnThread()
+	{
+		using (Form form = new Form())
+		{
+			ListBox list = new ListBox();
+			form.Controls.Add(list);
+			form.Show();
+			List<int> threads = new List<int>();
+			list.SelectedIndexChanged += delegate { threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId); };
+			ListTextReader reader = new ListTextReader(list);
+			string line = null;
+			System.Threading.Thread worker = new System.Threading.Thread(delegate() { line = reader.ReadLine(); });
+			worker.IsBackground = true;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				if (list.Items.Contains("Input: "))
+				{
+					timer.Stop();
+					foreach (char c in "ab\r")
+						Raise(list, "OnKeyPress", new KeyPressEventArgs(c));
+				}
+			};
+			timer.Start();
+			worker.Start();
+			for (int i = 0; i < 100 && worker.IsAlive; i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
+			timer.Dispose();
+			Assert.Equal("ab", line);
+			Assert.NotEmpty(threads);
+			Assert.All(threads, id => Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, id));
+		}
+	}
+
+	[Fact]
 	public void CompileErrorIsListedAtTheLineTheUserSees()
 	{
 		using (MainForm form = Open())

@@ -122,6 +122,10 @@ namespace Xceed.Ftp.Samples.SampleExplorer
 				contextSource = this.m_listView.FindForm();
 			}
 
+			// A read from another thread runs on the list's thread, which owns the list.
+			if (contextSource.InvokeRequired)
+				return (int)contextSource.Invoke(new Func<int>(this.Read), null);
+
 			bool immediate = !contextSource.InvokeRequired;
 			while (true) 
 			{
@@ -202,6 +206,11 @@ namespace Xceed.Ftp.Samples.SampleExplorer
 		/// </summary>
 		public override string ReadLine () 
 		{
+			// As in Read, a line read from another thread is read on the list's thread.
+			Control list = this.m_listBox != null ? (Control)this.m_listBox : this.m_listView;
+			if (list.InvokeRequired)
+				return (string)list.Invoke(new Func<string>(this.ReadLine));
+
 			// Create a new item for the input
 			if (this.m_listBox != null) 
 			{
